@@ -13,8 +13,9 @@ OUT=tests/DravaVel.Tests/bin/Release/net48
 sed -i "s/Database=[^;]*;/Database=$DB;/" "$OUT/DravaVel.Tests.dll.config"
 PKG=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 set +e
-MONO_IOMAP=all LANG=C.UTF-8 xvfb-run -a mono "$PKG/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" "$OUT/DravaVel.Tests.dll" -parallel none "$@" | tee /tmp/dravavel-test.log
+LOG=$(mktemp)
+MONO_IOMAP=all LANG=C.UTF-8 xvfb-run -a mono "$PKG/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" "$OUT/DravaVel.Tests.dll" -parallel none "$@" | tee "$LOG"
 RC=${PIPESTATUS[0]}
-grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/dravavel-test.log | tail -1 |
+grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' "$LOG" | tail -1 |
   awk -F'[:,] *' '{print "tests: " ($2-$6-$8) " passed, " ($4+$6) " failed, " $8 " skipped"}'
 exit $RC

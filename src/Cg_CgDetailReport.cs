@@ -157,7 +157,7 @@ namespace DravaVel
             // The six values are positional. Their order (begin date, end date, supplier from/to,
             // material from/to) must match the procedure's parameter order. A null result means no
             // data set came back, and the return info is shown to the user.
-            ds = o.RunProcReturn("exec h_p_Cg_CgDetailReport " + strExec, "Gy_Czygl", out Pub_Class.ClsPub.sExeReturnInfo);
+            ds = o.RunProcReturn("exec h_p_Cg_CgDetailReport " + strExec, "Gy_Czygl", ref Pub_Class.ClsPub.sExeReturnInfo);
 
             if (ds == null)
             {
@@ -184,14 +184,24 @@ namespace DravaVel
 
         }
 
+        //设置报表：固定模板，表头取查询条件，明细取网格
+        private void Sub_SetReport()
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/Template/采购明细表.grf");
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private void ReportBeforePostRecord()
         {
-
+            Report.FieldByName("开始日期").AsString = this.dtpHBDate.Value.ToShortDateString();
+            Report.FieldByName("结束日期").AsString = this.dtpHEDate.Value.ToShortDateString();
         }
 
         private void ReportFetchRecordByDataTable()
         {
-
+            BLL.Utility.FillRecordToReport(Report, this.grdMain, new DataTable(), Fun_GetCol("单据号"));
         }
 
         private void yc_Click(object sender, EventArgs e)
@@ -250,7 +260,7 @@ namespace DravaVel
             if (e.KeyCode == Keys.Return)
             {
                 int x = 0, y = 0;
-                BLL.ClsPub_BLL.SetXY(this, pPic, this.txtHBSupID, out x, out y);
+                BLL.ClsPub_BLL.SetXY(this, pPic, this.txtHBSupID, ref x, ref y);
                 BLL.ClsBaseDownSelect.SetTextBySupplierNum(txtHBSupID, x, y);
                 // The end code is filled from the begin code only when it is blank, so the range
                 // narrows to one supplier. The Tag is copied along with the text.
@@ -268,7 +278,7 @@ namespace DravaVel
             if (e.KeyCode == Keys.Return)
             {
                 int x = 0, y = 0;
-                BLL.ClsPub_BLL.SetXY(this, pPic, this.txtHESupID, out x, out y);
+                BLL.ClsPub_BLL.SetXY(this, pPic, this.txtHESupID, ref x, ref y);
                 BLL.ClsBaseDownSelect.SetTextBySupplierNum(txtHESupID, x, y);
             }
 
@@ -279,7 +289,7 @@ namespace DravaVel
             if (e.KeyCode == Keys.Return)
             {
                 int x = 0, y = 0;
-                BLL.ClsPub_BLL.SetXY(this, pPic, this.txtHBMaterID, out x, out y);
+                BLL.ClsPub_BLL.SetXY(this, pPic, this.txtHBMaterID, ref x, ref y);
                 BLL.ClsBaseDownSelect.SetTextByMaterNum(txtHBMaterID, x, y);
                 // This works the same as for suppliers, filling the end material from the begin
                 // material when the end is blank.
@@ -297,7 +307,7 @@ namespace DravaVel
             if (e.KeyCode == Keys.Return)
             {
                 int x = 0, y = 0;
-                BLL.ClsPub_BLL.SetXY(this, pPic, this.txtHEMaterID, out x, out y);
+                BLL.ClsPub_BLL.SetXY(this, pPic, this.txtHEMaterID, ref x, ref y);
                 BLL.ClsBaseDownSelect.SetTextByMaterNum(txtHEMaterID, x, y);
             }
 

@@ -189,12 +189,24 @@ namespace DravaVel
             }
 		}
 
+		//设置报表：固定模板，表头取查询条件，明细取网格
+		private void Sub_SetReport ()
+		{
+			Report = new gregn6Lib.GridppReport();
+			Report.LoadFromFile(ClsPub.AppPath + "/Template/采购价格分析.grf");
+			Report.BeforePostRecord += ReportBeforePostRecord;
+			Report.FetchRecord += ReportFetchRecordByDataTable;
+		}
+
 		private void ReportBeforePostRecord ()
 		{
+			Report.FieldByName("开始日期").AsString = dtpHBDate.Value.ToShortDateString();
+			Report.FieldByName("结束日期").AsString = dtpHEDate.Value.ToShortDateString();
 		}
 
 		private void ReportFetchRecordByDataTable ()
 		{
+			BLL.Utility.FillRecordToReport(Report, grdMain, new DataTable(), Fun_GetCol("物料代码"));
 		}
 		
 		private void yc_Click (System.Object sender, System.EventArgs e)

@@ -739,6 +739,124 @@ namespace DravaVel
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
         }
+        private void Sub_ShowBill()
+        {
+            string sReturnInfo = "";
+            // After a save BillOld carries only the id, so the bill is always reloaded.
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturnInfo))
+            {
+                MessageBox.Show("单据未找到！" + sReturnInfo, "提示");
+                return;
+            }
+            Model.ClsCg_InvoiceBillMain oMain = BillOld.omodel;
+            // The flag goes first: initGrid (through Sub_ClearBill) colours the grid and fills the
+            // source types from it.
+            redblue.Checked = oMain.HRedBlueFlag;
+            Sub_ClearBill();
+            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
+            System.Data.DataSet ds = oCn.RunProcReturn("select * from h_v_Cg_InvoiceBillHead where hmainid=@id and HBillType=@type", "h_v_Cg_InvoiceBillHead", ref sReturnInfo, oCn.Par("@id", oMain.HInterID), oCn.Par("@type", ModName));
+            System.Data.DataRow oRow = ds.Tables[0].Rows[0];
+            //表头：先 Text 后 Tag（TextChanged 会清 Tag）
+            txtHBillNo.Text = oMain.HBillNo;
+            dtpHDate.Value = oMain.HDate;
+            dtpHReceiveDate.Value = oMain.HReceiveDate;
+            txtHRemark.Text = oMain.HRemark;
+            txtHExplanation.Text = oMain.HExplanation;
+            txtHInnerBillNo.Text = oMain.HInnerBillNo;
+            txtHSupID.Text = ClsPub.isStrNull(oRow["供应商"]);
+            txtHSupID.Tag = oMain.HSupID.ToString();
+            txtHDeptID.Text = ClsPub.isStrNull(oRow["部门"]);
+            txtHDeptID.Tag = oMain.HDeptID.ToString();
+            txtHEmpID.Text = ClsPub.isStrNull(oRow["业务员"]);
+            txtHEmpID.Tag = oMain.HEmpID.ToString();
+            txtHManagerID.Text = ClsPub.isStrNull(oRow["主管"]);
+            txtHManagerID.Tag = oMain.HManagerID.ToString();
+            txtHSSID.Text = ClsPub.isStrNull(oRow["结算方式"]);
+            txtHSSID.Tag = oMain.HSSID.ToString();
+            txtHPSStyleID.Text = ClsPub.isStrNull(oRow["采购方式"]);
+            txtHPSStyleID.Tag = oMain.HPSStyleID.ToString();
+            // Currency before the rate: a currency without id sets the rate to "0".
+            txtHCurID.Text = ClsPub.isStrNull(oRow["币别"]);
+            txtHCurID.Tag = oMain.HCurID.ToString();
+            txtHExRate.Text = oMain.HExRate.ToString();
+            txtHExRate.ReadOnly = txtHCurID.Text.Trim() == "人民币";
+            txtHSumMoney.Text = oMain.HSumMoney.ToString();
+            //审核信息
+            txtHMaker.Text = oMain.HMaker;
+            txtHMakeDate.Text = oMain.HMakeDate;
+            txtHChecker.Text = oMain.HChecker;
+            txtHCheckDate.Text = oMain.HCheckDate;
+            txtHCloseMan.Text = oMain.HCloseMan;
+            txtHCloseDate.Text = oMain.HCloseDate;
+            txtHDeleteMan.Text = oMain.HDeleteMan;
+            txtHDeleteDate.Text = oMain.HDeleteDate;
+            txtHUpDater.Text = oMain.HUpDater;
+            txtHUpDateDate.Text = oMain.HUpDateDate;
+            txtHHookMan.Text = oMain.HHookMan;
+            txtHHookDate.Text = oMain.HHookDate;
+            //表体：红字发票存负数，网格显示正数
+            int iSign = oMain.HRedBlueFlag ? -1 : 1;
+            DAL.ClsGy_Material_View oMater = new DAL.ClsGy_Material_View();
+            DAL.ClsGy_Unit_View oUnit = new DAL.ClsGy_Unit_View();
+            oSumGrid.Changelock = true;
+            int i = 0;
+            foreach (Model.ClsCg_InvoiceBillSub oSub in BillOld.DetailColl)
+            {
+                if (i > grdMain.Rows.Count - 10)
+                {
+                    grdMain.Rows.Add();
+                }
+                DataGridViewCellCollection oCells = grdMain.Rows[i].Cells;
+                oCells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HMaterID))
+                {
+                    oCells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    oCells[HMaterNameCol].Value = oMater.omodel.HName;
+                    oCells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                oCells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                if (oUnit.GetInfoByID(oSub.HUnitID))
+                {
+                    oCells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    oCells[HUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                oCells[HQtyCol].Value = iSign * oSub.HQty;
+                oCells[HPriceCol].Value = oSub.HPrice;
+                oCells[HDiscountRateCol].Value = oSub.HDiscountRate;
+                oCells[HRelTaxPriceCol].Value = oSub.HRelTaxPrice;
+                oCells[HMoneyCol].Value = iSign * oSub.HMoney;
+                oCells[HMoneyBBCol].Value = iSign * oSub.HMoneyBB;
+                oCells[HTaxRateCol].Value = oSub.HTaxRate;
+                oCells[HTaxPriceCol].Value = oSub.HTaxPrice;
+                oCells[HTaxMoneyCol].Value = iSign * oSub.HTaxMoney;
+                oCells[HlineTotalCol].Value = iSign * oSub.HlineTotal;
+                oCells[HlineTotalBBCol].Value = iSign * oSub.HlineTotalBB;
+                oCells[HRemarkCol].Value = oSub.HRemark;
+                oCells[HPOOrderEntryIDCol].Value = oSub.HPOOrderEntryID.ToString();
+                oCells[HPOOrderBillNoCol].Value = oSub.HPOOrderBillNo;
+                oCells[HPOOrderTaxPriceCol].Value = oSub.HPOOrderTaxPrice;
+                oCells[HSeOrderInterIDCol].Value = oSub.HSeOrderInterID.ToString();
+                oCells[HSeOrderEntryIDCol].Value = oSub.HSeOrderEntryID.ToString();
+                oCells[HSeOrderBillNoCol].Value = oSub.HSeOrderBillNo;
+                oCells[HPOOrderInterIDCol].Value = oSub.HPOOrderInterID.ToString();
+                oCells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oCells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oCells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oCells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oCells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oCells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                oCells[HCloseManCol].Value = oSub.HCloseMan;
+                oCells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate;
+                oCells[HCloseTypeCol].Value = oSub.HCloseType;
+                oCells[HEntryIDCol].Value = oSub.HEntryID.ToString();
+                i++;
+            }
+            oSumGrid.Changelock = false;
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            txtHBillNo.Enabled = false;
+            Sub_OperStatus();
+        }
+
         public void Sub_OperStatus()
         {
             switch (BillStatus)
@@ -1488,6 +1606,14 @@ namespace DravaVel
             // The detail rows come from grdMain, and HMaterIDCol is passed as the column that
             // tells filled rows from empty ones.
             BLL.Utility.FillRecordToReport(Report, grdMain, grdPrint, HMaterIDCol);
+        }
+
+        private void Sub_SetReport(string sPath)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sPath);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
 
         private void set_Click(object sender, EventArgs e)

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Pub_Control;
 namespace DravaVel
 {
     public partial class Cg_InvoiceSpecBill : System.Windows.Forms.Form
@@ -634,6 +633,126 @@ namespace DravaVel
             this.txtHBillNo.Text = Pub_Class.ClsPub.CreateBillCode(BillNew.BillType, ref Pub_Class.ClsPub.sExeReturnInfo, false);
             this.txtHBillNo.Enabled = true;
             this.txtHBillNo.Focus();
+        }
+        #endregion
+
+        #region 显示单据
+        private void Sub_ShowBill()
+        {
+            string sReturnInfo = "";
+            // After a save BillOld carries only the id, so the bill is always reloaded.
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturnInfo))
+            {
+                MessageBox.Show("单据未找到！" + sReturnInfo, "提示");
+                return;
+            }
+            Model.ClsCg_InvoiceSpecBillMain oMain = BillOld.omodel;
+            // The flag goes first: initGrid (through Sub_ClearBill) colours the grid and fills the
+            // source types from it.
+            redblue.Checked = oMain.HRedBlueFlag;
+            Sub_ClearBill();
+            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
+            DataSet ds = oCn.RunProcReturn("select * from h_v_Cg_InvoiceBillHead where hmainid=@id and HBillType=@type", "h_v_Cg_InvoiceBillHead", ref sReturnInfo, oCn.Par("@id", oMain.HInterID), oCn.Par("@type", ModName));
+            DataRow oRow = ds.Tables[0].Rows[0];
+            //表头：先 Text 后 Tag（TextChanged 会清 Tag）
+            txtHBillNo.Text = oMain.HBillNo;
+            dtpHDate.Value = oMain.HDate;
+            dtpHReceiveDate.Value = oMain.HReceiveDate;
+            txtHRemark.Text = oMain.HRemark;
+            txtHExplanation.Text = oMain.HExplanation;
+            txtHInnerBillNo.Text = oMain.HInnerBillNo;
+            txtHSupID.Text = Pub_Class.ClsPub.isStrNull(oRow["供应商"]);
+            txtHSupID.Tag = oMain.HSupID.ToString();
+            txtHDeptID.Text = Pub_Class.ClsPub.isStrNull(oRow["部门"]);
+            txtHDeptID.Tag = oMain.HDeptID.ToString();
+            txtHEmpID.Text = Pub_Class.ClsPub.isStrNull(oRow["业务员"]);
+            txtHEmpID.Tag = oMain.HEmpID.ToString();
+            txtHManagerID.Text = Pub_Class.ClsPub.isStrNull(oRow["主管"]);
+            txtHManagerID.Tag = oMain.HManagerID.ToString();
+            txtHSSID.Text = Pub_Class.ClsPub.isStrNull(oRow["结算方式"]);
+            txtHSSID.Tag = oMain.HSSID.ToString();
+            txtHPSStyleID.Text = Pub_Class.ClsPub.isStrNull(oRow["采购方式"]);
+            txtHPSStyleID.Tag = oMain.HPSStyleID.ToString();
+            // Currency before the rate: a currency without id sets the rate to "0".
+            txtHCurID.Text = Pub_Class.ClsPub.isStrNull(oRow["币别"]);
+            txtHCurID.Tag = oMain.HCurID.ToString();
+            txtHExRate.Text = oMain.HExRate.ToString();
+            txtHExRate.ReadOnly = txtHCurID.Text.Trim() == "人民币";
+            txtHSumMoney.Text = oMain.HSumMoney.ToString();
+            //审核信息
+            txtHMaker.Text = oMain.HMaker;
+            txtHMakeDate.Text = oMain.HMakeDate;
+            txtHChecker.Text = oMain.HChecker;
+            txtHCheckDate.Text = oMain.HCheckDate;
+            txtHCloseMan.Text = oMain.HCloseMan;
+            txtHCloseDate.Text = oMain.HCloseDate;
+            txtHDeleteMan.Text = oMain.HDeleteMan;
+            txtHDeleteDate.Text = oMain.HDeleteDate;
+            txtHUpDater.Text = oMain.HUpDater;
+            txtHUpDateDate.Text = oMain.HUpDateDate;
+            txtHHookMan.Text = oMain.HHookMan;
+            txtHHookDate.Text = oMain.HHookDate;
+            //表体：红字发票存负数，网格显示正数
+            int iSign = oMain.HRedBlueFlag ? -1 : 1;
+            DAL.ClsGy_Material_View oMater = new DAL.ClsGy_Material_View();
+            DAL.ClsGy_Unit_View oUnit = new DAL.ClsGy_Unit_View();
+            oSumGrid.Changelock = true;
+            int i = 0;
+            foreach (Model.ClsCg_InvoiceSpecBillSub oSub in BillOld.DetailColl)
+            {
+                if (i > grdMain.Rows.Count - 10)
+                {
+                    grdMain.Rows.Add();
+                }
+                DataGridViewCellCollection oCells = grdMain.Rows[i].Cells;
+                oCells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HMaterID))
+                {
+                    oCells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    oCells[HMaterNameCol].Value = oMater.omodel.HName;
+                    oCells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                oCells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                if (oUnit.GetInfoByID(oSub.HUnitID))
+                {
+                    oCells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    oCells[HUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                oCells[HQtyCol].Value = iSign * oSub.HQty;
+                oCells[HPriceCol].Value = oSub.HPrice;
+                oCells[HDiscountRateCol].Value = oSub.HDiscountRate;
+                oCells[HRelTaxPriceCol].Value = oSub.HRelTaxPrice;
+                oCells[HMoneyCol].Value = iSign * oSub.HMoney;
+                oCells[HMoneyBBCol].Value = iSign * oSub.HMoneyBB;
+                oCells[HTaxRateCol].Value = oSub.HTaxRate;
+                oCells[HTaxPriceCol].Value = oSub.HTaxPrice;
+                oCells[HTaxMoneyCol].Value = iSign * oSub.HTaxMoney;
+                oCells[HlineTotalCol].Value = iSign * oSub.HlineTotal;
+                oCells[HlineTotalBBCol].Value = iSign * oSub.HlineTotalBB;
+                oCells[HRemarkCol].Value = oSub.HRemark;
+                oCells[HPOOrderEntryIDCol].Value = oSub.HPOOrderEntryID.ToString();
+                oCells[HPOOrderBillNoCol].Value = oSub.HPOOrderBillNo;
+                oCells[HPOOrderTaxPriceCol].Value = oSub.HPOOrderTaxPrice;
+                oCells[HSeOrderInterIDCol].Value = oSub.HSeOrderInterID.ToString();
+                oCells[HSeOrderEntryIDCol].Value = oSub.HSeOrderEntryID.ToString();
+                oCells[HSeOrderBillNoCol].Value = oSub.HSeOrderBillNo;
+                oCells[HPOOrderInterIDCol].Value = oSub.HPOOrderInterID.ToString();
+                oCells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oCells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oCells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oCells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oCells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oCells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                oCells[HCloseManCol].Value = oSub.HCloseMan;
+                oCells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate;
+                oCells[HCloseTypeCol].Value = oSub.HCloseType;
+                oCells[HEntryIDCol].Value = oSub.HEntryID.ToString();
+                i++;
+            }
+            oSumGrid.Changelock = false;
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            txtHBillNo.Enabled = false;
+            Sub_OperStatus();
         }
         #endregion
 
@@ -1367,6 +1486,13 @@ namespace DravaVel
         {
             // Grid rows are copied into the report through the hidden grdPrint grid.
             BLL.Utility.FillRecordToReport(this.Report, this.grdMain, grdPrint, 2);
+        }
+        private void Sub_SetReport(string sPath)
+        {
+            this.Report = new gregn6Lib.GridppReport();
+            this.Report.LoadFromFile(sPath);
+            this.Report.BeforePostRecord += ReportBeforePostRecord;
+            this.Report.FetchRecord += ReportFetchRecordByDataTable;
         }
         /// <summary>
         /// 设置打印模板

@@ -839,6 +839,115 @@ namespace DravaVel
         }
 
         /// <summary>
+        /// Reloads BillOld by its id and shows it. Names come from the bill's view; each lookup box
+        /// gets its Text before its Tag, because TextChanged resets the Tag.
+        /// </summary>
+        private void Sub_ShowBill()
+        {
+            string sErr = "";
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))
+            {
+                MessageBox.Show("单据未找到！" + sErr, "提示");
+                return;
+            }
+            this.Sub_ClearBill();
+            cmbSourceBillType.Text = BillOld.omodel.HMainSourceBillType;
+            cmbSourceBillType.Enabled = false;
+            SQLHelper.ClsCN oCN = new SQLHelper.ClsCN();
+            DataSet ds = oCN.RunProcReturn("select * from h_v_IF_POInStockBackBillList where hmainid=@id", "h_v_IF_POInStockBackBillList", ref sErr, oCN.Par("@id", BillOld.omodel.HInterID));
+            DataTable oTable = ds == null ? new DataTable() : ds.Tables[0];
+            if (oTable.Rows.Count > 0)
+            {
+                txtHSupID.Text = oTable.Rows[0]["供应商"].ToString();
+                txtHDeptID.Text = oTable.Rows[0]["部门"].ToString();
+                txtHEmpID.Text = oTable.Rows[0]["业务员"].ToString();
+                txtHManagerID.Text = oTable.Rows[0]["主管"].ToString();
+                txtHCurID.Text = oTable.Rows[0]["币别"].ToString();
+                txtHWHID.Text = oTable.Rows[0]["仓库"].ToString();
+            }
+            txtHSupID.Tag = BillOld.omodel.HSupID.ToString();
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHManagerID.Tag = BillOld.omodel.HManagerID.ToString();
+            txtHCurID.Tag = BillOld.omodel.HCurID.ToString();
+            txtHWHID.Tag = BillOld.omodel.HWHID.ToString();
+            txtHExRate.Text = BillOld.omodel.HExRate.ToString();
+            txtHExRate.ReadOnly = txtHCurID.Text.Trim() == "人民币";
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHAddress.Text = BillOld.omodel.HAddress;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+
+            oSumGrid.Changelock = true;
+            DAL.ClsIF_Material_View oView = new DAL.ClsIF_Material_View();
+            DAL.ClsIF_Unit_View UnitView = new DAL.ClsIF_Unit_View();
+            int i = 0;
+            foreach (Model.ClsCg_POInStockBackBillSub m in BillOld.DetailColl)
+            {
+                if (i > grdMain.Rows.Count - 10) grdMain.Rows.Add();
+                DataGridViewRow oRow = grdMain.Rows[i];
+                oRow.Cells[HMaterIDCol].Value = m.HMaterID.ToString();
+                if (oView.GetInfoByID(m.HMaterID))
+                {
+                    oRow.Cells[HMaterNumberCol].Value = oView.omodel.HNumber;
+                    oRow.Cells[HMaterNameCol].Value = oView.omodel.HName;
+                    oRow.Cells[HMaterModelCol].Value = oView.omodel.HModel;
+                    oRow.Cells[HSubjoinCol].Value = oView.omodel.HSubjoin;
+                    oRow.Cells[HColorCol].Value = oView.omodel.HColor;
+                }
+                oRow.Cells[HUnitIDCol].Value = m.HUnitID.ToString();
+                if (UnitView.GetInfoByID(m.HUnitID))
+                {
+                    oRow.Cells[HUnitNumberCol].Value = UnitView.omodel.HNumber;
+                    oRow.Cells[HUnitNameCol].Value = UnitView.omodel.HName;
+                }
+                oRow.Cells[HWHIDCol].Value = m.HWHID.ToString();
+                foreach (DataRow oLine in oTable.Select("hsubid=" + m.HEntryID))
+                {
+                    oRow.Cells[HWHNumberCol].Value = oLine["收料仓库代码"].ToString();
+                    oRow.Cells[HWHNameCol].Value = oLine["收料仓库"].ToString();
+                }
+                oRow.Cells[HQtyCol].Value = m.HQty;
+                oRow.Cells[HPriceCol].Value = m.HPrice;
+                oRow.Cells[HMoneyCol].Value = m.HMoney;
+                oRow.Cells[HTaxPriceCol].Value = m.HTaxPrice;
+                oRow.Cells[HTaxMoneyCol].Value = m.HTaxMoney;
+                oRow.Cells[HRemarkCol].Value = m.HRemark;
+                oRow.Cells[HPOOrderInterIDCol].Value = m.HPOOrderInterID.ToString();
+                oRow.Cells[HPOOrderEntryIDCol].Value = m.HPOOrderEntryID.ToString();
+                oRow.Cells[HPOOrderBillNoCol].Value = m.HPOOrderBillNo;
+                oRow.Cells[HSourceInterIDCol].Value = m.HSourceInterID.ToString();
+                oRow.Cells[HSourceEntryIDCol].Value = m.HSourceEntryID.ToString();
+                oRow.Cells[HSourceBillNoCol].Value = m.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = m.HSourceBillType;
+                oRow.Cells[HRelationQtyCol].Value = m.HRelationQty;
+                oRow.Cells[HRelationMoneyCol].Value = m.HRelationMoney;
+                oRow.Cells[HCloseManCol].Value = m.HCloseMan;
+                oRow.Cells[HEntryCloseDateCol].Value = m.HEntryCloseDate;
+                oRow.Cells[HCloseTypeCol].Value = m.HCloseType;
+                oRow.Cells[HEntryIDCol].Value = m.HEntryID.ToString();
+                i++;
+            }
+            oSumGrid.Changelock = false;
+            DBUtility.Xt_BaseBillFun.SetSumGrid(this.oSumGrid);
+            this.Sub_OperStatus();
+            txtHBillNo.Enabled = false;
+        }
+
+        /// <summary>
         /// Header and line checks run before anything is read into BillNew. The order matters only
         /// for which message the user sees first. Supplier, department and currency count as chosen
         /// only when the text box Tag holds a non-zero id; typed text alone does not count.
@@ -1378,6 +1487,18 @@ namespace DravaVel
             // Grid rows without a material id are left out of the report data.
             BLL.Utility.FillRecordToReport(Report, grdMain, dds, HMaterIDCol);
             
+        }
+
+        /// <summary>
+        /// A new report object each time, loaded from the chosen template, with the two fill
+        /// handlers hooked.
+        /// </summary>
+        private void Sub_SetReport(string sPath)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sPath);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
 
         private void set_Click(object sender, EventArgs e)

@@ -10,7 +10,6 @@ using DBUtility;
 using BLL;
 using SQLHelper;
 using Pub_Class;
-using Pub_Control;
 
 namespace DravaVel
 {
@@ -715,6 +714,118 @@ namespace DravaVel
  
 
         /// <summary>
+        /// Reloads BillOld by its id and shows it. Names come from the list view; each lookup box
+        /// gets its Text before its Tag, because TextChanged resets the Tag.
+        /// </summary>
+        private void Sub_ShowBill()
+        {
+            string mssg = "";
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref mssg))
+            {
+                MessageBox.Show("单据未找到！" + mssg, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            cmbSourceBillType.Text = BillOld.omodel.HMainSourceBillType;
+            cmbSourceBillType.Enabled = false;
+            ClsCN oCN = new ClsCN();
+            DataSet oSet = oCN.RunProcReturn("select * from h_v_IF_POInStockBillList where hmainid=@id", "h_v_IF_POInStockBillList", ref mssg, oCN.Par("@id", BillOld.omodel.HInterID));
+            DataTable oTable = oSet == null ? new DataTable() : oSet.Tables[0];
+            if (oTable.Rows.Count > 0)
+            {
+                txtHSupID.Text = oTable.Rows[0]["供应商"].ToString();
+                txtHDeptID.Text = oTable.Rows[0]["部门"].ToString();
+                txtHEmpID.Text = oTable.Rows[0]["业务员"].ToString();
+                txtHManagerID.Text = oTable.Rows[0]["主管"].ToString();
+                txtHCurID.Text = oTable.Rows[0]["币别"].ToString();
+                txtHWHID.Text = oTable.Rows[0]["仓库"].ToString();
+            }
+            txtHSupID.Tag = BillOld.omodel.HSupID.ToString();
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHManagerID.Tag = BillOld.omodel.HManagerID.ToString();
+            txtHCurID.Tag = BillOld.omodel.HCurID.ToString();
+            txtHWHID.Tag = BillOld.omodel.HWHID.ToString();
+            txtHExRate.Text = BillOld.omodel.HExRate.ToString();
+            txtHExRate.ReadOnly = txtHCurID.Text.Trim() == "人民币";
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHAddress.Text = BillOld.omodel.HAddress;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+
+            oSumGrid.Changelock = true;
+            ClsIF_Material_View oMat = new ClsIF_Material_View();
+            ClsIF_Unit_View oUnit = new ClsIF_Unit_View();
+            int i = 0;
+            foreach (ClsCg_POInStockBillSub oSub in BillOld.DetailColl)
+            {
+                if (i > grdMain.Rows.Count - 10) grdMain.Rows.Add();
+                DataGridViewRow oRow = grdMain.Rows[i];
+                oRow.Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMat.GetInfoByID(oSub.HMaterID))
+                {
+                    oRow.Cells[HMaterNumberCol].Value = oMat.omodel.HNumber;
+                    oRow.Cells[HMaterNameCol].Value = oMat.omodel.HName;
+                    oRow.Cells[HMaterModelCol].Value = oMat.omodel.HModel;
+                    oRow.Cells[HSubjoinCol].Value = oMat.omodel.HSubjoin;
+                    oRow.Cells[HColorCol].Value = oMat.omodel.HColor;
+                }
+                oRow.Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                if (oUnit.GetInfoByID(oSub.HUnitID))
+                {
+                    oRow.Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    oRow.Cells[HUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                oRow.Cells[HWHIDCol].Value = oSub.HWHID.ToString();
+                foreach (DataRow oLine in oTable.Select("hsubid=" + oSub.HEntryID))
+                {
+                    oRow.Cells[HWHNumberCol].Value = oLine["收料仓库代码"].ToString();
+                    oRow.Cells[HWHNameCol].Value = oLine["收料仓库"].ToString();
+                }
+                oRow.Cells[HQtyCol].Value = oSub.HQty;
+                oRow.Cells[HCheckQtyCol].Value = oSub.HCheckQty;
+                oRow.Cells[HPassQtyCol].Value = oSub.HPassQty;
+                oRow.Cells[HBadQtyCol].Value = oSub.HBadQty;
+                oRow.Cells[HPriceCol].Value = oSub.HPrice;
+                oRow.Cells[HMoneyCol].Value = oSub.HMoney;
+                oRow.Cells[HTaxPriceCol].Value = oSub.HTaxPrice;
+                oRow.Cells[HTaxMoneyCol].Value = oSub.HTaxMoney;
+                oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[HPOOrderInterIDCol].Value = oSub.HPOOrderInterID.ToString();
+                oRow.Cells[HPOOrderEntryIDCol].Value = oSub.HPOOrderEntryID.ToString();
+                oRow.Cells[HPOOrderBillNoCol].Value = oSub.HPOOrderBillNo;
+                oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                oRow.Cells[HCloseManCol].Value = oSub.HCloseMan;
+                oRow.Cells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate;
+                oRow.Cells[HCloseTypeCol].Value = oSub.HCloseType;
+                oRow.Cells[HEntryIDCol].Value = oSub.HEntryID.ToString();
+                i++;
+            }
+            oSumGrid.Changelock = false;
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+            txtHBillNo.Enabled = false;
+        }
+
+        /// <summary>
         /// All checks run before anything is written. Each one stops at the first failure, and most
         /// put focus on the field that failed.
         /// </summary>
@@ -1195,6 +1306,18 @@ namespace DravaVel
         {
             System.Data.DataTable oldt = new System.Data.DataTable();
             Utility.FillRecordToReport(Report, grdMain, oldt, HMaterIDCol);
+        }
+
+        /// <summary>
+        /// A new report object each time, loaded from the chosen template, with the two fill
+        /// handlers hooked.
+        /// </summary>
+        private void Sub_SetReport(string sPath)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sPath);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
 
   

@@ -135,7 +135,7 @@ namespace DravaVel
             if (oBill.ShowBill(iHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 oFrm = new Cg_POInStockBill();
-                oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.相关单据;
+                oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.bsview;
                 oFrm.BillOld = oBill;
                 oFrm.ShowDialog();
                 // The list is reloaded only when the edit form reports that the notice changed.
@@ -483,9 +483,18 @@ namespace DravaVel
                 Report.PrintPreview(true);
             }
         }
+        /// <summary>
+        /// The list has no header fields to fill, so only the detail handler is hooked.
+        /// </summary>
+        private void Sub_SetReport(string sPath)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sPath);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void ReportFetchRecordByDataTable()
         {
-            BLL.Utility.FillRecordToReport(Report, grdMain, grdPrint, 0);
+            BLL.Utility.FillRecordToReport(Report, grdMain, grdPrint, Fun_GetCol("hmainid"));
             
         }
 

@@ -788,6 +788,118 @@ namespace DravaVel
         }
 
         /// <summary>
+        /// Reloads BillOld by its id and shows it. Names come from the order view. Each lookup box
+        /// gets its text before its Tag (the TextChanged handlers reset the Tag), the currency
+        /// before the rate and the rate before the lines (a rate change recounts every line).
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            string sErr = "";
+            if (!this.BillOld.ShowBill(this.BillOld.omodel.HInterID, ref sErr))
+            {
+                MessageBox.Show("单据未找到！" + sErr, "提示");
+                return;
+            }
+            Model.ClsCg_POOrderBillMain oMain = this.BillOld.omodel;
+            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
+            DataSet oDs = oCn.RunProcReturn("select * from h_v_IF_POOrderBillList where hmainid=@id", "h_v_IF_POOrderBillList", ref sErr, oCn.Par("@id", oMain.HInterID));
+            DataRow oRow = oDs.Tables[0].Rows[0];
+            this.Sub_ClearBill();
+            this.txtHSupID.Text = ClsPub.isStrNull(oRow["供应商"]);
+            this.txtHDeptID.Text = ClsPub.isStrNull(oRow["部门"]);
+            this.txtHEmpID.Text = ClsPub.isStrNull(oRow["业务员"]);
+            this.txtHManagerID.Text = ClsPub.isStrNull(oRow["主管"]);
+            this.txtHSSID.Text = ClsPub.isStrNull(oRow["结算方式"]);
+            this.txtHPSStyleID.Text = ClsPub.isStrNull(oRow["采购方式"]);
+            this.txtHCurID.Text = ClsPub.isStrNull(oRow["币别"]);
+            this.txtHSupID.Tag = oMain.HSupID.ToString();
+            this.txtHDeptID.Tag = oMain.HDeptID.ToString();
+            this.txtHEmpID.Tag = oMain.HEmpID.ToString();
+            this.txtHManagerID.Tag = oMain.HManagerID.ToString();
+            this.txtHSSID.Tag = oMain.HSSID.ToString();
+            this.txtHPSStyleID.Tag = oMain.HPSStyleID.ToString();
+            this.txtHCurID.Tag = oMain.HCurID.ToString();
+            this.txtHExRate.Text = oMain.HExRate.ToString();
+            this.txtHExRate.ReadOnly = this.txtHCurID.Text.Trim() == "人民币";
+            this.txtHBillNo.Text = oMain.HBillNo;
+            this.txtHBillNo.Enabled = false;
+            this.dtpHDate.Value = oMain.HDate;
+            this.dtpHSSDate.Value = oMain.HSSDate;
+            this.txtHRemark.Text = oMain.HRemark;
+            this.txtHAddress.Text = oMain.HAddress;
+            this.txtHExplanation.Text = oMain.HExplanation;
+            this.txtHInnerBillNo.Text = oMain.HInnerBillNo;
+            this.txtHMaker.Text = oMain.HMaker;
+            this.txtHMakeDate.Text = oMain.HMakeDate;
+            this.txtHChecker.Text = oMain.HChecker;
+            this.txtHCheckDate.Text = oMain.HCheckDate;
+            this.txtHCloseMan.Text = oMain.HCloseMan;
+            this.txtHCloseDate.Text = oMain.HCloseDate;
+            this.txtHDeleteMan.Text = oMain.HDeleteMan;
+            this.txtHDeleteDate.Text = oMain.HDeleteDate;
+            this.txtHUpDater.Text = oMain.HUpDater;
+            this.txtHUpDateDate.Text = oMain.HUpDateDate;
+            this.oSumGrid.Changelock = true;
+            DAL.ClsIF_Material_View oMater = new DAL.ClsIF_Material_View();
+            DAL.ClsIF_Unit_View oUnit = new DAL.ClsIF_Unit_View();
+            for (int i = 0; i < this.BillOld.DetailColl.Count; i++)
+            {
+                Model.ClsCg_POOrderBillSub oSub = this.BillOld.DetailColl[i];
+                if (i >= this.grdMain.Rows.Count)
+                {
+                    this.grdMain.Rows.Add();
+                }
+                DataGridViewCellCollection oCells = this.grdMain.Rows[i].Cells;
+                if (oMater.GetInfoByID(oSub.HMaterID))
+                {
+                    oCells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    oCells[HMaterNameCol].Value = oMater.omodel.HName;
+                    oCells[HMaterModelCol].Value = oMater.omodel.HModel;
+                    oCells[HSubjoinCol].Value = oMater.omodel.HSubjoin;
+                    oCells[HColorCol].Value = oMater.omodel.HColor;
+                }
+                if (oUnit.GetInfoByID(oSub.HUnitID))
+                {
+                    oCells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    oCells[HUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                oCells[HQtyCol].Value = oSub.HQty;
+                oCells[HPriceCol].Value = oSub.HPrice;
+                oCells[HMoneyCol].Value = oSub.HMoney;
+                oCells[HTaxRateCol].Value = oSub.HTaxRate;
+                oCells[HTaxPriceCol].Value = oSub.HTaxPrice;
+                oCells[HDiscountRateCol].Value = oSub.HDiscountRate;
+                oCells[HRelTaxPriceCol].Value = oSub.HRelTaxPrice;
+                oCells[HTaxMoneyCol].Value = oSub.HTaxMoney;
+                oCells[HlineTotalCol].Value = oSub.HlineTotal;
+                oCells[HlineTotalBBCol].Value = oSub.HlineTotalBB;
+                oCells[HDateCol].Value = oSub.HDate.ToShortDateString();
+                oCells[HRemarkCol].Value = oSub.HRemark;
+                oCells[HInStockQtyCol].Value = oSub.HInStockQty;
+                oCells[HInvoiceQtyCol].Value = oSub.HInvoiceQty;
+                oCells[HSourceInterIDCol].Value = oSub.HSourceInterID;
+                oCells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
+                oCells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oCells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oCells[HSeOrderInterIDCol].Value = oSub.HSeOrderInterID;
+                oCells[HSeOrderEntryIDCol].Value = oSub.HSeOrderEntryID;
+                oCells[HSeOrderBillNoCol].Value = oSub.HSeOrderBillNo;
+                oCells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oCells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                oCells[HCloseManCol].Value = oSub.HCloseMan;
+                oCells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToShortDateString();
+                oCells[HCloseTypeCol].Value = oSub.HCloseType;
+                oCells[HEntryIDCol].Value = oSub.HEntryID;
+                oCells[HSourceQtyCol].Value = oSub.HSourceQty;
+                oCells[HUnitIDCol].Value = oSub.HUnitID;
+                oCells[HMaterIDCol].Value = oSub.HMaterID;
+            }
+            this.oSumGrid.Changelock = false;
+            Xt_BaseBillFun.SetSumGrid(this.oSumGrid);
+            this.Sub_OperStatus();
+        }
+
+        /// <summary>
         /// Sets toolbar and field availability from BillStatus. In browse mode, an unchecked bill
         /// can be edited, deleted or checked. A checked but open bill can only be unchecked. A
         /// closed bill allows none of these. A voided bill overrides all of these whatever its
@@ -1459,23 +1571,26 @@ namespace DravaVel
             // no supplier is chosen or the procedure returns no rows.
             DataSet oResultDS;
             SQLHelper.ClsCN cn = new SQLHelper.ClsCN();
-            this.oSumGrid.Changelock = true;
             if (e.KeyCode == Keys.F6)
             {
+                this.oSumGrid.Changelock = true;
                 this.initGrid();
                 if (ClsPub.isLong(this.txtHSupID.Tag) != 0L)
                 {
                     oResultDS = cn.RunProcReturn("exec h_p_IF_GetMatePriceSup " + ClsPub.isLong(this.txtHSupID.Tag).ToString(), "h_p_IF_GetMatePriceSup");
                     if ((oResultDS == null) || (oResultDS.Tables[0].Rows.Count == 0))
                     {
+                        this.oSumGrid.Changelock = false;
+                        Xt_BaseBillFun.SetSumGrid(this.oSumGrid);
                         return;
                     }
-                    // Rows are written by index from 0 upward, so the grid built by initGrid must
-                    // already hold at least as many rows as the result set. Each line is
+                    // Rows are written by index from 0 upward; a row is added where the result set
+                    // is longer than the grid built by initGrid. Each line is
                     // recalculated from the quantity column so that amount, tax and totals follow
                     // the price just written.
                     for (int i = 0; i <= (oResultDS.Tables[0].Rows.Count - 1); i++)
                     {
+                        if (i >= this.grdMain.Rows.Count) this.grdMain.Rows.Add();
                         this.grdMain.Rows[i].Cells[HMaterIDCol].Value = ClsPub.isLong(oResultDS.Tables[0].Rows[i]["HMaterID"]);
                         this.grdMain.Rows[i].Cells[HMaterNumberCol].Value = ClsPub.isStrNull(oResultDS.Tables[0].Rows[i]["物料代码"]);
                         this.grdMain.Rows[i].Cells[HMaterNameCol].Value = ClsPub.isStrNull(oResultDS.Tables[0].Rows[i]["物料名称"]);
@@ -1493,6 +1608,8 @@ namespace DravaVel
                 {
                     MessageBox.Show("请选择供应商！", "提示");
                 }
+                this.oSumGrid.Changelock = false;
+                Xt_BaseBillFun.SetSumGrid(this.oSumGrid);
             }
         }
 
@@ -1624,6 +1741,18 @@ namespace DravaVel
         {
             DataTable dt = new DataTable();
             BLL.Utility.FillRecordToReport(this.Report, this.grdMain, dt, HMaterIDCol);
+        }
+
+        /// <summary>
+        /// A fresh report per call, loaded from the chosen template, with the header and line
+        /// callbacks hooked.
+        /// </summary>
+        private void Sub_SetReport(string sPath)
+        {
+            this.Report = new GridppReport();
+            this.Report.LoadFromFile(sPath);
+            this.Report.BeforePostRecord += this.ReportBeforePostRecord;
+            this.Report.FetchRecord += this.ReportFetchRecordByDataTable;
         }
 
         private void set_Click(object sender, EventArgs e)

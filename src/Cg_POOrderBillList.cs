@@ -8,7 +8,6 @@ using DBUtility;
 using SQLHelper;
 using gregn6Lib;
 using Pub_Class;
-using Pub_Control;
 
 namespace DravaVel
 {
@@ -202,9 +201,9 @@ namespace DravaVel
             if (oBill.ShowBill(lHMainID, ref ClsPub.sExeReturnInfo))
             {
                 oFrm = new Cg_POOrderBill();
-                // The bill opens in 发出 status. The list reloads only if the bill form reports
+                // The bill opens in browse status. The list reloads only if the bill form reports
                 // BillChange.
-                oFrm.BillStatus = ClsPub.Enum_BillStatus.发出;
+                oFrm.BillStatus = ClsPub.Enum_BillStatus.bsBrowse;
                 oFrm.BillOld = oBill;
                 oFrm.ShowDialog();
                 if (oFrm.BillChange)
@@ -522,6 +521,15 @@ namespace DravaVel
             }
         }
         int CurRows = 0;
+
+        //每次打印新建报表，载入模板并挂接表头、明细回调
+        private void Sub_SetReport(string sPath)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sPath);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         #endregion
 
         private void set_Click(object sender, EventArgs e)

@@ -723,6 +723,102 @@ namespace DravaVel
             txtHBillNo.Focus();
         }
 
+        /// <summary>
+        /// 方法：Sub_ShowBill()
+        /// 描述：显示单据
+        /// </summary>
+        private void Sub_ShowBill()
+        {
+            string sResult = "";
+            if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sResult) == false)
+            {
+                MessageBox.Show("显示单据失败!原因:" + sResult, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            // 表头名称取自单据列表视图；先写Text再写Tag（TextChanged会把Tag清为"0"）
+            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
+            DataSet oDs = oCn.RunProcReturn("select * from h_v_IF_PORequestBillList where hmainid=@id", "h_v_IF_PORequestBillList", ref sResult, oCn.Par("@id", BillOld.omodel.HInterID));
+            if (oDs != null && oDs.Tables[0].Rows.Count > 0)
+            {
+                txtHSupID.Text = ClsPub.isStrNull(oDs.Tables[0].Rows[0]["供应商"]);
+                txtHDeptID.Text = ClsPub.isStrNull(oDs.Tables[0].Rows[0]["部门"]);
+                txtHEmpID.Text = ClsPub.isStrNull(oDs.Tables[0].Rows[0]["申请人"]);
+            }
+            txtHSupID.Tag = BillOld.omodel.HSupID.ToString();
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHUse.Text = BillOld.omodel.HUse;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHAddress.Text = BillOld.omodel.HAddress;
+            txtHLinkMan.Text = BillOld.omodel.HLinkMan;
+            txtHLinkPhone.Text = BillOld.omodel.HLinkPhone;
+
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+
+            // 单据体
+            oSumGrid.Changelock = true;
+            DAL.ClsIF_Material_View oMaterial = new DAL.ClsIF_Material_View();
+            DAL.ClsIF_Unit_View oUnit = new DAL.ClsIF_Unit_View();
+            int i = 0;
+            foreach (ClsCg_PORequestBillSub oSub in BillOld.DetailColl)
+            {
+                if (i > grdMain.Rows.Count - 10) grdMain.Rows.Add();
+                DataGridViewRow oRow = grdMain.Rows[i];
+                oRow.Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMaterial.GetInfoByID(oSub.HMaterID))
+                {
+                    oRow.Cells[HMaterNumberCol].Value = oMaterial.omodel.HNumber;
+                    oRow.Cells[HMaterNameCol].Value = oMaterial.omodel.HName;
+                    oRow.Cells[HMaterModelCol].Value = oMaterial.omodel.HModel;
+                    oRow.Cells[HSubjoinCol].Value = oMaterial.omodel.HSubjoin;
+                    oRow.Cells[HColorCol].Value = oMaterial.omodel.HColor;
+                }
+                oRow.Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                if (oUnit.GetInfoByID(oSub.HUnitID))
+                {
+                    oRow.Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    oRow.Cells[HUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                oRow.Cells[HQtyCol].Value = oSub.HQty;
+                oRow.Cells[HPriceCol].Value = oSub.HPrice;
+                oRow.Cells[HMoneyCol].Value = oSub.HMoney;
+                oRow.Cells[HUseSubCol].Value = oSub.HUseSub;
+                oRow.Cells[HDateCol].Value = oSub.HDate.ToShortDateString();
+                oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[HSeOrderInterIDCol].Value = oSub.HSeOrderInterID;
+                oRow.Cells[HSeOrderEntryIDCol].Value = oSub.HSeOrderEntryID;
+                oRow.Cells[HSeOrderBillNoCol].Value = oSub.HSeOrderBillNo;
+                oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;
+                oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
+                oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                oRow.Cells[HCloseManCol].Value = oSub.HCloseMan;
+                oRow.Cells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToShortDateString();
+                oRow.Cells[HCloseTypeCol].Value = oSub.HCloseType;
+                oRow.Cells[HEntryIDCol].Value = oSub.HEntryID;
+                i++;
+            }
+            oSumGrid.Changelock = false;
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
         /*******************************************************************
          * 方法:Sub_OperStatus()
          * 描述: 按单据状态控制操作状态
@@ -1440,6 +1536,18 @@ namespace DravaVel
             // rows count.
             BLL.Utility.FillRecordToReport(Report, grdMain, ODataTable,HMaterIDCol );
 
+        }
+
+        /// <summary>
+        /// 方法：Sub_SetReport(string sPath)
+        /// 描述：创建报表对象，载入模板，挂接取数事件
+        /// </summary>
+        private void Sub_SetReport(string sPath)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sPath);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
         #endregion
         /// <summary>

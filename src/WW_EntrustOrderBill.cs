@@ -886,6 +886,124 @@ namespace DravaVel
 		}
 
 
+        /// <summary>
+        /// 显示单据
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            string sInfo = "";
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sInfo))
+            {
+                System.Windows.Forms.MessageBox.Show("单据未找到！" + sInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            // 名称取自单据列表视图（一行一分录，含各行 BOM 号）；先写 Text 再写 Tag（TextChanged 会把 Tag 清为 "0"）
+            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
+            DataSet oDs = oCn.RunProcReturn("select * from h_v_IF_EntrustOrderBillList where hmainid=@id", "h_v_IF_EntrustOrderBillList", ref sInfo, oCn.Par("@id", BillOld.omodel.HInterID));
+            DataTable oView = oDs == null ? new DataTable() : oDs.Tables[0];
+            if (oView.Rows.Count > 0)
+            {
+                txtHSupID.Text = Pub_Class.ClsPub.isStrNull(oView.Rows[0]["供应商"]);
+                txtHDeptID.Text = Pub_Class.ClsPub.isStrNull(oView.Rows[0]["部门"]);
+                txtHEmpID.Text = Pub_Class.ClsPub.isStrNull(oView.Rows[0]["业务员"]);
+                txtHManagerID.Text = Pub_Class.ClsPub.isStrNull(oView.Rows[0]["主管"]);
+                txtHSSID.Text = Pub_Class.ClsPub.isStrNull(oView.Rows[0]["结算方式"]);
+                txtHPSStyleID.Text = Pub_Class.ClsPub.isStrNull(oView.Rows[0]["采购方式"]);
+                txtHCurID.Text = Pub_Class.ClsPub.isStrNull(oView.Rows[0]["币别"]);
+            }
+            txtHSupID.Tag = BillOld.omodel.HSupID.ToString();
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHManagerID.Tag = BillOld.omodel.HManagerID.ToString();
+            txtHSSID.Tag = BillOld.omodel.HSSID.ToString();
+            txtHPSStyleID.Tag = BillOld.omodel.HPSStyleID.ToString();
+            txtHCurID.Tag = BillOld.omodel.HCurID.ToString();
+            txtHExRate.Text = BillOld.omodel.HExRate.ToString();
+            txtHExRate.ReadOnly = txtHCurID.Text.Trim() == "人民币";
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            dtpHSSDate.Value = BillOld.omodel.HSSDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHAddress.Text = BillOld.omodel.HAddress;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+
+            //单据体
+            oSumGrid.Changelock = true;
+            DAL.ClsIF_Material_View oMater = new DAL.ClsIF_Material_View();
+            DAL.ClsIF_Unit_View oUnit = new DAL.ClsIF_Unit_View();
+            int i = 0;
+            foreach (Model.ClsWW_EntrustOrderBillSub oSub in BillOld.DetailColl)
+            {
+                if (i > grdMain.Rows.Count - 10) grdMain.Rows.Add();
+                DataGridViewRow oRow = grdMain.Rows[i];
+                oRow.Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HMaterID))
+                {
+                    oRow.Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    oRow.Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    oRow.Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                    oRow.Cells[HSubjoinCol].Value = oMater.omodel.HSubjoin;
+                    oRow.Cells[HColorCol].Value = oMater.omodel.HColor;
+                }
+                oRow.Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                if (oUnit.GetInfoByID(oSub.HUnitID))
+                {
+                    oRow.Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    oRow.Cells[HUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                oRow.Cells[HBomIDCol].Value = oSub.HBomID;
+                foreach (DataRow oLine in oView.Select("hsubid=" + oSub.HEntryID.ToString()))
+                {
+                    oRow.Cells[HBomCol].Value = Pub_Class.ClsPub.isStrNull(oLine["物料清单"]);
+                }
+                oRow.Cells[HQtyCol].Value = oSub.HQty;
+                oRow.Cells[HPriceCol].Value = oSub.HPrice;
+                oRow.Cells[HMoneyCol].Value = oSub.HMoney;
+                oRow.Cells[HTaxRateCol].Value = oSub.HTaxRate;
+                oRow.Cells[HTaxPriceCol].Value = oSub.HTaxPrice;
+                oRow.Cells[HDiscountRateCol].Value = oSub.HDiscountRate;
+                oRow.Cells[HRelTaxPriceCol].Value = oSub.HRelTaxPrice;
+                oRow.Cells[HTaxMoneyCol].Value = oSub.HTaxMoney;
+                oRow.Cells[HlineTotalCol].Value = oSub.HlineTotal;
+                oRow.Cells[HlineTotalBBCol].Value = oSub.HlineTotalBB;
+                oRow.Cells[HDateCol].Value = oSub.HDate.ToShortDateString();
+                oRow.Cells[HRemarkCol].Value = oSub.HRemark;
+                oRow.Cells[HInStockQtyCol].Value = oSub.HInStockQty;
+                oRow.Cells[HInvoiceQtyCol].Value = oSub.HInvoiceQty;
+                oRow.Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;
+                oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
+                oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HSeOrderInterIDCol].Value = oSub.HSeOrderInterID;
+                oRow.Cells[HSeOrderEntryIDCol].Value = oSub.HSeOrderEntryID;
+                oRow.Cells[HSeOrderBillNoCol].Value = oSub.HSeOrderBillNo;
+                oRow.Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                oRow.Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                oRow.Cells[HCloseManCol].Value = oSub.HCloseMan;
+                oRow.Cells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToShortDateString();
+                oRow.Cells[HCloseTypeCol].Value = oSub.HCloseType;
+                oRow.Cells[HEntryIDCol].Value = oSub.HEntryID;
+                i++;
+            }
+            oSumGrid.Changelock = false;
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            txtHBillNo.Enabled = false;
+            Sub_OperStatus();
+        }
+
         public void Sub_OperStatus()
         {
             switch (BillStatus)
@@ -1153,6 +1271,7 @@ namespace DravaVel
             BillNew.omodel.HAddress = Pub_Class.ClsPub.isStrNull(  txtHAddress.Text);
             BillNew.omodel.HSSID = Pub_Class.ClsPub.isLong(txtHSSID.Tag);
             BillNew.omodel.HSSDate =   dtpHSSDate.Value ;
+            BillNew.omodel.HPSStyleID = Pub_Class.ClsPub.isLong(txtHPSStyleID.Tag);
             BillNew.omodel.HSupID = Pub_Class.ClsPub.isLong(txtHSupID.Tag);
             BillNew.omodel.HCurID = Pub_Class.ClsPub.isLong(txtHCurID.Tag);
             BillNew.omodel.HExRate = Pub_Class.ClsPub.isSingle(txtHExRate.Text);
@@ -1667,7 +1786,6 @@ namespace DravaVel
 
         private void WW_EntrustOrderBill_KeyDown(object sender, KeyEventArgs e)
         {
-            oSumGrid.Changelock = true;
             SQLHelper.ClsCN CN = new SQLHelper.ClsCN();
             // F6 on the form rebuilds the grid, then loads the supplier's material price list into
             // rows from row 0 onward, in the order the procedure returns them. Each row gets
@@ -1686,7 +1804,7 @@ namespace DravaVel
                                     "Gy_Czygl");
                     if (oSPDR == null) return;
                     if (oSPDR.Tables[0].Rows.Count == 0) return;
-
+                    oSumGrid.Changelock = true;
                     for (int i = 0; i <= oSPDR.Tables[0].Rows.Count - 1; i++)
                     {
 
@@ -1706,6 +1824,8 @@ namespace DravaVel
                         Sub_RowCount(i, HQtyCol);
 
                     }
+                    oSumGrid.Changelock = false;
+                    DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
                 }
                 else
                 {
@@ -1838,6 +1958,15 @@ namespace DravaVel
             // Only grid rows with a material ID are meant to be passed to the report, keyed by
             // HMaterIDCol.
             BLL.Utility.FillRecordToReport(Report,grdMain,oTable, HMaterIDCol);
+        }
+
+        //设置报表：载入模板，挂接表头、明细取数
+        private void Sub_SetReport(string sPath)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sPath);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
       
 

@@ -139,7 +139,7 @@ namespace DravaVel
             {
                 sql = "Select * from " + ViewName + " Where 1=1 " + sPara + sDlgWhere + " order by 单据号 desc,hsubid ";
             }
-            dsBill = Cn.RunProcReturn(sql, ViewName, out  ClsPub.sExeReturnInfo);
+            dsBill = Cn.RunProcReturn(sql, ViewName, ref ClsPub.sExeReturnInfo);
             if (dsBill == null)
             {
                 MessageBox.Show("没有返回任何结果,请在过滤框中点击【恢复】按钮,尝试再次查询！" + ClsPub.sExeReturnInfo);
@@ -223,7 +223,7 @@ namespace DravaVel
         /// </summary>
         private void Sub_ShowBill()
         {
-            // Opens the selected order for editing in a modal dialog. The id comes from the
+            // Opens the selected order for browsing in a modal dialog. The id comes from the
             // hmainid column, and a missing row or an id of 0 does nothing. The list reloads only
             // when the edit form reports a change.
             long lSubId;
@@ -233,10 +233,10 @@ namespace DravaVel
             lSubId = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lSubId == 0) return;
             oBill = new DAL.ClsWW_EntrustOrderBill();
-            if (oBill.ShowBill(lSubId, out ClsPub.sExeReturnInfo))
+            if (oBill.ShowBill(lSubId, ref ClsPub.sExeReturnInfo))
             {
                 oFrm = new WW_EntrustOrderBill();
-                oFrm.BillStatus = ClsPub.Enum_BillStatus.UPDATE;
+                oFrm.BillStatus = ClsPub.Enum_BillStatus.FBrowse;
                 oFrm.BillOld = oBill;
                 oFrm.ShowDialog();
                 if (oFrm.BillChange)
@@ -361,7 +361,7 @@ namespace DravaVel
             int iOrangeId = Fun_GetCol("hsubid");
             string sCheckYes = frmCondition.cmbHComplete.Text;
             long lCount = 0;
-            DBUtility.Xt_BaseBillFun.GraphLine(grdMain, iWhiteId, iOrangeId, sCheckYes, out lCount);
+            DBUtility.Xt_BaseBillFun.GraphLine(grdMain, iWhiteId, iOrangeId, sCheckYes, ref lCount);
 
             lbldj.Text = "查询出 " + lCount.ToString() + " 张单据";
             lbljl.Text = "共有 " + grdMain.RowCount.ToString() + " 条记录";
@@ -390,7 +390,7 @@ namespace DravaVel
             lSubId = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lSubId == 0) return;
             Bill = new DAL.ClsWW_EntrustOrderBill();
-            if (Bill.ShowBill(lSubId, out ClsPub.sExeReturnInfo))
+            if (Bill.ShowBill(lSubId, ref ClsPub.sExeReturnInfo))
             {
                 //先判断是否已审核,已关闭,已作废
                 if (Bill.omodel.HChecker.Trim() != "")
@@ -409,7 +409,7 @@ namespace DravaVel
                     return;
                 }
                 //审核
-                if (Bill.CheckBill(lSubId, out ClsPub.sExeReturnInfo))
+                if (Bill.CheckBill(lSubId, ref ClsPub.sExeReturnInfo))
                 {
                     MessageBox.Show("审核成功!", "提示");
                 }
@@ -434,7 +434,7 @@ namespace DravaVel
             lSubId = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lSubId == 0) return;
             Bill = new DAL.ClsWW_EntrustOrderBill();
-            if (Bill.ShowBill(lSubId, out ClsPub.sExeReturnInfo))
+            if (Bill.ShowBill(lSubId, ref ClsPub.sExeReturnInfo))
             {
                 //先判断是否已审核,已关闭,已作废
                 if (Bill.omodel.HChecker.Trim() == "")
@@ -453,7 +453,7 @@ namespace DravaVel
                     return;
                 }
                 //反审核
-                if (Bill.AbandonCheck(lSubId, out ClsPub.sExeReturnInfo))
+                if (Bill.AbandonCheck(lSubId, ref ClsPub.sExeReturnInfo))
                 {
                     MessageBox.Show("反审核成功!", "提示");
                 }
@@ -541,6 +541,16 @@ namespace DravaVel
                 MessageBox.Show("打印失败!" + exc.Message);
             }
 
+        }
+        /// <summary>
+        /// 设置报表：每行打印都新建报表对象
+        /// </summary>
+        private void Sub_SetReport(string sPath)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sPath);
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
         #endregion
         private void dy_Click(object sender, EventArgs e)

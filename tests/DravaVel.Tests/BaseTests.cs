@@ -9,6 +9,20 @@ namespace DravaVel.Tests
     public class BaseTests
     {
         [Fact]
+        public void MainWindow_MenuOpensAModuleForm()
+        {
+            FrmMain oMain = TestUtil.Open<FrmMain>();
+            TestUtil.Click(oMain, "mnuCg_PORequestBill");
+            TestUtil.Pump(500);
+            Form oBill = null;
+            foreach (Form f in Application.OpenForms) if (f is Cg_PORequestBill) oBill = f;
+            Assert.NotNull(oBill);
+            Assert.NotEqual("", TestUtil.Get<TextBox>(oBill, "txtHBillNo").Text);
+            oBill.Close();
+            oMain.Close();
+        }
+
+        [Fact]
         public void ClsCN_RunsViewsProceduresTopAndReportsErrors()
         {
             ClsCN oCn = new ClsCN();

@@ -20,7 +20,7 @@ namespace DravaVel.Tests
     public static class TestUtil
     {
         [ThreadStatic] private static System.Windows.Forms.Timer oTimer;
-        private static readonly List<KeyValuePair<Type, Func<Form, bool>>> oHandlers = new List<KeyValuePair<Type, Func<Form, bool>>>();
+        private static readonly List<KeyValuePair<Type, Func<object, bool>>> oHandlers = new List<KeyValuePair<Type, Func<object, bool>>>();
         private static readonly Dictionary<Form, DateTime> oFirstSeen = new Dictionary<Form, DateTime>();
         public static readonly List<string> Seen = new List<string>();
 
@@ -55,22 +55,30 @@ namespace DravaVel.Tests
         {
             Start();
             lock (oHandlers)
-                oHandlers.Add(new KeyValuePair<Type, Func<Form, bool>>(MessageBoxType, f =>
+                oHandlers.Add(new KeyValuePair<Type, Func<object, bool>>(MessageBoxType, f =>
                 {
-                    if (!MessageText(f).Contains(sTextPart)) return false;
-                    f.DialogResult = r;
+                    if (!MessageText((Form)f).Contains(sTextPart)) return false;
+                    ((Form)f).DialogResult = r;
                     return true;
                 }));
         }
 
-        /// <summary>The next modal dialog of type T that opens is handed to act (which answers it).</summary>
-        public static void OnDialog<T>(Action<T> act) where T : Form
+        /// <summary>
+        /// The next modal dialog of type T that opens is handed to act, which answers it; a file
+        /// dialog (T = SaveFileDialog/OpenFileDialog) is confirmed with the FileName act sets.
+        /// </summary>
+        public static void OnDialog<T>(Action<T> act) where T : class
         {
             Start();
             lock (oHandlers)
-                oHandlers.Add(new KeyValuePair<Type, Func<Form, bool>>(typeof(T), f =>
+                oHandlers.Add(new KeyValuePair<Type, Func<object, bool>>(typeof(T), f =>
                 {
                     act((T)f);
+                    if (f is FileDialog)
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text = ((FileDialog)f).FileName;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
+                    }
                     return true;
                 }));
         }
@@ -133,9 +141,13 @@ namespace DravaVel.Tests
                 if (!f.Modal || !f.Visible || f.Tag as string == "answered") continue;
                 if (!oFirstSeen.ContainsKey(f)) oFirstSeen[f] = DateTime.Now;
                 bool bDone = false;
+                FieldInfo oOwner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+                object oTarget = oOwner != null && f.GetType().DeclaringType == typeof(CommonDialog) ? oOwner.GetValue(f) : f;
+                //a file dialog fills its file list on a worker thread: answer it once that has had time to finish
+                if (oTarget is FileDialog && (DateTime.Now - oFirstSeen[f]).TotalSeconds < 1.5) continue;
                 lock (oHandlers)
                 {
-                    int i = oHandlers.FindIndex(h => h.Key.IsInstanceOfType(f) && h.Value(f));
+                    int i = oHandlers.FindIndex(h => h.Key.IsInstanceOfType(oTarget) && Safe(h.Value, oTarget, f));
                     if (i >= 0)
                     {
                         oHandlers.RemoveAt(i);
@@ -153,6 +165,21 @@ namespace DravaVel.Tests
                     Seen.Add("[" + f.GetType().Name + " cancelled]");
                     f.DialogResult = DialogResult.Cancel;
                 }
+            }
+        }
+
+        //a handler that throws is dropped and its dialog cancelled, so that the test fails instead of hanging
+        private static bool Safe(Func<object, bool> oHandler, object oTarget, Form f)
+        {
+            try
+            {
+                return oHandler(oTarget);
+            }
+            catch (Exception e)
+            {
+                Seen.Add("[handler error: " + e.Message + "]");
+                f.DialogResult = DialogResult.Cancel;
+                return true;
             }
         }
 

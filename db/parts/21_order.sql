@@ -1,0 +1,78 @@
+-- 采购订单 (1102)
+create table Cg_POOrderBillMain (
+    HInterID bigint primary key,
+    HBillType varchar(255) not null default '',
+    HYear int,
+    HPeriod int,
+    HBillNo varchar(255) not null,
+    HDate timestamp,
+    HRemark varchar(255),
+    HEmpID bigint,
+    HDeptID bigint,
+    HSupID bigint,
+    HExplanation varchar(255),
+    HInnerBillNo varchar(255),
+    HAddress varchar(255),
+    HSSID bigint,
+    HSSDate timestamp,
+    HPSStyleID bigint,
+    HCurID bigint,
+    HExRate numeric(18,6),
+    HManagerID bigint,
+    HMaker varchar(255) not null default '',
+    HMakeDate timestamp,
+    HChecker varchar(255) not null default '',
+    HCheckDate timestamp,
+    HCloseMan varchar(255) not null default '',
+    HCloseDate timestamp,
+    HDeleteMan varchar(255) not null default '',
+    HDeleteDate timestamp,
+    HUpDater varchar(255) not null default '',
+    HUpDateDate timestamp,
+    HBillStatus int not null default 0
+);
+
+-- HSourceInterID/HSourceEntryID/HSourceQty: comma lists when request lines were merged into one line
+create table Cg_POOrderBillSub (
+    HInterID bigint not null,
+    HEntryID int not null,
+    HMaterID bigint,
+    HUnitID bigint,
+    HQty numeric(18,6),
+    HPrice numeric(18,6),
+    HMoney numeric(18,6),
+    HTaxRate numeric(18,6),
+    HTaxPrice numeric(18,6),
+    HDiscountRate numeric(18,6),
+    HRelTaxPrice numeric(18,6),
+    HTaxMoney numeric(18,6),
+    HlineTotal numeric(18,6),
+    HlineTotalBB numeric(18,6),
+    HDate timestamp,
+    HRemark varchar(255),
+    HInStockQty numeric(18,6),
+    HInvoiceQty numeric(18,6),
+    HSourceInterID varchar(255),
+    HSourceEntryID varchar(255),
+    HSourceBillNo varchar(255),
+    HSourceBillType varchar(255),
+    HSourceQty varchar(255),
+    HSeOrderInterID bigint,
+    HSeOrderEntryID bigint,
+    HSeOrderBillNo varchar(255),
+    HRelationQty numeric(18,6),
+    HRelationMoney numeric(18,6),
+    HCloseMan varchar(255),
+    HEntryCloseDate timestamp,
+    HCloseType boolean,
+    primary key (HInterID, HEntryID)
+);
+
+-- one row per source request line of an order line (DetailColl_Source); the request's 关联数量 sums HSourceQty
+create table Cg_POOrderBillSub_Source (
+    HInterID bigint not null,
+    HEntryID int not null,
+    HSourceInterID bigint not null,
+    HSourceEntryID bigint not null,
+    HSourceQty numeric(18,6) not null default 0
+);

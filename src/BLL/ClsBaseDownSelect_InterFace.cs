@@ -1,0 +1,5 @@
+namespace BLL
+{
+    //接口资料与本地资料同表同内码
+    public class ClsBaseDownSelect_InterFace : ClsBaseDownSelect { }
+}

@@ -1,0 +1,59 @@
+using System.Data;
+using System.Windows.Forms;
+using Pub_Class;
+
+namespace BLL
+{
+    public static class Utility
+    {
+        //每个关键列非空(非 0)的表格行一条明细；字段名取列的 DataPropertyName（列表）或 HeaderText（单据）
+        public static void FillRecordToReport(gregn6Lib.GridppReport oReport, DataGridView grd, DataTable dt, int iKeyCol)
+        {
+            foreach (DataGridViewRow oRow in grd.Rows)
+                if (!oRow.IsNewRow && Fun_IsKey(oRow.Cells[iKeyCol].Value))
+                    Sub_AddRecord(oReport, grd, oRow);
+        }
+
+        //同上，第三个参数为打印用的隐藏表格（不用）
+        public static void FillRecordToReport(gregn6Lib.GridppReport oReport, DataGridView grd, DataGridView grdPrint, int iKeyCol)
+        {
+            FillRecordToReport(oReport, grd, (DataTable)null, iKeyCol);
+        }
+
+        //列表打印：与当前行同一单据(iMainCol 相同)的各行
+        public static void FillRecordToReport_FstRow(gregn6Lib.GridppReport oReport, DataGridView grd, DataTable dt, int iMainCol)
+        {
+            if (grd.CurrentRow == null)
+                return;
+            string sMainID = ClsPub.isStrNull(grd.CurrentRow.Cells[iMainCol].Value);
+            foreach (DataGridViewRow oRow in grd.Rows)
+                if (!oRow.IsNewRow && ClsPub.isStrNull(oRow.Cells[iMainCol].Value) == sMainID)
+                    Sub_AddRecord(oReport, grd, oRow);
+        }
+
+        private static bool Fun_IsKey(object oValue)
+        {
+            string s = ClsPub.isStrNull(oValue).Trim();
+            double d;
+            return s != "" && !(double.TryParse(s, out d) && d == 0);
+        }
+
+        private static string Fun_FieldName(DataGridViewColumn oCol)
+        {
+            return (oCol.DataPropertyName != "" ? oCol.DataPropertyName : oCol.HeaderText).Trim();
+        }
+
+        private static void Sub_AddRecord(gregn6Lib.GridppReport oReport, DataGridView grd, DataGridViewRow oRow)
+        {
+            DataTable oDetail = oReport.DetailRows;
+            foreach (DataGridViewColumn oCol in grd.Columns)
+                if (Fun_FieldName(oCol) != "" && !oDetail.Columns.Contains(Fun_FieldName(oCol)))
+                    oDetail.Columns.Add(Fun_FieldName(oCol));
+            DataRow oRec = oDetail.NewRow();
+            foreach (DataGridViewColumn oCol in grd.Columns)
+                if (Fun_FieldName(oCol) != "" && oRec[Fun_FieldName(oCol)] is System.DBNull)
+                    oRec[Fun_FieldName(oCol)] = ClsPub.isStrNull(oRow.Cells[oCol.Index].Value);
+            oDetail.Rows.Add(oRec);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace DAL
+{
+    public class ClsGy_Currency_View : ClsIF_Currency_View { }
+}

@@ -1,0 +1,4 @@
+namespace DAL
+{
+    public class ClsGy_Employee_View : ClsGy_BaseItem_View { public ClsGy_Employee_View() : base("Gy_Employee", "职员") { } }
+}
