@@ -30,8 +30,6 @@ start)
   fi ;;
 create)
   psql_pg -d postgres -c "drop database if exists $2" -c "create database $2"
-  for f in db/schema.sql db/data.sql stubs/erp.sql; do [ -f "$f" ] && psql_pg -d "$2" -f "$f"; done
-  for f in db/parts/*.sql stubs/erp/*.sql; do [ -f "$f" ] && psql_pg -d "$2" -f "$f"; done
-  true ;;
+  for f in db/schema.sql db/data.sql stubs/erp.sql; do psql_pg -d "$2" -f "$f"; done ;;
 *) echo "usage: db.sh install|start|create NAME" >&2; exit 2 ;;
 esac
