@@ -493,7 +493,7 @@ namespace DravaVel
                 DataTable dt = new DataTable();
                 // The table passed in starts empty. The grid and the hmainid column index are what
                 // supply the records.
-                Utility.FillRecordToReport_FstRow(Report, grdMain, dt, Fun_GetCol("hmainid"));
+                Utility.FillRecordToReport_FstRow(Report, grdMain, dt, Fun_GetCol("hmainid"), CurRows);
             }
             catch (Exception e)
             {

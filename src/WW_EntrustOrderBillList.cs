@@ -534,7 +534,7 @@ namespace DravaVel
             {
                 System.Data.DataTable DataTable = new DataTable();
                 // Detail rows are filled from the grid, grouped by the hmainid column.
-                Utility.FillRecordToReport_FstRow(Report, grdMain, DataTable, Fun_GetCol("hmainid"));
+                Utility.FillRecordToReport_FstRow(Report, grdMain, DataTable, Fun_GetCol("hmainid"), CurRows);
             }
             catch (Exception exc)
             {

@@ -20,12 +20,12 @@ namespace BLL
             FillRecordToReport(oReport, grd, (DataTable)null, iKeyCol);
         }
 
-        //列表打印：与当前行同一单据(iMainCol 相同)的各行
-        public static void FillRecordToReport_FstRow(gregn6Lib.GridppReport oReport, DataGridView grd, DataTable dt, int iMainCol)
+        //列表打印：与第 iRow 行同一单据(iMainCol 相同)的各行
+        public static void FillRecordToReport_FstRow(gregn6Lib.GridppReport oReport, DataGridView grd, DataTable dt, int iMainCol, int iRow)
         {
-            if (grd.CurrentRow == null)
+            if (iRow < 0 || iRow >= grd.Rows.Count)
                 return;
-            string sMainID = ClsPub.isStrNull(grd.CurrentRow.Cells[iMainCol].Value);
+            string sMainID = ClsPub.isStrNull(grd.Rows[iRow].Cells[iMainCol].Value);
             foreach (DataGridViewRow oRow in grd.Rows)
                 if (!oRow.IsNewRow && ClsPub.isStrNull(oRow.Cells[iMainCol].Value) == sMainID)
                     Sub_AddRecord(oReport, grd, oRow);

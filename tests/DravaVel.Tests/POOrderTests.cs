@@ -534,6 +534,24 @@ namespace DravaVel.Tests
         }
 
         [Fact]
+        public void List_PrintTheTickedRow_LinesComeFromThatBillNotTheCurrentRow()
+        {
+            SaveNew("POT-LPTA", 2);
+            SaveNew("POT-LPTB", 7);
+            Cg_POOrderBillList l = OpenList("POT-LPT");
+            Assert.Equal("POT-LPTB", Grid(l).CurrentRow.Cells["单据号"].Value);
+            Grid(l).ClearSelection();
+            Grid(l).Rows[1].Selected = true;
+            string sOut = ClsPub.AppPath + "/Template/1102采购订单.grf.txt";
+            ChooseTemplate();
+            TestUtil.Click(l, "dy");
+            string sText = File.ReadAllText(sOut);
+            Assert.Contains("单据号: POT-LPTA", sText);
+            Assert.DoesNotContain("POT-LPTB", sText);
+            l.Close();
+        }
+
+        [Fact]
         public void List_Resync_BringsTheSourceErpOrderIntoTheList()
         {
             Cg_POOrderBillList l = OpenList("ERP-PO-0003");
