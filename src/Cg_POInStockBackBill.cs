@@ -1560,9 +1560,11 @@ namespace DravaVel
             DataSet ds;
             SQLHelper.ClsCN oCN = new SQLHelper.ClsCN();
             oSumGrid.Changelock = true;
-            // initGrid also resets the source-type combo to its first entry; the caller then locks
-            // it.
+            // initGrid refills the source-type combo at its first entry, so the chosen type is put
+            // back; the caller then locks it.
+            string sSourceType = cmbSourceBillType.Text;
             initGrid();
+            cmbSourceBillType.Text = sSourceType;
             // The row index rises for every picked entry, including entries of other bill types,
             // so it matches the added row only while all entries are of the two types handled
             // below.

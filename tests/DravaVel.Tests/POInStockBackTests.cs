@@ -271,6 +271,7 @@ namespace DravaVel.Tests
             TestUtil.Click(f, "bc");
             long lID = POInStockTests.BillID("Cg_POInStockBackBillMain", "IBT-SRC2");
             Assert.Equal("1102/" + lOrder, TestUtil.Sql("select HSourceBillType || '/' || HPOOrderInterID from Cg_POInStockBackBillSub where HInterID=" + lID).Rows[0][0]);
+            Assert.Equal("采购订单", TestUtil.Sql("select HMainSourceBillType from Cg_POInStockBackBillMain where HInterID=" + lID).Rows[0][0]);
             Assert.Equal(0.0, ReturnedQty(lIn));
             f.Close();
         }
