@@ -344,38 +344,7 @@ create table Cg_InvoiceSpecBillMain (like Cg_InvoiceBillMain including all);
 create table Cg_InvoiceSpecBillSub (like Cg_InvoiceBillSub including all);
 
 -- 委外订单 (1601)
-create table WW_EntrustOrderBillMain (
-    HInterID bigint primary key,
-    HBillType varchar(255) not null default '',
-    HYear int,
-    HPeriod int,
-    HBillNo varchar(255) not null,
-    HDate timestamp,
-    HRemark varchar(255),
-    HEmpID bigint,
-    HDeptID bigint,
-    HSupID bigint,
-    HExplanation varchar(255),
-    HInnerBillNo varchar(255),
-    HAddress varchar(255),
-    HSSID bigint,
-    HSSDate timestamp,
-    HPSStyleID bigint,
-    HCurID bigint,
-    HExRate numeric(18,6),
-    HManagerID bigint,
-    HMaker varchar(255) not null default '',
-    HMakeDate timestamp,
-    HChecker varchar(255) not null default '',
-    HCheckDate timestamp,
-    HCloseMan varchar(255) not null default '',
-    HCloseDate timestamp,
-    HDeleteMan varchar(255) not null default '',
-    HDeleteDate timestamp,
-    HUpDater varchar(255) not null default '',
-    HUpDateDate timestamp,
-    HBillStatus int not null default 0
-);
+create table WW_EntrustOrderBillMain (like Cg_POOrderBillMain including all);
 
 create table WW_EntrustOrderBillSub (
     HInterID bigint not null,

@@ -1,16 +1,7 @@
-using System;
-
 namespace Model
 {
-    //委外订单表头
-    public class ClsWW_EntrustOrderBillMain : ClsBillMainModel
+    //委外订单表头: 与采购订单表头同样的字段
+    public class ClsWW_EntrustOrderBillMain : ClsCg_POOrderBillMain
     {
-        public string HAddress = "";
-        public long HSSID;
-        public DateTime HSSDate = DateTime.Today;
-        public long HPSStyleID;
-        public long HCurID;
-        public float HExRate;
-        public long HManagerID;
     }
 }
