@@ -207,36 +207,6 @@ create table Cg_POInStockBillMain (
     HManagerID bigint not null default 0
 );
 
-create table Cg_POInStockBillSub (
-    HInterID bigint not null,
-    HEntryID int not null,
-    HMaterID bigint not null default 0,
-    HUnitID bigint not null default 0,
-    HQty numeric(18,6) not null default 0,
-    HPrice numeric(18,6) not null default 0,
-    HMoney numeric(18,6) not null default 0,
-    HTaxPrice numeric(18,6) not null default 0,
-    HTaxMoney numeric(18,6) not null default 0,
-    HWHID bigint not null default 0,
-    HRemark varchar(255) not null default '',
-    HPOOrderInterID bigint not null default 0,
-    HPOOrderEntryID bigint not null default 0,
-    HPOOrderBillNo varchar(255) not null default '',
-    HSourceInterID bigint not null default 0,
-    HSourceEntryID bigint not null default 0,
-    HSourceBillNo varchar(255) not null default '',
-    HSourceBillType varchar(255) not null default '',
-    HRelationQty numeric(18,6) not null default 0,
-    HRelationMoney numeric(18,6) not null default 0,
-    HCloseMan varchar(255) not null default '',
-    HEntryCloseDate timestamp,
-    HCloseType boolean not null default false,
-    HCheckQty numeric(18,6) not null default 0,
-    HPassQty numeric(18,6) not null default 0,
-    HBadQty numeric(18,6) not null default 0,
-    primary key (HInterID, HEntryID)
-);
-
 create table Cg_POInStockBackBillMain (like Cg_POInStockBillMain including all);
 
 create table Cg_POInStockBackBillSub (
@@ -264,6 +234,12 @@ create table Cg_POInStockBackBillSub (
     HEntryCloseDate timestamp,
     HCloseType boolean not null default false,
     primary key (HInterID, HEntryID)
+);
+
+create table Cg_POInStockBillSub (like Cg_POInStockBackBillSub including all,
+    HCheckQty numeric(18,6) not null default 0,
+    HPassQty numeric(18,6) not null default 0,
+    HBadQty numeric(18,6) not null default 0
 );
 
 -- 采购发票 (1106) / 采购专用发票 (1108): same columns; red invoices store negative quantities and amounts

@@ -103,15 +103,7 @@ namespace DravaVel.Tests
 
             f.BillOld.omodel.HInterID = lID;
             TestUtil.Invoke(f, "Sub_ShowBill");
-            string[] aSteps = { "sh", "关闭ToolStripMenuItem", "反关闭ToolStripMenuItem", "qsh", "作废ToolStripMenuItem", "撤销作废ToolStripMenuItem" };
-            List<string> oStates = new List<string>();
-            foreach (string sStep in aSteps)
-            {
-                TestUtil.Click(f, sStep);
-                DataRow r = TestUtil.Sql("select HChecker, HCloseMan, HDeleteMan from Cg_POInStockBackBillMain where HInterID=" + lID).Rows[0];
-                oStates.Add(r[0] + "," + r[1] + "," + r[2] + "/" + Ctl<Control>(f, "txtHChecker").Text + "," + Ctl<Control>(f, "txtHCloseMan").Text + ","
-                    + Ctl<Control>(f, "txtHDeleteMan").Text + "," + Ctl<Control>(f, "pic1").Visible);
-            }
+            List<string> oStates = POInStockTests.StateSteps(f, "Cg_POInStockBackBillMain", lID);
             Assert.Equal(new List<string> { "管理员,,/管理员,,,True", "管理员,管理员,/管理员,管理员,,True", "管理员,,/管理员,,,True", ",,/,,,False",
                 ",,管理员/,,管理员,True", ",,/,,,False" }, oStates);
             f.Close();

@@ -17,6 +17,21 @@ namespace DravaVel.Tests
             MatID = Cg_POInStockBill.HMaterIDCol;
 
         #region 辅助（退料通知单的测试也用）
+        //审核、关闭、反关闭、反审核、作废、撤销作废: after each step the stored and shown checker/closer/voider and the stamp
+        internal static List<string> StateSteps(Form f, string sMainTable, long lID)
+        {
+            string[] aSteps = { "sh", "关闭ToolStripMenuItem", "反关闭ToolStripMenuItem", "qsh", "作废ToolStripMenuItem", "撤销作废ToolStripMenuItem" };
+            List<string> oStates = new List<string>();
+            foreach (string sStep in aSteps)
+            {
+                TestUtil.Click(f, sStep);
+                DataRow r = TestUtil.Sql("select HChecker, HCloseMan, HDeleteMan from " + sMainTable + " where HInterID=" + lID).Rows[0];
+                oStates.Add(r[0] + "," + r[1] + "," + r[2] + "/" + Ctl<Control>(f, "txtHChecker").Text + "," + Ctl<Control>(f, "txtHCloseMan").Text + ","
+                    + Ctl<Control>(f, "txtHDeleteMan").Text + "," + Ctl<Control>(f, "pic1").Visible);
+            }
+            return oStates;
+        }
+
         internal static T Ctl<T>(object o, string sName)
         {
             return TestUtil.Get<T>(o, sName);
@@ -200,15 +215,7 @@ namespace DravaVel.Tests
 
             f.BillOld.omodel.HInterID = lID;
             TestUtil.Invoke(f, "Sub_ShowBill");
-            string[] aSteps = { "sh", "关闭ToolStripMenuItem", "反关闭ToolStripMenuItem", "qsh", "作废ToolStripMenuItem", "撤销作废ToolStripMenuItem" };
-            List<string> oStates = new List<string>();
-            foreach (string sStep in aSteps)
-            {
-                TestUtil.Click(f, sStep);
-                DataRow r = TestUtil.Sql("select HChecker, HCloseMan, HDeleteMan from Cg_POInStockBillMain where HInterID=" + lID).Rows[0];
-                oStates.Add(r[0] + "," + r[1] + "," + r[2] + "/" + Ctl<Control>(f, "txtHChecker").Text + "," + Ctl<Control>(f, "txtHCloseMan").Text + ","
-                    + Ctl<Control>(f, "txtHDeleteMan").Text + "," + Ctl<Control>(f, "pic1").Visible);
-            }
+            List<string> oStates = StateSteps(f, "Cg_POInStockBillMain", lID);
             Assert.Equal(new List<string> { "管理员,,/管理员,,,True", "管理员,管理员,/管理员,管理员,,True", "管理员,,/管理员,,,True", ",,/,,,False",
                 ",,管理员/,,管理员,True", ",,/,,,False" }, oStates);
             f.Close();
