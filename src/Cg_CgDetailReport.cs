@@ -220,13 +220,14 @@ namespace DravaVel
 
         private void TotalAll()
         {
-            // Totals are skipped when there are no rows or no columns, so an empty result leaves
-            // the sum grid as it is.
+            // An empty result clears the sum row, so no earlier totals stay under an empty grid.
             if (this.grdMain.Rows.Count > 0 && this.grdMain.ColumnCount > 0)//如果有数据
             {
                 oSumGrid.SetGridsum();
                 oSumGrid.TotalAll(); //合计(全部)
             }
+            else
+                oSumGrid.oGridsum.Rows.Clear();
         }
 
         private void Total()

@@ -226,6 +226,8 @@ namespace DravaVel
                 oSumGrid.SetGridsum();
                 oSumGrid.TotalAll();
             }
+            else
+                oSumGrid.oGridsum.Rows.Clear();
 		}
 
 		private void Total ()

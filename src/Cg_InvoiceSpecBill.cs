@@ -1627,6 +1627,7 @@ namespace DravaVel
             this.grdMain.Rows[i].Cells[HPOOrderInterIDCol].Value = Pub_Class.ClsPub.isStrNull(oTable.Rows[0]["采购订单主内码"]);
             this.grdMain.Rows[i].Cells[HPOOrderEntryIDCol].Value = Pub_Class.ClsPub.isStrNull(oTable.Rows[0]["采购订单子内码"]);
             this.grdMain.Rows[i].Cells[HPOOrderBillNoCol].Value = Pub_Class.ClsPub.isStrNull(oTable.Rows[0]["采购订单号"]);
+            Sub_RowCount(i, HQtyCol);
         }
         #endregion
         private void cmdHSSID_Click(object sender, System.EventArgs e)

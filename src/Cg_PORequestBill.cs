@@ -732,7 +732,7 @@ namespace DravaVel
             string sResult = "";
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sResult) == false)
             {
-                MessageBox.Show("显示单据失败!原因:" + sResult, "提示");
+                MessageBox.Show("单据未找到！" + sResult, "提示");
                 return;
             }
             Sub_ClearBill();
@@ -749,6 +749,7 @@ namespace DravaVel
             txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
             txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
             txtHBillNo.Text = BillOld.omodel.HBillNo;
+            txtHBillNo.Enabled = false;
             dtpHDate.Value = BillOld.omodel.HDate;
             txtHRemark.Text = BillOld.omodel.HRemark;
             txtHUse.Text = BillOld.omodel.HUse;

@@ -1629,6 +1629,7 @@ namespace DravaVel
                             {
                                 FillSelectData_Grid(oBillICBom.oBillSelectColl, sRow);
                             }
+                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HBomCol].Value);
                             #endregion
 
                             break;

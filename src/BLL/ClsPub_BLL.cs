@@ -169,7 +169,9 @@ namespace BLL
                     if (e.KeyCode == Keys.Escape) oFrm.DialogResult = DialogResult.Cancel;
                 };
                 oFrm.Controls.Add(oCal);
-                oFrm.ClientSize = oCal.Size;
+                //窗口随日历排好后的大小而定，整月可见
+                oFrm.AutoSize = true;
+                oFrm.AutoSizeMode = AutoSizeMode.GrowAndShrink;
                 if (oFrm.ShowDialog() == DialogResult.OK)
                     grd.Rows[sRow].Cells[DateCol].Value = oCal.SelectionStart.ToShortDateString();
             }

@@ -52,7 +52,7 @@ namespace BLL
             DataRow oRec = oDetail.NewRow();
             foreach (DataGridViewColumn oCol in grd.Columns)
                 if (Fun_FieldName(oCol) != "" && oRec[Fun_FieldName(oCol)] is System.DBNull)
-                    oRec[Fun_FieldName(oCol)] = ClsPub.isStrNull(oRow.Cells[oCol.Index].Value);
+                    oRec[Fun_FieldName(oCol)] = ClsPub.isStrNull(oRow.Cells[oCol.Index].FormattedValue);
             oDetail.Rows.Add(oRec);
         }
     }

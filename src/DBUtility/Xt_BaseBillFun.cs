@@ -18,7 +18,7 @@ namespace DBUtility
 
         #region 单据表格
         /// <summary>
-        /// 单据表格第一步: 清空行, 预留空行, 可编辑(由AllowEdit控制), 加载保存的列宽
+        /// 单据表格第一步: 清空行, 预留空行, 可编辑(由AllowEdit控制), 加载保存的列宽和隐藏列
         /// </summary>
         public static void initGridFst(DataGridView grd, string sKey)
         {
@@ -31,6 +31,7 @@ namespace DBUtility
                 oCol.SortMode = DataGridViewColumnSortMode.NotSortable;
             grd.Rows.Add(BlankRows);
             GetGrid(grd, sKey);
+            ClsPub.HideGridView(grd, sKey, ClsPub.AppPath);
         }
 
         /// <summary>

@@ -412,6 +412,7 @@ namespace DravaVel.Tests
             TestUtil.Invoke(f, "Sub_GridKey", 118, 0, (int)WW_EntrustOrderBill.HBomCol, oEdit);
             Assert.Equal(2L, ClsPub.isLong(g.Rows[0].Cells[WW_EntrustOrderBill.HBomIDCol].Value));
             Assert.Equal("BOM000002", g.Rows[0].Cells[WW_EntrustOrderBill.HBomCol].Value);
+            Assert.Equal("BOM000002", oEdit.Text);
 
             // Enter in the material cell: typed code, one match
             g.CurrentCell = g.Rows[1].Cells[WW_EntrustOrderBill.HMaterNumberCol];

@@ -133,6 +133,7 @@ namespace DravaVel.Tests
             Pick(r => ClsPub.isLong(r["hmainid"]) == lStockIn);
             TestUtil.Click(f, "cmdSourceBillNo");
             Assert.Equal(10, Num(Cell(f, 0, "HQtyCol")));
+            Assert.Equal(20, Num(Cell(f, 0, "HlineTotalCol")));
             Pick(Has("人民币"));
             TestUtil.Click(f, "cmdHCurID");
             Assert.Equal(20, Num(Cell(f, 0, "HlineTotalCol")));
@@ -338,6 +339,9 @@ namespace DravaVel.Tests
             });
             TestUtil.Click(f, "隐藏列设置ToolStripMenuItem");
             Assert.False(grd.Columns[Col(f, "HTaxRateCol")].Visible);
+            Form f2 = Open(bSpec);   // opened again: the saved hidden columns apply
+            Assert.False(Ctl<DataGridView>(f2, "grdMain").Columns[Col(f2, "HTaxRateCol")].Visible);
+            f2.Close();
             File.Delete(Path.Combine(sDir, f.Name + ".hide"));
 
             grd.Columns[Col(f, "HQtyCol")].Width = 123;

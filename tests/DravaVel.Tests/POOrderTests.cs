@@ -521,6 +521,7 @@ namespace DravaVel.Tests
             string sText = File.ReadAllText(sOut);
             Assert.Contains("单据号: POT-LPRN", sText);
             Assert.Contains("M001", sText);
+            Assert.DoesNotContain("00:00:00", sText);   // a date cell prints as the grid shows it
             string sPreview = null;
             ChooseTemplate();
             TestUtil.OnDialog<Form>(p =>

@@ -78,6 +78,11 @@ namespace DravaVel.Tests
                 Key(f, sKeyUp, Keys.Enter);
                 Assert.Equal(iRowsS001, Grid(f).Rows.Count);
                 Assert.Equal("850", Sum(f, "金额"));
+
+                TestUtil.Get<TextBox>(f, "txtHBSupID").Text = "S999";   // empty result: no totals left over
+                Key(f, sKeyUp, Keys.Enter);
+                Assert.Empty(Grid(f).Rows);
+                Assert.Empty(Grid(f, "grdSum").Rows);
             }
         }
 
