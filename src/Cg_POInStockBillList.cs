@@ -494,7 +494,7 @@ namespace DravaVel
         }
         private void ReportFetchRecordByDataTable()
         {
-            BLL.Utility.FillRecordToReport(Report, grdMain, grdPrint, Fun_GetCol("hmainid"));
+            BLL.Utility.FillRecordToReport(Report, grdMain, grdPrint, 0);
             
         }
 

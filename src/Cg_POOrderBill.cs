@@ -1584,13 +1584,12 @@ namespace DravaVel
                         Xt_BaseBillFun.SetSumGrid(this.oSumGrid);
                         return;
                     }
-                    // Rows are written by index from 0 upward; a row is added where the result set
-                    // is longer than the grid built by initGrid. Each line is
+                    // Rows are written by index from 0 upward, so the grid built by initGrid must
+                    // already hold at least as many rows as the result set. Each line is
                     // recalculated from the quantity column so that amount, tax and totals follow
                     // the price just written.
                     for (int i = 0; i <= (oResultDS.Tables[0].Rows.Count - 1); i++)
                     {
-                        if (i >= this.grdMain.Rows.Count) this.grdMain.Rows.Add();
                         this.grdMain.Rows[i].Cells[HMaterIDCol].Value = ClsPub.isLong(oResultDS.Tables[0].Rows[i]["HMaterID"]);
                         this.grdMain.Rows[i].Cells[HMaterNumberCol].Value = ClsPub.isStrNull(oResultDS.Tables[0].Rows[i]["物料代码"]);
                         this.grdMain.Rows[i].Cells[HMaterNameCol].Value = ClsPub.isStrNull(oResultDS.Tables[0].Rows[i]["物料名称"]);

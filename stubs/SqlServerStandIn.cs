@@ -16,7 +16,6 @@ namespace Stubs
         public override DbConnection CreateConnection() { return new NpgsqlConnection(); }
         public override DbCommand CreateCommand() { return new SqlServerStandInCommand(); }
         public override DbParameter CreateParameter() { return new NpgsqlParameter(); }
-        public override DbConnectionStringBuilder CreateConnectionStringBuilder() { return new NpgsqlConnectionStringBuilder(); }
     }
 
     public sealed class SqlServerStandInCommand : DbCommand

@@ -22,12 +22,6 @@ namespace DBUtility
         //恢复默认条件
         private void Sub_Restore()
         {
-            dtpHBDate.Value = DateTime.Today.AddDays(-30);
-            dtpHEDate.Value = DateTime.Today;
-            dtpHBDate.Checked = false;
-            dtpHEDate.Checked = false;
-            txtHBillNo.Text = "";
-            txtHSupID.Text = "";
             cmbHComplete.SelectedIndex = 0;
             txtFrozenCol.Text = "0";
         }
@@ -40,14 +34,6 @@ namespace DBUtility
         private void btnOK_Click(object sender, EventArgs e)
         {
             string sWhere = "";
-            if (dtpHBDate.Checked)
-                sWhere = sWhere + " and 日期>='" + dtpHBDate.Value.ToShortDateString() + "'";
-            if (dtpHEDate.Checked)
-                sWhere = sWhere + " and 日期<'" + dtpHEDate.Value.AddDays(1).ToShortDateString() + "'";
-            if (txtHBillNo.Text.Trim() != "")
-                sWhere = sWhere + " and 单据号 like '%" + txtHBillNo.Text.Trim().Replace("'", "''") + "%'";
-            if (txtHSupID.Text.Trim() != "")
-                sWhere = sWhere + " and 供应商 like '%" + txtHSupID.Text.Trim().Replace("'", "''") + "%'";
             // 完成状态: 是 = 已关闭, 否 = 未关闭
             if (cmbHComplete.Text == "是")
                 sWhere = sWhere + " and 关闭人<>'' ";

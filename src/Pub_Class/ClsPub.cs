@@ -16,16 +16,14 @@ namespace Pub_Class
         public static Color EditColor = Color.White;
         public static Color ViewColor = Color.WhiteSmoke;
 
-        //单据状态: each form names the states its own way; one value per meaning
+        //单据状态：各窗体各用一套名称，同一含义的名称同一个值
         public enum Enum_BillStatus
         {
-            None = 0,
             Add = 1, AddStatus = Add, bsAdd = Add, bsadd = Add, brwAdd = Add, FAdd = Add,
             Edit = 2, EditStatus = Edit, bsEdit = Edit, brwModify = Edit, FModify = Edit,
             Browse = 3, bsBrowse = Browse, bsBrowsed = Browse, bsview = Browse, brwBrowse = Browse, FBrowse = Browse,
             Copy = 4, bsCopy = Copy, brwCopy = Copy, Add_Copy = Copy,
-            bsRedEdit = 5, Retract = 6, FReCheck = 7,
-            发出 = 8, 相关单据 = 9, UPDATE = 10
+            bsRedEdit = 5, Retract = 6, FReCheck = 7
         }
 
         public enum Enum_OKTag { Cancel = 0, OK = 1, OpenTag = OK, enm_OK = OK, okRun = OK, OKTag_OK = OK, YES = OK }

@@ -469,7 +469,7 @@ namespace DravaVel.Tests
         {
             NewInStock("ISL-PRN", 0, 2, false);
             Cg_POInStockBillList l = OpenList("ISL-PRN");
-            ClsPub.Enum_BillStatus oStatus = ClsPub.Enum_BillStatus.None;
+            ClsPub.Enum_BillStatus oStatus = ClsPub.Enum_BillStatus.Browse;
             TestUtil.OnDialog<Cg_POInStockBill>(b =>
             {
                 TestUtil.Pump(300);

@@ -503,7 +503,7 @@ namespace DravaVel.Tests
         {
             SaveNew("POT-LPRN", 2);
             Cg_POOrderBillList l = OpenList("POT-LPRN");
-            ClsPub.Enum_BillStatus oStatus = ClsPub.Enum_BillStatus.None;
+            ClsPub.Enum_BillStatus oStatus = ClsPub.Enum_BillStatus.Browse;
             TestUtil.OnDialog<Cg_POOrderBill>(b =>
             {
                 TestUtil.Pump(300);
