@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace DravaVel
 {
     /// <summary>
-    /// 主窗口: its menu opens each module form.
+    /// The main window: its menu opens each module form.
     /// </summary>
     public partial class FrmMain : Form
     {

@@ -24,7 +24,7 @@ namespace Stubs
         private static readonly Regex TopForm = new Regex(@"^(\s*select\s+)top\s+(\d+)\s+(.*?)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private readonly NpgsqlCommand oCmd = new NpgsqlCommand();
 
-        public static string Rewrite(string sSQL)
+        private static string Rewrite(string sSQL)
         {
             Match m = ExecForm.Match(sSQL ?? "");
             if (m.Success) return "select * from " + m.Groups[1].Value + "(" + m.Groups[2].Value + ")";

@@ -18,19 +18,10 @@ namespace BLL
             InitializeComponent();
         }
 
-        private string Fun_File()
-        {
-            return Path.Combine(Path.Combine(ClsPub.AppPath, "GridLayout"), KeyItem + ".hide");
-        }
-
         //列出显示中的列和已设为隐藏的列（程序隐藏的列不列出）
         private void Gy_GridView_Hide_Load(object sender, EventArgs e)
         {
-            List<int> oHide = new List<int>();
-            if (File.Exists(Fun_File()))
-                foreach (string s in File.ReadAllLines(Fun_File()))
-                    if (s.Trim() != "")
-                        oHide.Add(ClsPub.isInt(s));
+            List<int> oHide = ClsPub.Fun_HideCols(KeyItem, ClsPub.AppPath);
             foreach (DataGridViewColumn oCol in oGrd.Columns)
             {
                 if (!oCol.Visible && !oHide.Contains(oCol.Index))
@@ -50,8 +41,9 @@ namespace BLL
                 if (!bShow)
                     oHide.Add(oColList[i].ToString());
             }
-            Directory.CreateDirectory(Path.GetDirectoryName(Fun_File()));
-            File.WriteAllLines(Fun_File(), oHide.ToArray());
+            string sFile = ClsPub.Fun_HideFile(KeyItem, ClsPub.AppPath);
+            Directory.CreateDirectory(Path.GetDirectoryName(sFile));
+            File.WriteAllLines(sFile, oHide.ToArray());
             Close();
         }
 

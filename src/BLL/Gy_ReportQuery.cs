@@ -27,9 +27,7 @@ namespace BLL
                 return;
             }
             grdMain.DataSource = Ds.Tables[0];
-            foreach (DataGridViewColumn oCol in grdMain.Columns)
-                if (oCol.Name.ToLower().EndsWith("id"))
-                    oCol.Visible = false;
+            Gy_SelectList.Sub_HideIDCol(grdMain);
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -74,9 +74,10 @@ namespace BLL
             oView.RowFilter = oConds.Count == 0 ? "" : string.Join(" or ", oConds.ToArray());
         }
 
-        private void Sub_HideIDCol()
+        //内码列(列名以 id 结尾)不显示
+        internal static void Sub_HideIDCol(DataGridView grd)
         {
-            foreach (DataGridViewColumn oCol in grdMain.Columns)
+            foreach (DataGridViewColumn oCol in grd.Columns)
                 if (oCol.Name.ToLower().EndsWith("id"))
                     oCol.Visible = false;
         }
@@ -95,13 +96,13 @@ namespace BLL
 
         private void Gy_SelectList_Load(object sender, EventArgs e)
         {
-            Sub_HideIDCol();
+            Sub_HideIDCol(grdMain);
             grdMain.Focus();
         }
 
         private void grdMain_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
-            Sub_HideIDCol();
+            Sub_HideIDCol(grdMain);
         }
 
         private void Gy_SelectList_Shown(object sender, EventArgs e)

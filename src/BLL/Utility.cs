@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Pub_Class;
@@ -43,17 +44,18 @@ namespace BLL
             return (oCol.DataPropertyName != "" ? oCol.DataPropertyName : oCol.HeaderText).Trim();
         }
 
+        //一行一条记录：Append，逐字段赋值（同名列取第一列），Post
         private static void Sub_AddRecord(gregn6Lib.GridppReport oReport, DataGridView grd, DataGridViewRow oRow)
         {
-            DataTable oDetail = oReport.DetailRows;
+            List<string> oDone = new List<string>();
+            oReport.DetailGrid.Recordset.Append();
             foreach (DataGridViewColumn oCol in grd.Columns)
-                if (Fun_FieldName(oCol) != "" && !oDetail.Columns.Contains(Fun_FieldName(oCol)))
-                    oDetail.Columns.Add(Fun_FieldName(oCol));
-            DataRow oRec = oDetail.NewRow();
-            foreach (DataGridViewColumn oCol in grd.Columns)
-                if (Fun_FieldName(oCol) != "" && oRec[Fun_FieldName(oCol)] is System.DBNull)
-                    oRec[Fun_FieldName(oCol)] = ClsPub.isStrNull(oRow.Cells[oCol.Index].FormattedValue);
-            oDetail.Rows.Add(oRec);
+                if (Fun_FieldName(oCol) != "" && !oDone.Contains(Fun_FieldName(oCol)))
+                {
+                    oDone.Add(Fun_FieldName(oCol));
+                    oReport.FieldByName(Fun_FieldName(oCol)).AsString = ClsPub.isStrNull(oRow.Cells[oCol.Index].FormattedValue);
+                }
+            oReport.DetailGrid.Recordset.Post();
         }
     }
 }

@@ -9,7 +9,7 @@ using SQLHelper;
 namespace DAL
 {
     /// <summary>
-    /// 单据数据层: the contract every bill class offers the forms. The header model's fields are the
+    /// The bill data layer: the contract every bill class offers the forms. The header model's fields are the
     /// columns of the main table, the line model's fields (plus HInterID) those of the line table.
     /// </summary>
     public class ClsBillBase<TMain, TSub> where TMain : Model.ClsBillMainModel, new() where TSub : new()
@@ -87,16 +87,9 @@ namespace DAL
         {
             ClsCN oCn = new ClsCN();
             sReturn = "";
-            DataSet ds = oCn.RunProcReturn("select * from " + MainTable + " where HInterID=@id", MainTable, ref sReturn, oCn.Par("@id", lInterID));
-            if (ds == null) return false;
-            if (ds.Tables[0].Rows.Count == 0)
-            {
-                sReturn = "单据未找到";
-                return false;
-            }
-            TMain oMain = new TMain();
-            Fill(oMain, ds.Tables[0].Rows[0]);
-            ds = oCn.RunProcReturn("select * from " + SubTable + " where HInterID=@id order by HEntryID", SubTable, ref sReturn, oCn.Par("@id", lInterID));
+            TMain oMain = LoadMain(oCn, lInterID, ref sReturn);
+            if (oMain == null) return false;
+            DataSet ds = oCn.RunProcReturn("select * from " + SubTable + " where HInterID=@id order by HEntryID", SubTable, ref sReturn, oCn.Par("@id", lInterID));
             if (ds == null) return false;
             omodel = oMain;
             DetailColl = new List<TSub>();
@@ -207,18 +200,25 @@ namespace DAL
             return AfterSave(oCn, omodel.HInterID, ref s);
         }
 
-        private bool AllowStored(ClsCN oCn, long lInterID, string sAction, ref string s)
+        //the stored header, or null with the reason
+        private TMain LoadMain(ClsCN oCn, long lInterID, ref string s)
         {
             DataSet ds = oCn.RunProcReturn("select * from " + MainTable + " where HInterID=@id", MainTable, ref s, oCn.Par("@id", lInterID));
-            if (ds == null) return false;
+            if (ds == null) return null;
             if (ds.Tables[0].Rows.Count == 0)
             {
                 s = "单据未找到";
-                return false;
+                return null;
             }
-            TMain oStored = new TMain();
-            Fill(oStored, ds.Tables[0].Rows[0]);
-            return ClsBillRule.Fun_AllowState(oStored, sAction, ref s);
+            TMain oMain = new TMain();
+            Fill(oMain, ds.Tables[0].Rows[0]);
+            return oMain;
+        }
+
+        private bool AllowStored(ClsCN oCn, long lInterID, string sAction, ref string s)
+        {
+            TMain oStored = LoadMain(oCn, lInterID, ref s);
+            return oStored != null && ClsBillRule.Fun_AllowState(oStored, sAction, ref s);
         }
 
         private bool SetState(long lInterID, string sAction, string sSet, ref string sReturn)

@@ -1,7 +1,7 @@
 namespace DAL
 {
     /// <summary>
-    /// 单据状态规则: what a bill's audit state allows, shared by the DAL and Xt_BaseBillFun.
+    /// The state rules: what a bill's audit state allows, shared by the DAL and Xt_BaseBillFun.
     /// </summary>
     public static class ClsBillRule
     {

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Data;
 using Pub_Class;
 
@@ -20,14 +19,10 @@ namespace DAL
         //弹出选择框，选中一行返回 true
         public bool RefreshView()
         {
-            string sErr = "";
-            DataSet Ds = new SQLHelper.ClsCN().RunProcReturn("select HItemID,HNumber as 代码,HName as 名称 from " + sTable + " order by HNumber", sTable, ref sErr);
-            if (Ds == null)
+            DataRow oRow = BLL.ClsBaseSelect.Fun_Pick(BLL.ClsBaseSelect.Fun_SQL(sTable, ""), sCaption, false, "", 0, 0);
+            if (oRow == null)
                 return false;
-            List<DataRow> oRows = BLL.Gy_SelectList.Pick(sCaption, Ds.Tables[0], false);
-            if (oRows == null || oRows.Count == 0)
-                return false;
-            Fun_SetModel(oModel, oRows[0]);
+            Fun_SetModel(oModel, oRow);
             return true;
         }
 

@@ -4,7 +4,7 @@ using Pub_Class;
 
 namespace DAL
 {
-    //选单: lists the open source lines, the ticked ones are kept as BillSelect items
+    //Source selection: lists the open source lines, the ticked ones are kept as BillSelect items
     public class Cls_S_BillBase
     {
         public List<DBUtility.BillSelect> oBillSelectColl = new List<DBUtility.BillSelect>();

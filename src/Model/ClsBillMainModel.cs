@@ -3,7 +3,7 @@ using System;
 namespace Model
 {
     /// <summary>
-    /// 单据表头: the fields every bill header has; each bill's header model adds its own.
+    /// The bill header: the fields every bill header has; each bill's header model adds its own.
     /// </summary>
     public class ClsBillMainModel
     {

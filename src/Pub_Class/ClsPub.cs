@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
@@ -84,7 +85,7 @@ namespace Pub_Class
         #endregion
 
         /// <summary>
-        /// 权限检查: true when the user holds the right at that level; a refusal is logged and,
+        /// Rights check: true when the user holds the right at that level; a refusal is logged and,
         /// when asked, shown.
         /// </summary>
         public static bool Security_Log(string sRightKey, int iLevel, bool bShowMsg, string sUser)
@@ -130,17 +131,26 @@ namespace Pub_Class
         }
 
         /// <summary>
-        /// Hides the columns saved for the form (GridLayout/&lt;key&gt;.hide, one column index a line).
+        /// The hidden columns saved for the form: GridLayout/&lt;key&gt;.hide, one column index a line.
         /// </summary>
+        public static string Fun_HideFile(string sKey, string sAppPath)
+        {
+            return Path.Combine(Path.Combine(sAppPath, "GridLayout"), sKey + ".hide");
+        }
+
+        public static List<int> Fun_HideCols(string sKey, string sAppPath)
+        {
+            List<int> oCols = new List<int>();
+            if (File.Exists(Fun_HideFile(sKey, sAppPath)))
+                foreach (string s in File.ReadAllLines(Fun_HideFile(sKey, sAppPath)))
+                    if (s.Trim() != "") oCols.Add(isInt(s));
+            return oCols;
+        }
+
         public static void HideGridView(DataGridView grd, string sKey, string sAppPath)
         {
-            string sFile = Path.Combine(Path.Combine(sAppPath, "GridLayout"), sKey + ".hide");
-            if (!File.Exists(sFile)) return;
-            foreach (string s in File.ReadAllLines(sFile))
-            {
-                int i = isInt(s);
-                if (s.Trim() != "" && i < grd.ColumnCount) grd.Columns[i].Visible = false;
-            }
+            foreach (int i in Fun_HideCols(sKey, sAppPath))
+                if (i < grd.ColumnCount) grd.Columns[i].Visible = false;
         }
     }
 }
