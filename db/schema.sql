@@ -446,13 +446,13 @@ end $$;
 -- 采购订单: from erp.po_head/erp.po_line (stubs/erp.sql). Codes are matched to local ids by HNumber;
 -- an order already here keeps its HInterID (and so its receipt links) and gets the source's header and lines.
 create function h_p_WMS_ERPSync_1102(p_BillNo text)
-returns table (HBack varchar, HBackRemark varchar)
+returns table (HBack text, HBackRemark text)
 language plpgsql as $$
 declare
     v_ID bigint;
 begin
     if not exists (select 1 from erp.po_head h where h.bill_no = p_BillNo) then
-        return query select cast('2' as varchar), cast('源ERP中没有采购订单：' || p_BillNo as varchar);
+        return query select '2', '源ERP中没有采购订单：' || p_BillNo;
         return;
     end if;
     select m.HInterID into v_ID from Cg_POOrderBillMain m where m.HBillNo = p_BillNo;
@@ -484,7 +484,7 @@ begin
     join Gy_Material mt on mt.HNumber = l.item_code
     left join Gy_Unit u on u.HNumber = l.unit_code
     where l.bill_no = p_BillNo;
-    return query select cast('1' as varchar), cast('同步成功：' || p_BillNo as varchar);
+    return query select '1', '同步成功：' || p_BillNo;
 end $$;
 
 -- 收料通知单 list view (one row per line). 关联数量 = quantity returned on 退料通知单 lines that name this line
@@ -542,46 +542,49 @@ left join Gy_Warehouse w on w.HItemID = s.HWHID;
 -- 重新同步 of one 收料通知单, called by h_p_WMS_ERPSourceBillToLocal for type '1103': copies the bill of that
 -- number from the source ERP (schema erp, stubs/erp.sql) into the local tables, codes mapped to ids.
 -- A bill already here is replaced under its own id unless it is checked. One row: HBack '2' = refused.
-create function h_p_WMS_ERPSync_1103(sBillNo text) returns table(HBack text, HBackRemark text) language plpgsql as $$
+create function h_p_WMS_ERPSync_1103(p_BillNo text)
+returns table (HBack text, HBackRemark text)
+language plpgsql as $$
 declare
-    lID bigint;
-    sChecker varchar;
+    v_ID bigint;
+    v_Checker varchar;
 begin
-    if not exists (select 1 from erp.POInStockMain where HBillNo = sBillNo) then
-        return query select '2'::text, ('源系统中没有收料通知单' || sBillNo)::text;
+    if not exists (select 1 from erp.instock_head where bill_no = p_BillNo) then
+        return query select '2', '源系统中没有收料通知单' || p_BillNo;
         return;
     end if;
-    select m.HInterID, m.HChecker into lID, sChecker from Cg_POInStockBillMain m where m.HBillNo = sBillNo;
-    if sChecker <> '' then
-        return query select '2'::text, ('收料通知单' || sBillNo || '已审核，不能同步')::text;
+    select m.HInterID, m.HChecker into v_ID, v_Checker from Cg_POInStockBillMain m where m.HBillNo = p_BillNo;
+    if v_Checker <> '' then
+        return query select '2', '收料通知单' || p_BillNo || '已审核，不能同步';
         return;
     end if;
-    if lID is null then
-        select coalesce(max(HInterID), 0) + 1 into lID from Cg_POInStockBillMain;
+    if v_ID is null then
+        select coalesce(max(HInterID), 0) + 1 into v_ID from Cg_POInStockBillMain;
     else
-        delete from Cg_POInStockBillSub where HInterID = lID;
-        delete from Cg_POInStockBillMain where HInterID = lID;
+        delete from Cg_POInStockBillSub where HInterID = v_ID;
+        delete from Cg_POInStockBillMain where HInterID = v_ID;
     end if;
     insert into Cg_POInStockBillMain (HInterID, HBillType, HYear, HPeriod, HBillNo, HDate, HRemark, HEmpID, HDeptID, HSupID,
         HMaker, HMakeDate, HBillStatus, HMainSourceBillType, HCurID, HExRate)
-    select lID, '1103', extract(year from e.HDate), extract(month from e.HDate), e.HBillNo, e.HDate, e.HRemark,
-        coalesce(emp.HItemID, 0), coalesce(d.HItemID, 0), coalesce(sp.HItemID, 0), 'ERP', current_timestamp, 1, '采购订单',
-        coalesce(c.HItemID, 0), e.HExRate
-    from erp.POInStockMain e
-    left join Gy_Employee emp on emp.HNumber = e.HEmpNumber
-    left join Gy_Department d on d.HNumber = e.HDeptNumber
-    left join Gy_Supplier sp on sp.HNumber = e.HSupNumber
-    left join Gy_Currency c on c.HNumber = e.HCurNumber
-    where e.HBillNo = sBillNo;
+    select v_ID, '1103', p.HYear, p.HPeriod, h.bill_no, h.bill_date, h.note,
+        coalesce(e.HItemID, 0), coalesce(d.HItemID, 0), coalesce(sp.HItemID, 0), 'ERP', current_timestamp, 1, '采购订单',
+        coalesce(c.HItemID, 0), h.exchange_rate
+    from erp.instock_head h
+    left join Gy_Period p on h.bill_date between p.HBeginDate and p.HEndDate
+    left join Gy_Employee e on e.HNumber = h.emp_code
+    left join Gy_Department d on d.HNumber = h.dept_code
+    left join Gy_Supplier sp on sp.HNumber = h.supplier_code
+    left join Gy_Currency c on c.HNumber = h.currency_code
+    where h.bill_no = p_BillNo;
     insert into Cg_POInStockBillSub (HInterID, HEntryID, HMaterID, HUnitID, HQty, HPrice, HMoney, HTaxPrice, HTaxMoney, HWHID)
-    select lID, e.HEntryID, coalesce(mt.HItemID, 0), coalesce(u.HItemID, 0), e.HQty, e.HPrice, e.HQty * e.HPrice,
-        e.HTaxPrice, e.HQty * e.HTaxPrice, coalesce(w.HItemID, 0)
-    from erp.POInStockSub e
-    left join Gy_Material mt on mt.HNumber = e.HMaterNumber
-    left join Gy_Unit u on u.HNumber = e.HUnitNumber
-    left join Gy_Warehouse w on w.HNumber = e.HWHNumber
-    where e.HBillNo = sBillNo;
-    return query select '1'::text, ('收料通知单' || sBillNo || '同步完毕')::text;
+    select v_ID, l.entry_id, coalesce(mt.HItemID, 0), coalesce(u.HItemID, 0), l.qty, l.price, l.qty * l.price,
+        l.tax_price, l.qty * l.tax_price, coalesce(w.HItemID, 0)
+    from erp.instock_line l
+    left join Gy_Material mt on mt.HNumber = l.item_code
+    left join Gy_Unit u on u.HNumber = l.unit_code
+    left join Gy_Warehouse w on w.HNumber = l.warehouse_code
+    where l.bill_no = p_BillNo;
+    return query select '1', '收料通知单' || p_BillNo || '同步完毕';
 end $$;
 
 -- 采购入库单 (1201) lines with the quantity already invoiced by either invoice kind (both signed as 数量)
@@ -680,24 +683,24 @@ declare
     v_Checked boolean;
     v_Code text;
 begin
-    if not exists (select 1 from erp.ww_order where bill_no = p_BillNo) then
-        return query select '2'::text, ('源系统中没有委外订单：' || p_BillNo)::text;
+    if not exists (select 1 from erp.ww_head where bill_no = p_BillNo) then
+        return query select '2', '源系统中没有委外订单：' || p_BillNo;
         return;
     end if;
-    select o.supplier_no into v_Code from erp.ww_order o
-    where o.bill_no = p_BillNo and not exists (select 1 from Gy_Supplier s where s.HNumber = o.supplier_no);
+    select h.supplier_code into v_Code from erp.ww_head h
+    where h.bill_no = p_BillNo and not exists (select 1 from Gy_Supplier s where s.HNumber = h.supplier_code);
     if v_Code is null then
-        select min(l.material_no) into v_Code from erp.ww_order_line l
-        where l.bill_no = p_BillNo and not exists (select 1 from Gy_Material m where m.HNumber = l.material_no);
+        select min(l.item_code) into v_Code from erp.ww_line l
+        where l.bill_no = p_BillNo and not exists (select 1 from Gy_Material m where m.HNumber = l.item_code);
     end if;
     if v_Code is not null then
-        return query select '2'::text, ('基础资料未同步：' || v_Code)::text;
+        return query select '2', '基础资料未同步：' || v_Code;
         return;
     end if;
     select m.HInterID, (m.HChecker <> '' or m.HCloseMan <> '' or m.HDeleteMan <> '') into v_ID, v_Checked
     from WW_EntrustOrderBillMain m where m.HBillNo = p_BillNo;
     if v_Checked then
-        return query select '2'::text, '本地单据已审核、关闭或作废，不能同步'::text;
+        return query select '2', '本地单据已审核、关闭或作废，不能同步';
         return;
     end if;
     if v_ID is null then
@@ -709,30 +712,31 @@ begin
     end if;
     insert into WW_EntrustOrderBillMain (HInterID, HBillType, HYear, HPeriod, HBillNo, HDate, HRemark, HEmpID, HDeptID, HSupID,
         HExplanation, HInnerBillNo, HAddress, HSSID, HSSDate, HPSStyleID, HCurID, HExRate, HManagerID, HMaker, HMakeDate, HBillStatus)
-    select v_ID, '1601', extract(year from o.bill_date)::int, extract(month from o.bill_date)::int, o.bill_no, o.bill_date, o.remark,
-        coalesce(e.HItemID, 0), coalesce(d.HItemID, 0), s.HItemID, '', '', '', 0, o.bill_date, 0, coalesce(c.HItemID, 0), o.ex_rate, 0,
+    select v_ID, '1601', p.HYear, p.HPeriod, h.bill_no, h.bill_date, h.note,
+        coalesce(e.HItemID, 0), coalesce(d.HItemID, 0), s.HItemID, '', '', '', 0, h.bill_date, 0, coalesce(c.HItemID, 0), h.exchange_rate, 0,
         '同步', current_timestamp, 1
-    from erp.ww_order o
-    join Gy_Supplier s on s.HNumber = o.supplier_no
-    left join Gy_Department d on d.HNumber = o.dept_no
-    left join Gy_Employee e on e.HNumber = o.emp_no
-    left join Gy_Currency c on c.HNumber = o.currency_no
-    where o.bill_no = p_BillNo;
+    from erp.ww_head h
+    left join Gy_Period p on h.bill_date between p.HBeginDate and p.HEndDate
+    join Gy_Supplier s on s.HNumber = h.supplier_code
+    left join Gy_Department d on d.HNumber = h.dept_code
+    left join Gy_Employee e on e.HNumber = h.emp_code
+    left join Gy_Currency c on c.HNumber = h.currency_code
+    where h.bill_no = p_BillNo;
     insert into WW_EntrustOrderBillSub (HInterID, HEntryID, HMaterID, HUnitID, HBomID, HQty, HPrice, HMoney, HTaxRate, HTaxPrice,
         HDiscountRate, HRelTaxPrice, HTaxMoney, HlineTotal, HlineTotalBB, HDate, HRemark, HInStockQty, HInvoiceQty,
         HSourceInterID, HSourceEntryID, HSourceBillNo, HSourceBillType, HSeOrderInterID, HSeOrderEntryID, HSeOrderBillNo,
         HRelationQty, HRelationMoney, HCloseMan, HEntryCloseDate, HCloseType)
-    select v_ID, l.line_no, m.HItemID, coalesce(u.HItemID, m.HUnitID), coalesce(b.HInterID, 0), l.qty, l.price, l.qty * l.price, l.tax_rate,
+    select v_ID, l.entry_id, m.HItemID, coalesce(u.HItemID, m.HUnitID), coalesce(b.HInterID, 0), l.qty, l.price, l.qty * l.price, l.tax_rate,
         l.price * (1 + l.tax_rate / 100), 0, l.price * (1 + l.tax_rate / 100), l.qty * l.price * l.tax_rate / 100,
-        l.qty * l.price * (1 + l.tax_rate / 100), l.qty * l.price * (1 + l.tax_rate / 100) * o.ex_rate, l.arrival_date, '', 0, 0,
+        l.qty * l.price * (1 + l.tax_rate / 100), l.qty * l.price * (1 + l.tax_rate / 100) * h.exchange_rate, l.delivery_date, '', 0, 0,
         0, 0, '', '', 0, 0, '', 0, 0, '', null, false
-    from erp.ww_order_line l
-    join erp.ww_order o on o.bill_no = l.bill_no
-    join Gy_Material m on m.HNumber = l.material_no
-    left join Gy_Unit u on u.HNumber = l.unit_no
-    left join Gy_ICBomBillMain b on b.HBillNo = l.bom_no
+    from erp.ww_line l
+    join erp.ww_head h on h.bill_no = l.bill_no
+    join Gy_Material m on m.HNumber = l.item_code
+    left join Gy_Unit u on u.HNumber = l.unit_code
+    left join Gy_ICBomBillMain b on b.HBillNo = l.bom_bill_no
     where l.bill_no = p_BillNo;
-    return query select '1'::text, '同步成功'::text;
+    return query select '1', '同步成功';
 end $$;
 
 -- 查询视图与过程：销售出库、即时库存、出入库记录、供应商物料价格、采购明细表、采购价格分析
