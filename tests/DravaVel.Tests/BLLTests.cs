@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Pub_Class;
 using Xunit;
+using static DravaVel.Tests.TestUtil;
 
 namespace DravaVel.Tests
 {
@@ -75,9 +76,9 @@ namespace DravaVel.Tests
             string[] aItems = null;
             TestUtil.OnDialog<BLL.Gy_OpenTmp>(d =>
             {
-                ListBox lst = TestUtil.Get<ListBox>(d, "lstTmp");
+                ListBox lst = Ctl<ListBox>(d, "lstTmp");
                 aItems = lst.Items.Cast<object>().Select(o => o.ToString()).ToArray();
-                TestUtil.Get<Button>(d, "btnOK").PerformClick();
+                Ctl<Button>(d, "btnOK").PerformClick();
             });
             string sDir = Path.Combine(ClsPub.AppPath, "Template");
             Directory.CreateDirectory(sDir);

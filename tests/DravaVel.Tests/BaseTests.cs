@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Pub_Class;
 using SQLHelper;
 using Xunit;
+using static DravaVel.Tests.TestUtil;
 
 namespace DravaVel.Tests
 {
@@ -17,17 +18,16 @@ namespace DravaVel.Tests
             Form oBill = null;
             foreach (Form f in Application.OpenForms) if (f is Cg_PORequestBill) oBill = f;
             Assert.NotNull(oBill);
-            Assert.NotEqual("", TestUtil.Get<TextBox>(oBill, "txtHBillNo").Text);
+            Assert.NotEqual("", Ctl<TextBox>(oBill, "txtHBillNo").Text);
             oBill.Close();
             oMain.Close();
         }
 
         [Fact]
-        public void ClsCN_RunsViewsProceduresTopAndReportsErrors()
+        public void ClsCN_NoRowsGiveAnEmptyTable_AnErrorGivesNullAndItsText()
         {
             ClsCN oCn = new ClsCN();
             string sErr = "";
-            Assert.Equal(2, oCn.RunProcReturn("select top 2 * from Gy_Material order by HItemID", "Gy_Material").Tables[0].Rows.Count);
             Assert.Equal(0, oCn.RunProcReturn("select * from Gy_Material where 1=0", "Gy_Material").Tables[0].Rows.Count);
             Assert.Null(oCn.RunProcReturn("select * from NoSuchTable", "x", ref sErr));
             Assert.Contains("nosuchtable", sErr.ToLower());

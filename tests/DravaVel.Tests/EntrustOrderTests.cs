@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using Pub_Class;
 using Xunit;
+using static DravaVel.Tests.TestUtil;
 
 namespace DravaVel.Tests
 {
@@ -46,55 +48,10 @@ namespace DravaVel.Tests
             return oBill.omodel.HInterID;
         }
 
-        //as the list opens a bill
-        private static WW_EntrustOrderBill OpenBill(long lID)
-        {
-            WW_EntrustOrderBill f = new WW_EntrustOrderBill();
-            string s = "";
-            Assert.True(f.BillOld.ShowBill(lID, ref s), s);
-            f.BillStatus = ClsPub.Enum_BillStatus.FBrowse;
-            f.Show();
-            TestUtil.Pump();
-            return f;
-        }
-
-        private static T C<T>(Form f, string sName)
-        {
-            return TestUtil.Get<T>(f, sName);
-        }
-
-        private static DataGridView Grid(Form f)
-        {
-            return C<DataGridView>(f, "grdMain");
-        }
-
-        private static void Pick(Form f, string sName, string sText, long lID)
-        {
-            TextBox t = C<TextBox>(f, sName);
-            t.Text = sText;
-            t.Tag = lID.ToString();
-        }
-
         private static DataRow Main(string sNo)
         {
             DataTable dt = TestUtil.Sql("select * from WW_EntrustOrderBillMain where HBillNo='" + sNo + "'");
             return dt.Rows.Count == 0 ? null : dt.Rows[0];
-        }
-        //下一个选择列表：按文本过滤后选中全部可见行并确定
-        private static void Choose(string sFilter)
-        {
-            TestUtil.OnDialog<BLL.Gy_SelectList>(d =>
-            {
-                C<TextBox>(d, "txtFilter").Text = sFilter;
-                foreach (DataGridViewRow r in C<DataGridView>(d, "grdMain").Rows) r.Selected = true;
-                C<Button>(d, "btnOK").PerformClick();
-            });
-        }
-
-        //下一个模板选择框：选第一个模板（1601委外订单.grf）确定
-        private static void ChooseTemplate()
-        {
-            TestUtil.OnDialog<BLL.Gy_OpenTmp>(d => C<Button>(d, "btnOK").PerformClick());
         }
 
         private static string PrintFile()
@@ -114,12 +71,12 @@ namespace DravaVel.Tests
         public void Save_NewBill_StoresHeaderPurchaseStyleAndLines()
         {
             WW_EntrustOrderBill f = TestUtil.Open<WW_EntrustOrderBill>();
-            C<TextBox>(f, "txtHBillNo").Text = "WWT-SAVE";
-            Pick(f, "txtHSupID", "华东五金", 1);
-            Pick(f, "txtHDeptID", "生产部", 2);
-            Pick(f, "txtHPSStyleID", "委外加工", 2);
-            Pick(f, "txtHCurID", "人民币", 1);
-            C<TextBox>(f, "txtHExRate").Text = "1";
+            Ctl<TextBox>(f, "txtHBillNo").Text = "WWT-SAVE";
+            SetPick(f, "txtHSupID", "华东五金", 1);
+            SetPick(f, "txtHDeptID", "生产部", 2);
+            SetPick(f, "txtHPSStyleID", "委外加工", 2);
+            SetPick(f, "txtHCurID", "人民币", 1);
+            Ctl<TextBox>(f, "txtHExRate").Text = "1";
             DataGridView g = Grid(f);
             g.Rows[0].Cells[WW_EntrustOrderBill.HMaterIDCol].Value = 4;
             g.Rows[0].Cells[WW_EntrustOrderBill.HUnitIDCol].Value = 1;
@@ -135,10 +92,10 @@ namespace DravaVel.Tests
             Assert.Equal(5.0, ClsPub.isDoule(dt.Rows[0]["HQty"]));
             Assert.Equal(1L, ClsPub.isLong(dt.Rows[0]["HBomID"]));
             // reloaded through Sub_ShowBill: names, BOM number, browse mode
-            Assert.Equal("委外加工", C<TextBox>(f, "txtHPSStyleID").Text);
+            Assert.Equal("委外加工", Ctl<TextBox>(f, "txtHPSStyleID").Text);
             Assert.Equal("BOM000001", g.Rows[0].Cells[WW_EntrustOrderBill.HBomCol].Value);
             Assert.Equal("M004", g.Rows[0].Cells[WW_EntrustOrderBill.HMaterNumberCol].Value);
-            Assert.False(C<ToolStripButton>(f, "bc").Enabled);
+            Assert.False(Ctl<ToolStripButton>(f, "bc").Enabled);
             f.Close();
         }
 
@@ -146,7 +103,7 @@ namespace DravaVel.Tests
         public void Edit_ChangedQuantityIsSaved()
         {
             long lID = MakeBill("WWT-EDIT", 3, 1);
-            WW_EntrustOrderBill f = OpenBill(lID);
+            WW_EntrustOrderBill f = OpenBill<WW_EntrustOrderBill>(lID);
             TestUtil.Click(f, "xg");
             Grid(f).Rows[0].Cells[WW_EntrustOrderBill.HQtyCol].Value = 7;
             TestUtil.Click(f, "bc");
@@ -159,7 +116,7 @@ namespace DravaVel.Tests
         public void Delete_AskedAndConfirmed_RemovesBill()
         {
             long lID = MakeBill("WWT-DEL", 3, 1);
-            WW_EntrustOrderBill f = OpenBill(lID);
+            WW_EntrustOrderBill f = OpenBill<WW_EntrustOrderBill>(lID);
             TestUtil.Answer("确定要删除当前单据？", DialogResult.OK);
             TestUtil.Click(f, "sc");
             Assert.Contains("删除成功", TestUtil.Seen);
@@ -175,7 +132,7 @@ namespace DravaVel.Tests
             MakeBill("WWT-NAV2", 1, 1);
             DataTable dt = TestUtil.Sql("select HBillNo from WW_EntrustOrderBillMain order by HBillNo");
             WW_EntrustOrderBill f = TestUtil.Open<WW_EntrustOrderBill>();
-            TextBox t = C<TextBox>(f, "txtHBillNo");
+            TextBox t = Ctl<TextBox>(f, "txtHBillNo");
             TestUtil.Click(f, "sz");
             Assert.Equal(dt.Rows[0][0].ToString(), t.Text);
             TestUtil.Click(f, "xyz");
@@ -191,9 +148,9 @@ namespace DravaVel.Tests
         public void Check_GeneratesIssueList_UncheckClearsChecker_NoBomFails()
         {
             long lID = MakeBill("WWT-CHK", 10, 1);
-            WW_EntrustOrderBill f = OpenBill(lID);
+            WW_EntrustOrderBill f = OpenBill<WW_EntrustOrderBill>(lID);
             TestUtil.Click(f, "sh");
-            Assert.Equal("管理员", C<Label>(f, "txtHChecker").Text);
+            Assert.Equal("管理员", Ctl<Label>(f, "txtHChecker").Text);
             DataTable dt = TestUtil.Sql("select HMaterID, HQty from WW_EntrustOrderBillPPBom where HInterID=" + lID + " order by HBomEntryID");
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(1L, ClsPub.isLong(dt.Rows[0]["HMaterID"]));
@@ -204,7 +161,7 @@ namespace DravaVel.Tests
             f.Close();
 
             long lNoBom = MakeBill("WWT-CHK0", 10, 0);
-            f = OpenBill(lNoBom);
+            f = OpenBill<WW_EntrustOrderBill>(lNoBom);
             TestUtil.Click(f, "sh");
             Assert.Contains("生成投料单失败!原因:第1行没有BOM", TestUtil.Seen);
             Assert.Equal("管理员", Main("WWT-CHK0")["HChecker"].ToString());
@@ -217,17 +174,17 @@ namespace DravaVel.Tests
             long lID = MakeBill("WWT-STATE", 1, 1);
             string s = "";
             Assert.True(new DAL.ClsWW_EntrustOrderBill().CheckBill(lID, ref s), s);
-            WW_EntrustOrderBill f = OpenBill(lID);
-            C<ToolStripMenuItem>(f, "关闭ToolStripMenuItem").PerformClick();
+            WW_EntrustOrderBill f = OpenBill<WW_EntrustOrderBill>(lID);
+            Ctl<ToolStripMenuItem>(f, "关闭ToolStripMenuItem").PerformClick();
             Assert.Equal("管理员", Main("WWT-STATE")["HCloseMan"].ToString());
-            Assert.Equal("管理员", C<Label>(f, "txtHCloseMan").Text);
-            C<ToolStripMenuItem>(f, "反关闭ToolStripMenuItem").PerformClick();
+            Assert.Equal("管理员", Ctl<Label>(f, "txtHCloseMan").Text);
+            Ctl<ToolStripMenuItem>(f, "反关闭ToolStripMenuItem").PerformClick();
             Assert.Equal("", Main("WWT-STATE")["HCloseMan"].ToString());
-            C<ToolStripMenuItem>(f, "反审核ToolStripMenuItem").PerformClick();
-            C<ToolStripMenuItem>(f, "作废ToolStripMenuItem").PerformClick();
+            Ctl<ToolStripMenuItem>(f, "反审核ToolStripMenuItem").PerformClick();
+            Ctl<ToolStripMenuItem>(f, "作废ToolStripMenuItem").PerformClick();
             Assert.Equal("管理员", Main("WWT-STATE")["HDeleteMan"].ToString());
-            Assert.False(C<ToolStripButton>(f, "xg").Enabled);
-            C<ToolStripMenuItem>(f, "撤销作废ToolStripMenuItem").PerformClick();
+            Assert.False(Ctl<ToolStripButton>(f, "xg").Enabled);
+            Ctl<ToolStripMenuItem>(f, "撤销作废ToolStripMenuItem").PerformClick();
             Assert.Equal("", Main("WWT-STATE")["HDeleteMan"].ToString());
             f.Close();
         }
@@ -236,11 +193,11 @@ namespace DravaVel.Tests
         public void CopyBill_SavesSecondBillWithSameLines()
         {
             long lID = MakeBill("WWT-COPY", 6, 2);
-            WW_EntrustOrderBill f = OpenBill(lID);
-            C<ToolStripMenuItem>(f, "复制单据ToolStripMenuItem").PerformClick();
+            WW_EntrustOrderBill f = OpenBill<WW_EntrustOrderBill>(lID);
+            Ctl<ToolStripMenuItem>(f, "复制单据ToolStripMenuItem").PerformClick();
             TestUtil.Pump(100);
-            Assert.Equal("", C<Label>(f, "txtHChecker").Text);
-            C<TextBox>(f, "txtHBillNo").Text = "WWT-COPY2";
+            Assert.Equal("", Ctl<Label>(f, "txtHChecker").Text);
+            Ctl<TextBox>(f, "txtHBillNo").Text = "WWT-COPY2";
             TestUtil.Click(f, "bc");
             DataRow r = Main("WWT-COPY2");
             Assert.NotEqual(lID, ClsPub.isLong(r["HInterID"]));
@@ -267,8 +224,8 @@ namespace DravaVel.Tests
             g.Rows[0].Cells[WW_EntrustOrderBill.HQtyCol].Value = 2;
             g.Rows[0].Cells[WW_EntrustOrderBill.HPriceCol].Value = 10;
             g.Rows[0].Cells[WW_EntrustOrderBill.HTaxRateCol].Value = 0;
-            Pick(f, "txtHCurID", "美元", 2);
-            C<TextBox>(f, "txtHExRate").Text = "7";
+            SetPick(f, "txtHCurID", "美元", 2);
+            Ctl<TextBox>(f, "txtHExRate").Text = "7";
             TestUtil.Pump(100);
             Assert.Equal(20.0, ClsPub.isDoule(g.Rows[0].Cells[WW_EntrustOrderBill.HMoneyCol].Value));
             Assert.Equal(140.0, ClsPub.isDoule(g.Rows[0].Cells[WW_EntrustOrderBill.HlineTotalBBCol].Value));
@@ -279,32 +236,32 @@ namespace DravaVel.Tests
         public void F6_FillsSupplierPriceList_AndReleasesSumGrid()
         {
             WW_EntrustOrderBill f = TestUtil.Open<WW_EntrustOrderBill>();
-            Pick(f, "txtHSupID", "华东五金", 1);
+            SetPick(f, "txtHSupID", "华东五金", 1);
             TestUtil.Invoke(f, "WW_EntrustOrderBill_KeyDown", f, new KeyEventArgs(Keys.F6));
             DataGridView g = Grid(f);
             Assert.Equal("M001", g.Rows[0].Cells[WW_EntrustOrderBill.HMaterNumberCol].Value);
             Assert.Equal("M003", g.Rows[2].Cells[WW_EntrustOrderBill.HMaterNumberCol].Value);
             Assert.Equal(0.5, ClsPub.isDoule(g.Rows[0].Cells[WW_EntrustOrderBill.HPriceCol].Value));
-            Assert.False(C<ClsGridViewSum>(f, "oSumGrid").Changelock);
+            Assert.False(Ctl<ClsGridViewSum>(f, "oSumGrid").Changelock);
             // any other key leaves the sum grid free too
             TestUtil.Invoke(f, "WW_EntrustOrderBill_KeyDown", f, new KeyEventArgs(Keys.A));
-            Assert.False(C<ClsGridViewSum>(f, "oSumGrid").Changelock);
+            Assert.False(Ctl<ClsGridViewSum>(f, "oSumGrid").Changelock);
             f.Close();
         }
 
         [Fact]
         public void ClickedLine_ShowsStockQuantity()
         {
-            WW_EntrustOrderBill f = OpenBill(MakeBill("WWT-STOCK", 1, 1));
+            WW_EntrustOrderBill f = OpenBill<WW_EntrustOrderBill>(MakeBill("WWT-STOCK", 1, 1));
             TestUtil.Invoke(f, "ShowStockQty", 0);
-            Assert.Contains("15", C<Label>(f, "lblHStockQty").Text);
+            Assert.Contains("15", Ctl<Label>(f, "lblHStockQty").Text);
             f.Close();
         }
 
         [Fact]
         public void PrintPreviewAndTemplateSetup_RenderHeaderAndLines()
         {
-            WW_EntrustOrderBill f = OpenBill(MakeBill("WWT-PRINT", 12, 1));
+            WW_EntrustOrderBill f = OpenBill<WW_EntrustOrderBill>(MakeBill("WWT-PRINT", 12, 1));
             ChooseTemplate();
             TestUtil.Click(f, "dy");
             string sText = File.ReadAllText(PrintFile());
@@ -312,14 +269,10 @@ namespace DravaVel.Tests
             Assert.Contains("部门: 生产部", sText);
             Assert.Contains("M004", sText);
 
-            string sPreview = "";
-            ChooseTemplate();
-            TestUtil.OnDialog<Form>(d => { sPreview = d.Controls["txtReport"].Text; d.Close(); });
-            TestUtil.Click(f, "yl");
-            Assert.Contains("单据号: WWT-PRINT", sPreview);
+            Assert.Contains("单据号: WWT-PRINT", Preview(f));
 
             bool bListed = false;
-            TestUtil.OnDialog<BLL.Gy_OpenTmp>(d => { bListed = C<ListBox>(d, "lstTmp").Items.Contains("1601委外订单.grf"); d.Close(); });
+            TestUtil.OnDialog<BLL.Gy_OpenTmp>(d => { bListed = Ctl<ListBox>(d, "lstTmp").Items.Contains("1601委外订单.grf"); d.Close(); });
             TestUtil.Click(f, "set");
             Assert.True(bListed);
             f.Close();
@@ -333,11 +286,11 @@ namespace DravaVel.Tests
             string sWidth = Path.Combine(ClsPub.AppPath, "GridLayout", f.Name + ".width");
             TestUtil.OnDialog<BLL.Gy_GridView_Hide>(d =>
             {
-                CheckedListBox l = C<CheckedListBox>(d, "clbCol");
+                CheckedListBox l = Ctl<CheckedListBox>(d, "clbCol");
                 l.SetItemChecked(l.Items.IndexOf("备注"), false);
-                C<Button>(d, "btnOK").PerformClick();
+                Ctl<Button>(d, "btnOK").PerformClick();
             });
-            C<ToolStripMenuItem>(f, "隐藏列设置ToolStripMenuItem").PerformClick();
+            Ctl<ToolStripMenuItem>(f, "隐藏列设置ToolStripMenuItem").PerformClick();
             TestUtil.Pump(100);
             Assert.False(Grid(f).Columns[WW_EntrustOrderBill.HRemarkCol].Visible);
             File.Delete(sHide);
@@ -354,33 +307,33 @@ namespace DravaVel.Tests
         public void HeaderPickers_FillNameAndId_SupplierBringsCurrencyAndRate()
         {
             WW_EntrustOrderBill f = TestUtil.Open<WW_EntrustOrderBill>();
-            Choose("S003");
+            PickRows("S003");
             TestUtil.Click(f, "cmdHSupID");
-            Assert.Equal("海外电子", C<TextBox>(f, "txtHSupID").Text);
-            Assert.Equal("3", C<TextBox>(f, "txtHSupID").Tag.ToString());
-            Assert.Equal("美元", C<TextBox>(f, "txtHCurID").Text);
-            Assert.Equal(7.1, ClsPub.isDoule(C<TextBox>(f, "txtHExRate").Text));
-            Assert.False(C<TextBox>(f, "txtHExRate").ReadOnly);
+            Assert.Equal("海外电子", Ctl<TextBox>(f, "txtHSupID").Text);
+            Assert.Equal("3", Ctl<TextBox>(f, "txtHSupID").Tag.ToString());
+            Assert.Equal("美元", Ctl<TextBox>(f, "txtHCurID").Text);
+            Assert.Equal(7.1, ClsPub.isDoule(Ctl<TextBox>(f, "txtHExRate").Text));
+            Assert.False(Ctl<TextBox>(f, "txtHExRate").ReadOnly);
 
-            Choose("RMB");
+            PickRows("RMB");
             TestUtil.Click(f, "cmdHCurID");
-            Assert.Equal("1", C<TextBox>(f, "txtHCurID").Tag.ToString());
-            Assert.True(C<TextBox>(f, "txtHExRate").ReadOnly);
+            Assert.Equal("1", Ctl<TextBox>(f, "txtHCurID").Tag.ToString());
+            Assert.True(Ctl<TextBox>(f, "txtHExRate").ReadOnly);
             string[,] oPickers = { { "cmdHEmpID", "txtHEmpID", "E01", "张三" }, { "cmdHMangerID", "txtHManagerID", "E02", "李四" },
                 { "cmdHDeptID", "txtHDeptID", "D02", "生产部" }, { "cmdHSSID", "txtHSSID", "J02", "月结" }, { "cmdHPSStyleID", "txtHPSStyleID", "C02", "委外加工" } };
             for (int i = 0; i < oPickers.GetLength(0); i++)
             {
-                Choose(oPickers[i, 2]);
+                PickRows(oPickers[i, 2]);
                 TestUtil.Click(f, oPickers[i, 0]);
-                Assert.Equal(oPickers[i, 3], C<TextBox>(f, oPickers[i, 1]).Text);
-                Assert.NotEqual("0", C<TextBox>(f, oPickers[i, 1]).Tag.ToString());
+                Assert.Equal(oPickers[i, 3], Ctl<TextBox>(f, oPickers[i, 1]).Text);
+                Assert.NotEqual("0", Ctl<TextBox>(f, oPickers[i, 1]).Tag.ToString());
             }
 
             // Enter: the typed text filters the drop-down; one match fills at once
-            C<TextBox>(f, "txtHSupID").Text = "南方";
+            Ctl<TextBox>(f, "txtHSupID").Text = "南方";
             TestUtil.Invoke(f, "txtHSupID_KeyDown", f, new KeyEventArgs(Keys.Enter));
-            Assert.Equal("南方塑胶", C<TextBox>(f, "txtHSupID").Text);
-            Assert.Equal("2", C<TextBox>(f, "txtHSupID").Tag.ToString());
+            Assert.Equal("南方塑胶", Ctl<TextBox>(f, "txtHSupID").Text);
+            Assert.Equal("2", Ctl<TextBox>(f, "txtHSupID").Tag.ToString());
             f.Close();
         }
 
@@ -388,10 +341,10 @@ namespace DravaVel.Tests
         public void GridF7AndEnter_FillMaterialUnitDateBomAndSupplierPrice()
         {
             WW_EntrustOrderBill f = TestUtil.Open<WW_EntrustOrderBill>();
-            Pick(f, "txtHSupID", "华东五金", 1);
+            SetPick(f, "txtHSupID", "华东五金", 1);
             DataGridView g = Grid(f);
             DataGridViewTextBoxEditingControl oEdit = new DataGridViewTextBoxEditingControl();
-            Choose("M002");
+            PickRows("M002");
             TestUtil.Invoke(f, "Sub_GridKey", 118, 0, (int)WW_EntrustOrderBill.HMaterNumberCol, oEdit);
             Assert.Equal("2", g.Rows[0].Cells[WW_EntrustOrderBill.HMaterIDCol].Value.ToString());
             Assert.Equal("个", g.Rows[0].Cells[WW_EntrustOrderBill.HUnitNameCol].Value);
@@ -399,7 +352,7 @@ namespace DravaVel.Tests
             Assert.Equal(13.0, ClsPub.isDoule(g.Rows[0].Cells[WW_EntrustOrderBill.HTaxRateCol].Value));
             Assert.Equal("M002", oEdit.Text);
 
-            Choose("U02");
+            PickRows("U02");
             TestUtil.Invoke(f, "Sub_GridKey", 118, 0, (int)WW_EntrustOrderBill.HUnitNumberCol, oEdit);
             Assert.Equal("2", g.Rows[0].Cells[WW_EntrustOrderBill.HUnitIDCol].Value.ToString());
 
@@ -408,7 +361,7 @@ namespace DravaVel.Tests
             TestUtil.Invoke(f, "Sub_GridKey", 118, 0, (int)WW_EntrustOrderBill.HDateCol, oEdit);
             Assert.Equal(DateTime.Today, ClsPub.isDate(g.Rows[0].Cells[WW_EntrustOrderBill.HDateCol].Value));
 
-            Choose("BOM000002");
+            PickRows("BOM000002");
             TestUtil.Invoke(f, "Sub_GridKey", 118, 0, (int)WW_EntrustOrderBill.HBomCol, oEdit);
             Assert.Equal(2L, ClsPub.isLong(g.Rows[0].Cells[WW_EntrustOrderBill.HBomIDCol].Value));
             Assert.Equal("BOM000002", g.Rows[0].Cells[WW_EntrustOrderBill.HBomCol].Value);
@@ -432,19 +385,19 @@ namespace DravaVel.Tests
         {
             long lReq = MakeRequest("PRT-WW2", 9);
             WW_EntrustOrderBill f = TestUtil.Open<WW_EntrustOrderBill>();
-            C<TextBox>(f, "txtHBillNo").Text = "WWT-SRC";
-            C<ComboBox>(f, "cmbSourceBillType").Text = "采购申请单";
-            Choose("PRT-WW2");
+            Ctl<TextBox>(f, "txtHBillNo").Text = "WWT-SRC";
+            Ctl<ComboBox>(f, "cmbSourceBillType").Text = "采购申请单";
+            PickRows("PRT-WW2");
             TestUtil.Click(f, "cmdSourceBillNo");
             DataGridView g = Grid(f);
             Assert.Equal("M004", g.Rows[0].Cells[WW_EntrustOrderBill.HMaterNumberCol].Value);
             Assert.Equal(9.0, ClsPub.isDoule(g.Rows[0].Cells[WW_EntrustOrderBill.HQtyCol].Value));
             Assert.Equal("1101", g.Rows[0].Cells[WW_EntrustOrderBill.HSourceBillTypeCol].Value);
 
-            Pick(f, "txtHSupID", "华东五金", 1);
-            Pick(f, "txtHDeptID", "生产部", 2);
-            Pick(f, "txtHCurID", "人民币", 1);
-            C<TextBox>(f, "txtHExRate").Text = "1";
+            SetPick(f, "txtHSupID", "华东五金", 1);
+            SetPick(f, "txtHDeptID", "生产部", 2);
+            SetPick(f, "txtHCurID", "人民币", 1);
+            Ctl<TextBox>(f, "txtHExRate").Text = "1";
             TestUtil.Click(f, "bc");
             Assert.Contains("单据存盘完毕!单据号:WWT-SRC", TestUtil.Seen);
             DataTable dt = TestUtil.Sql("select 关联数量 from h_v_IF_PORequestBillList where hmainid=" + lReq);
@@ -455,70 +408,42 @@ namespace DravaVel.Tests
         [Fact]
         public void FKeys_OpenQueriesForLineMaterial()
         {
-            WW_EntrustOrderBill f = OpenBill(MakeBill("WWT-FKEY", 1, 1));
+            WW_EntrustOrderBill f = OpenBill<WW_EntrustOrderBill>(MakeBill("WWT-FKEY", 1, 1));
             DataGridView g = Grid(f);
             g.CurrentCell = g.Rows[0].Cells[WW_EntrustOrderBill.HMaterNumberCol];
-            string[] oCaptions = { "采购入库记录", "销售出库记录", "出入库记录", "及时库存" };
+            // caption and each row's material; 出入库记录 shows bill numbers (XS000001 sold M004); M004 was never received
+            string[] aCols = { "物料代码", "物料代码", "单据号", "物料代码" };
             Keys[] oKeys = { Keys.F1, Keys.F2, Keys.F3, Keys.F12 };
+            List<string> oSeen = new List<string>();
             for (int i = 0; i < oKeys.Length; i++)
             {
-                string sCaption = "";
-                int iCols = 0;
-                TestUtil.OnDialog<BLL.Gy_ReportQuery>(d => { sCaption = d.Text; iCols = C<DataGridView>(d, "grdMain").Columns.Count; d.Close(); });
+                TestUtil.OnDialog<BLL.Gy_ReportQuery>(d => { oSeen.Add(d.Text + ":" + string.Join(",", ListBillNos(d, aCols[i]))); d.Close(); });
                 TestUtil.Invoke(f, "grdMain_KeyDown", g, new KeyEventArgs(oKeys[i]));
-                Assert.Equal(oCaptions[i], sCaption);
-                Assert.True(iCols > 0, sCaption);
             }
+            Assert.Equal(new[] { "采购入库记录:", "销售出库记录:M004", "出入库记录:XS000001", "及时库存:M004" }, oSeen);
             f.Close();
         }
         #endregion
 
-
         #region 列表
-        //列表：打开时的查询框按确定
-        private static WW_EntrustOrderBillList OpenList()
-        {
-            TestUtil.OnDialog<DBUtility.frmBillQueryCondition_New>(d => C<Button>(d, "btnOK").PerformClick());
-            WW_EntrustOrderBillList f = TestUtil.Open<WW_EntrustOrderBillList>();
-            TestUtil.Pump(500);
-            return f;
-        }
-
-        private static int RowOf(WW_EntrustOrderBillList f, string sNo)
-        {
-            DataGridView g = Grid(f);
-            foreach (DataGridViewRow r in g.Rows)
-                if (r.Cells["单据号"].Value.ToString() == sNo)
-                {
-                    g.CurrentCell = r.Cells["单据号"];
-                    return r.Index;
-                }
-            return -1;
-        }
-
         [Fact]
         public void List_QueryOnOpen_RefreshAndQuickFilter()
         {
             MakeBill("WWT-LIST1", 2, 1);
-            WW_EntrustOrderBillList f = OpenList();
-            Assert.True(RowOf(f, "WWT-LIST1") >= 0);
+            WW_EntrustOrderBillList f = OpenList<WW_EntrustOrderBillList>();
+            Assert.Contains("WWT-LIST1", ListBillNos(f));
             MakeBill("WWT-LIST2", 2, 1);
             TestUtil.Click(f, "sx");
             TestUtil.Pump(300);
-            Assert.True(RowOf(f, "WWT-LIST2") >= 0);
+            Assert.Contains("WWT-LIST2", ListBillNos(f));
 
-            C<TextBox>(f, "txtHBillNo").Text = "WWT-LIST2";
+            Ctl<TextBox>(f, "txtHBillNo").Text = "WWT-LIST2";
             TestUtil.Click(f, "btnOK");
-            Assert.Equal(1, Grid(f).Rows.Count);
+            Assert.Equal(new[] { "WWT-LIST2" }, ListBillNos(f));
 
-            TestUtil.OnDialog<DBUtility.frmBillQueryCondition_New>(d =>
-            {
-                C<TextBox>(d, "txtHBillNo").Text = "WWT-LIST1";
-                C<Button>(d, "btnOK").PerformClick();
-            });
+            TestUtil.OnDialog<DBUtility.frmBillQueryCondition_New>(d => Ctl<Button>(d, "btnOK").PerformClick());
             TestUtil.Click(f, "cx");
-            Assert.Equal(1, Grid(f).Rows.Count);
-            Assert.True(RowOf(f, "WWT-LIST1") >= 0);
+            Assert.Contains("WWT-LIST1", ListBillNos(f));   // the query again: the quick filter no longer holds
             f.Close();
         }
 
@@ -526,13 +451,12 @@ namespace DravaVel.Tests
         public void List_OpenBill_ShowsChosenBill_NewOpensEmptyBill()
         {
             MakeBill("WWT-OPEN", 3, 2);
-            WW_EntrustOrderBillList f = OpenList();
-            RowOf(f, "WWT-OPEN");
+            WW_EntrustOrderBillList f = OpenList<WW_EntrustOrderBillList>("WWT-OPEN");
             string sNo = "", sBom = "";
             TestUtil.OnDialog<WW_EntrustOrderBill>(b =>
             {
-                if (C<Timer>(b, "timer1").Enabled) Call(b, "timer1_Tick", b, EventArgs.Empty);
-                sNo = C<TextBox>(b, "txtHBillNo").Text;
+                if (Ctl<Timer>(b, "timer1").Enabled) Call(b, "timer1_Tick", b, EventArgs.Empty);
+                sNo = Ctl<TextBox>(b, "txtHBillNo").Text;
                 sBom = ClsPub.isStrNull(Grid(b).Rows[0].Cells[WW_EntrustOrderBill.HBomCol].Value);
                 b.Close();
             });
@@ -543,8 +467,8 @@ namespace DravaVel.Tests
             bool bSave = false;
             TestUtil.OnDialog<WW_EntrustOrderBill>(b =>
             {
-                if (C<Timer>(b, "timer1").Enabled) Call(b, "timer1_Tick", b, EventArgs.Empty);
-                bSave = C<ToolStripButton>(b, "bc").Enabled;
+                if (Ctl<Timer>(b, "timer1").Enabled) Call(b, "timer1_Tick", b, EventArgs.Empty);
+                bSave = Ctl<ToolStripButton>(b, "bc").Enabled;
                 b.Close();
             });
             TestUtil.Click(f, "xz");
@@ -556,29 +480,23 @@ namespace DravaVel.Tests
         public void List_PrintAndPreviewCurrentRow()
         {
             MakeBill("WWT-LPRN", 4, 1);
-            WW_EntrustOrderBillList f = OpenList();
-            int iRow = RowOf(f, "WWT-LPRN");
-            Grid(f).ClearSelection();
-            Grid(f).Rows[iRow].Selected = true;
+            WW_EntrustOrderBillList f = OpenList<WW_EntrustOrderBillList>("WWT-LPRN");
+            Grid(f).Rows[0].Selected = true;
             ChooseTemplate();
             TestUtil.Click(f, "dy");
             string sText = File.ReadAllText(PrintFile());
             Assert.Contains("单据号: WWT-LPRN", sText);
             Assert.Contains("供应商: 华东五金", sText);
 
-            string sPreview = "";
-            ChooseTemplate();
-            TestUtil.OnDialog<Form>(d => { sPreview = d.Controls["txtReport"].Text; d.Close(); });
-            TestUtil.Click(f, "yl");
-            Assert.Contains("单据号: WWT-LPRN", sPreview);
+            Assert.Contains("单据号: WWT-LPRN", Preview(f));
             f.Close();
         }
 
         [Fact]
         public void List_Resync_CopiesBillFromSourceErp()
         {
-            WW_EntrustOrderBillList f = OpenList();
-            C<TextBox>(f, "txtHBillNo2").Text = "ERPWW0001";
+            WW_EntrustOrderBillList f = OpenList<WW_EntrustOrderBillList>();
+            Ctl<TextBox>(f, "txtHBillNo2").Text = "ERPWW0001";
             TestUtil.Click(f, "btnTB");
             Assert.Contains("同步单据成功！", TestUtil.Seen);
             DataRow r = Main("ERPWW0001");
@@ -586,7 +504,7 @@ namespace DravaVel.Tests
             Assert.Equal(20.0, ClsPub.isDoule(dt.Rows[0]["HQty"]));
             Assert.Equal(1L, ClsPub.isLong(dt.Rows[0]["HBomID"]));
 
-            C<TextBox>(f, "txtHBillNo2").Text = "ERPWW0003";
+            Ctl<TextBox>(f, "txtHBillNo2").Text = "ERPWW0003";
             TestUtil.Click(f, "btnTB");
             Assert.Contains("基础资料未同步：S009", TestUtil.Seen);
             TestUtil.Click(f, "tc");

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using Pub_Class;
 using Xunit;
+using static DravaVel.Tests.TestUtil;
 
 namespace DravaVel.Tests
 {
@@ -20,58 +21,20 @@ namespace DravaVel.Tests
             return bSpec ? (Form)TestUtil.Open<Cg_InvoiceSpecBill>() : TestUtil.Open<Cg_InvoiceBill>();
         }
 
-        // as a list opens a bill: id and browse status set before Show
         private static Form OpenBill(bool bSpec, long lInterID)
         {
-            Form f;
-            if (bSpec)
-            {
-                Cg_InvoiceSpecBill o = new Cg_InvoiceSpecBill();
-                o.BillOld.omodel.HInterID = lInterID;
-                o.BillStatus = ClsPub.Enum_BillStatus.bsBrowsed;
-                f = o;
-            }
-            else
-            {
-                Cg_InvoiceBill o = new Cg_InvoiceBill();
-                o.BillOld.omodel.HInterID = lInterID;
-                o.BillStatus = ClsPub.Enum_BillStatus.Browse;
-                f = o;
-            }
-            f.Show();
-            TestUtil.Pump();
-            return f;
+            return bSpec ? (Form)TestUtil.OpenBill<Cg_InvoiceSpecBill>(lInterID) : TestUtil.OpenBill<Cg_InvoiceBill>(lInterID);
         }
 
-        private static T Ctl<T>(Form f, string sName) { return TestUtil.Get<T>(f, sName); }
         private static int Col(Form f, string sName) { return (short)f.GetType().GetField(sName).GetValue(null); }
-        private static object Cell(Form f, int iRow, string sCol) { return Ctl<DataGridView>(f, "grdMain").Rows[iRow].Cells[Col(f, sCol)].Value; }
+        private static object Cell(Form f, int iRow, string sCol) { return Grid(f).Rows[iRow].Cells[Col(f, sCol)].Value; }
         private static double Num(object o) { return ClsPub.isDoule(o); }
 
         private static void EndEdit(Form f, int iRow, string sCol, object oValue)
         {
-            DataGridView grd = Ctl<DataGridView>(f, "grdMain");
+            DataGridView grd = Grid(f);
             grd.Rows[iRow].Cells[Col(f, sCol)].Value = oValue;
             TestUtil.Invoke(f, "grdMain_CellEndEdit", grd, new DataGridViewCellEventArgs(Col(f, sCol), iRow));
-        }
-
-        // the next pick list: rows matching are chosen, then OK
-        private static void Pick(Func<DataRow, bool> match)
-        {
-            TestUtil.OnDialog<BLL.Gy_SelectList>(d =>
-            {
-                DataGridView g = TestUtil.Get<DataGridView>(d, "grdMain");
-                g.ClearSelection();
-                foreach (DataGridViewRow r in g.Rows)
-                    if (match(((DataRowView)r.DataBoundItem).Row))
-                        r.Selected = true;
-                TestUtil.Get<Button>(d, "btnOK").PerformClick();
-            });
-        }
-
-        private static Func<DataRow, bool> Has(string s)
-        {
-            return r => Array.Exists(r.ItemArray, o => Convert.ToString(o) == s);
         }
 
         // a stock-in bill of supplier 1 with one line of material 1
@@ -130,11 +93,11 @@ namespace DravaVel.Tests
             long lStockIn = bSpec ? 9111 : 9101;
             StockIn(lStockIn, 10, 2);
             Form f = Open(bSpec);
-            Pick(r => ClsPub.isLong(r["hmainid"]) == lStockIn);
+            PickRows(lStockIn.ToString());
             TestUtil.Click(f, "cmdSourceBillNo");
             Assert.Equal(10, Num(Cell(f, 0, "HQtyCol")));
             Assert.Equal(20, Num(Cell(f, 0, "HlineTotalCol")));
-            Pick(Has("人民币"));
+            PickRows("人民币");
             TestUtil.Click(f, "cmdHCurID");
             Assert.Equal(20, Num(Cell(f, 0, "HlineTotalCol")));
             string sBillNo = Ctl<TextBox>(f, "txtHBillNo").Text;
@@ -162,9 +125,9 @@ namespace DravaVel.Tests
             TestUtil.Answer("确定要更换红蓝字", DialogResult.OK);
             TestUtil.Click(f, "redblue");
             Assert.True(Ctl<ToolStripButton>(f, "redblue").Checked);
-            Pick(r => ClsPub.isLong(r["hmainid"]) == lStockIn);
+            PickRows(lStockIn.ToString());
             TestUtil.Click(f, "cmdSourceBillNo");
-            Pick(Has("人民币"));
+            PickRows("人民币");
             TestUtil.Click(f, "cmdHCurID");
             Assert.Equal(4, Num(Cell(f, 0, "HQtyCol")));
             string sBillNo = Ctl<TextBox>(f, "txtHBillNo").Text;
@@ -192,23 +155,23 @@ namespace DravaVel.Tests
         public void HeaderPickersAndF7Lines_RateRecomputesHomeCurrency(bool bSpec)
         {
             Form f = Open(bSpec);
-            Pick(Has("S003"));
+            PickRows("S003");
             TestUtil.Click(f, "cmdHSupID");
             Assert.Equal("美元", Ctl<TextBox>(f, "txtHCurID").Text);
             Assert.Equal(7.1, Num(Ctl<TextBox>(f, "txtHExRate").Text), 4);
             foreach (string sCmd in new[] { "cmdHSSID", "cmdHEmpID", "cmdHMangerID", "cmdHDeptID", "cmdHPSStyleID" })
             {
-                Pick(r => true);
+                PickRows();
                 TestUtil.Click(f, sCmd);
             }
             foreach (string sTxt in new[] { "txtHSSID", "txtHEmpID", "txtHManagerID", "txtHDeptID", "txtHPSStyleID" })
                 Assert.NotEqual(0, ClsPub.isLong(Ctl<TextBox>(f, sTxt).Tag));
 
-            Pick(r => Convert.ToString(r["物料代码"]) == "M001" || Convert.ToString(r["物料代码"]) == "M002");
+            PickRows("M001", "M002");
             TestUtil.Invoke(f, "Sub_GridKey", 118, 0, Col(f, "HMaterNumberCol"), new DataGridViewTextBoxEditingControl());
             Assert.Equal("M001", Cell(f, 0, "HMaterNumberCol"));
             Assert.Equal("M002", Cell(f, 1, "HMaterNumberCol"));
-            Pick(Has("U02"));
+            PickRows("U02");
             TestUtil.Invoke(f, "Sub_GridKey", 118, 1, Col(f, "HUnitNumberCol"), new DataGridViewTextBoxEditingControl());
             Assert.Equal("2", Convert.ToString(Cell(f, 1, "HUnitIDCol")));
             EndEdit(f, 0, "HPriceCol", "10");
@@ -310,16 +273,13 @@ namespace DravaVel.Tests
             Form f = OpenBill(bSpec, AddBill(bSpec, "IVPRN" + lStockIn, lStockIn, 5));
             string sTmp = Path.Combine(Path.Combine(ClsPub.AppPath, "Template"), bSpec ? "1108采购专用发票.grf" : "1106采购发票.grf");
             File.Delete(sTmp + ".txt");
-            TestUtil.OnDialog<BLL.Gy_OpenTmp>(d => TestUtil.Get<Button>(d, "btnOK").PerformClick());
+            ChooseTemplate();
             TestUtil.Click(f, "dy");
             string sText = File.ReadAllText(sTmp + ".txt");
             Assert.Contains("单据号: IVPRN" + lStockIn, sText);
             Assert.Contains("M001", sText);
 
-            string sPreview = null;
-            TestUtil.OnDialog<BLL.Gy_OpenTmp>(d => TestUtil.Get<Button>(d, "btnOK").PerformClick());
-            TestUtil.OnDialog<Form>(d => { sPreview = d.Text + d.Controls["txtReport"].Text; d.Close(); });
-            TestUtil.Click(f, "yl");
+            string sPreview = Preview(f);
             Assert.StartsWith("预览", sPreview);
             Assert.Contains("单据号: IVPRN" + lStockIn, sPreview);
             f.Close();
@@ -329,18 +289,18 @@ namespace DravaVel.Tests
         public void HideColumnsAndColumnWidths_AreKeptUnderTheFormName(bool bSpec)
         {
             Form f = Open(bSpec);
-            DataGridView grd = Ctl<DataGridView>(f, "grdMain");
+            DataGridView grd = Grid(f);
             string sDir = Path.Combine(ClsPub.AppPath, "GridLayout");
             TestUtil.OnDialog<BLL.Gy_GridView_Hide>(d =>
             {
-                CheckedListBox clb = TestUtil.Get<CheckedListBox>(d, "clbCol");
+                CheckedListBox clb = Ctl<CheckedListBox>(d, "clbCol");
                 clb.SetItemChecked(clb.Items.IndexOf("税率"), false);
-                TestUtil.Get<Button>(d, "btnOK").PerformClick();
+                Ctl<Button>(d, "btnOK").PerformClick();
             });
             TestUtil.Click(f, "隐藏列设置ToolStripMenuItem");
             Assert.False(grd.Columns[Col(f, "HTaxRateCol")].Visible);
             Form f2 = Open(bSpec);   // opened again: the saved hidden columns apply
-            Assert.False(Ctl<DataGridView>(f2, "grdMain").Columns[Col(f2, "HTaxRateCol")].Visible);
+            Assert.False(Grid(f2).Columns[Col(f2, "HTaxRateCol")].Visible);
             f2.Close();
             File.Delete(Path.Combine(sDir, f.Name + ".hide"));
 
@@ -362,7 +322,7 @@ namespace DravaVel.Tests
             long lSpec = AddBill(true, "SPSEL1", 9121, 4);
             DataTable dtBlue = null, dtRed = null;
 
-            TestUtil.OnDialog<BLL.Gy_SelectList>(d => { dtBlue = ((DataView)TestUtil.Get<DataGridView>(d, "grdMain").DataSource).ToTable(); d.DialogResult = DialogResult.Cancel; });
+            TestUtil.OnDialog<BLL.Gy_SelectList>(d => { dtBlue = ((DataView)Grid(d).DataSource).ToTable(); d.DialogResult = DialogResult.Cancel; });
             Assert.False(new DAL.Cls_S_Kf_POStockInBill().Refresh(""));
             Assert.Empty(dtBlue.Select("hmainid=9121"));
             Assert.Empty(dtBlue.Select("数量<=0"));
@@ -370,14 +330,14 @@ namespace DravaVel.Tests
             string sErr = "";
             Assert.True(new DAL.ClsCg_InvoiceSpecBill().DeleteBill(lSpec, ref sErr), sErr);
             Assert.Equal(4, Uninvoiced(9121));
-            Pick(r => ClsPub.isLong(r["hmainid"]) == 9121);
+            PickRows("9121");
             DAL.Cls_S_Kf_POStockInBill oSelect = new DAL.Cls_S_Kf_POStockInBill();
             Assert.True(oSelect.Refresh(""));
             Assert.Single(oSelect.oBillSelectColl);
             Assert.Equal("1201", oSelect.oBillSelectColl[0].BillType);
             Assert.Equal(9121, oSelect.oBillSelectColl[0].BillMainID);
 
-            TestUtil.OnDialog<BLL.Gy_SelectList>(d => { dtRed = ((DataView)TestUtil.Get<DataGridView>(d, "grdMain").DataSource).ToTable(); d.DialogResult = DialogResult.Cancel; });
+            TestUtil.OnDialog<BLL.Gy_SelectList>(d => { dtRed = ((DataView)Grid(d).DataSource).ToTable(); d.DialogResult = DialogResult.Cancel; });
             new DAL.Cls_S_Kf_POStockInBill().Refresh2("");
             Assert.Single(dtRed.Select("hmainid=9122"));
             Assert.Empty(dtRed.Select("数量>=0"));

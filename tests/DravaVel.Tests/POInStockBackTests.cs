@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using Pub_Class;
 using Xunit;
+using static DravaVel.Tests.TestUtil;
 
 namespace DravaVel.Tests
 {
@@ -17,11 +18,6 @@ namespace DravaVel.Tests
             WHID = Cg_POInStockBackBill.HWHIDCol, OrderID = Cg_POInStockBackBill.HPOOrderInterIDCol, SourceID = Cg_POInStockBackBill.HSourceInterIDCol,
             SourceType = Cg_POInStockBackBill.HSourceBillTypeCol, SourceNo = Cg_POInStockBackBill.HSourceBillNoCol, UnitID = Cg_POInStockBackBill.HUnitIDCol,
             MatID = Cg_POInStockBackBill.HMaterIDCol;
-
-        private static T Ctl<T>(object o, string sName)
-        {
-            return TestUtil.Get<T>(o, sName);
-        }
 
         //退料通知单（数据层），一行退收料通知单第一行
         internal static long NewBack(string sBillNo, long lInStockID, double dQty)
@@ -40,16 +36,6 @@ namespace DravaVel.Tests
             return o.omodel.HInterID;
         }
 
-        private static Cg_POInStockBackBill OpenBill(long lID)
-        {
-            Cg_POInStockBackBill f = new Cg_POInStockBackBill();
-            f.BillStatus = ClsPub.Enum_BillStatus.brwBrowse;
-            f.BillOld.omodel.HInterID = lID;
-            f.Show();
-            TestUtil.Pump();
-            return f;
-        }
-
         private static double ReturnedQty(long lInStockID)
         {
             return POInStockTests.ViewValue("h_v_IF_POInStockBillList", "关联数量", lInStockID);
@@ -60,7 +46,7 @@ namespace DravaVel.Tests
         {
             Cg_POInStockBackBill f = TestUtil.Open<Cg_POInStockBackBill>();
             POInStockTests.FillHeader(f, "IBT-NEW");
-            DataGridView g = POInStockTests.Grid(f);
+            DataGridView g = Grid(f);
             g.Rows[0].Cells[MatID].Value = "2";
             g.Rows[0].Cells[UnitID].Value = "1";
             g.Rows[0].Cells[Qty].Value = "6";
@@ -89,9 +75,9 @@ namespace DravaVel.Tests
             long lIn = POInStockTests.NewInStock("IST-IB-NAV", 0, 9, true);
             NewBack("IBT-NAV1", lIn, 1);
             long lID = NewBack("IBT-NAV2", lIn, 2);
-            Cg_POInStockBackBill f = OpenBill(lID);
+            Cg_POInStockBackBill f = OpenBill<Cg_POInStockBackBill>(lID);
             TextBox tNo = Ctl<TextBox>(f, "txtHBillNo");
-            Assert.Equal("IBT-NAV2/原料仓/" + lIn, tNo.Text + "/" + POInStockTests.Grid(f).Rows[0].Cells[WHName].Value + "/" + POInStockTests.Grid(f).Rows[0].Cells[SourceID].Value);
+            Assert.Equal("IBT-NAV2/原料仓/" + lIn, tNo.Text + "/" + Grid(f).Rows[0].Cells[WHName].Value + "/" + Grid(f).Rows[0].Cells[SourceID].Value);
             TestUtil.Click(f, "syz");
             Assert.Equal("IBT-NAV1", tNo.Text);
             TestUtil.Click(f, "xyz");
@@ -113,16 +99,16 @@ namespace DravaVel.Tests
         public void PrintPreviewTemplate_HideColumns_Widths_Exit()
         {
             long lIn = POInStockTests.NewInStock("IST-IB-PRN", 0, 9, true);
-            Cg_POInStockBackBill f = OpenBill(NewBack("IBT-PRN", lIn, 5));
+            Cg_POInStockBackBill f = OpenBill<Cg_POInStockBackBill>(NewBack("IBT-PRN", lIn, 5));
             string sOut = ClsPub.AppPath + "/Template/1105退料通知单.grf.txt";
             File.Delete(sOut);
-            POInStockTests.ChooseTemplate();
+            ChooseTemplate();
             TestUtil.Click(f, "dy");
             string sText = File.ReadAllText(sOut);
             Assert.Contains("单据号: IBT-PRN", sText);
             Assert.Contains("仓库: ", sText);
             Assert.Contains("M001", sText);
-            string sPreview = POInStockTests.Preview(f);
+            string sPreview = Preview(f);
             Assert.StartsWith("预览", sPreview);
             Assert.Contains("单据号: IBT-PRN", sPreview);
 
@@ -142,15 +128,15 @@ namespace DravaVel.Tests
                 Ctl<Button>(d, "btnOK").PerformClick();
             });
             TestUtil.Click(f, "隐藏列设置ToolStripMenuItem");
-            Assert.False(POInStockTests.Grid(f).Columns[Cg_POInStockBackBill.HRemarkCol].Visible);
+            Assert.False(Grid(f).Columns[Cg_POInStockBackBill.HRemarkCol].Visible);
             File.Delete(ClsPub.AppPath + "/GridLayout/Cg_POInStockBackBill.hide");
 
             string sWidth = ClsPub.AppPath + "/GridLayout/Cg_POInStockBackBill.width";
-            POInStockTests.Grid(f).Columns[MatName].Width = 244;
+            Grid(f).Columns[MatName].Width = 244;
             TestUtil.Click(f, "bclk");
             Assert.Contains(MatName + "=244", File.ReadAllText(sWidth));
             TestUtil.Click(f, "mrlk");
-            Assert.NotEqual(244, POInStockTests.Grid(f).Columns[MatName].Width);
+            Assert.NotEqual(244, Grid(f).Columns[MatName].Width);
             TestUtil.Click(f, "tc");
             Assert.True(f.IsDisposed);
             File.Delete(sWidth);
@@ -160,7 +146,7 @@ namespace DravaVel.Tests
         public void HeaderPickers_ButtonAndEnter_WarehouseCopiedToLines()
         {
             Cg_POInStockBackBill f = TestUtil.Open<Cg_POInStockBackBill>();
-            POInStockTests.PickRows("海外电子");
+            PickRows("海外电子");
             TestUtil.Click(f, "cmdHSupID");
             Assert.Equal("海外电子/3/美元/7.1", Ctl<TextBox>(f, "txtHSupID").Text + "/" + Ctl<TextBox>(f, "txtHSupID").Tag + "/"
                 + Ctl<TextBox>(f, "txtHCurID").Text + "/" + Ctl<TextBox>(f, "txtHExRate").Text);
@@ -168,7 +154,7 @@ namespace DravaVel.Tests
                 new[] { "cmdHMangerID", "txtHManagerID", "王五", "3" }, new[] { "cmdHDeptID", "txtHDeptID", "生产部", "2" } };
             foreach (string[] a in aButtons)
             {
-                POInStockTests.PickRows(a[2]);
+                PickRows(a[2]);
                 TestUtil.Click(f, a[0]);
                 Assert.Equal(a[2] + "/" + a[3], Ctl<TextBox>(f, a[1]).Text + "/" + Ctl<TextBox>(f, a[1]).Tag);
             }
@@ -182,10 +168,10 @@ namespace DravaVel.Tests
                 Assert.Equal(a[2] + "/" + a[3], t.Text + "/" + t.Tag);
             }
 
-            DataGridView g = POInStockTests.Grid(f);
+            DataGridView g = Grid(f);
             g.Rows[0].Cells[MatID].Value = "1";
             g.Rows[2].Cells[MatID].Value = "2";
-            POInStockTests.PickRows("成品仓");
+            PickRows("成品仓");
             TestUtil.Click(f, "cmdHWHID");
             string sLines = "";
             for (int i = 0; i < 3; i++)
@@ -198,17 +184,17 @@ namespace DravaVel.Tests
         public void Lines_F7MultiSelectAndEnterLookups_AmountsFollowQuantityAndPrice()
         {
             Cg_POInStockBackBill f = TestUtil.Open<Cg_POInStockBackBill>();
-            DataGridView g = POInStockTests.Grid(f);
+            DataGridView g = Grid(f);
             DataGridViewTextBoxEditingControl oEdit = new DataGridViewTextBoxEditingControl();
             oEdit.Text = "M00";
-            POInStockTests.PickRows("M002", "M003");
+            PickRows("M002", "M003");
             TestUtil.Invoke(f, "Sub_GridKey", 118, 0, MatNo, oEdit);
             Assert.Equal("M002/个/1|M003/千克/1", g.Rows[0].Cells[MatNo].Value + "/" + g.Rows[0].Cells[UnitName].Value + "/" + g.Rows[0].Cells[Qty].Value + "|"
                 + g.Rows[1].Cells[MatNo].Value + "/" + g.Rows[1].Cells[UnitName].Value + "/" + g.Rows[1].Cells[Qty].Value);
-            POInStockTests.PickRows("U01");
+            PickRows("U01");
             TestUtil.Invoke(f, "Sub_GridKey", 118, 1, UnitNo, oEdit);
             Assert.Equal("1/个", g.Rows[1].Cells[UnitID].Value + "/" + g.Rows[1].Cells[UnitName].Value);
-            POInStockTests.PickRows("W02");
+            PickRows("W02");
             TestUtil.Invoke(f, "Sub_GridKey", 118, 1, WHNo, oEdit);
             Assert.Equal("2/成品仓", g.Rows[1].Cells[WHID].Value + "/" + g.Rows[1].Cells[WHName].Value);
 
@@ -239,9 +225,9 @@ namespace DravaVel.Tests
             Cg_POInStockBackBill f = TestUtil.Open<Cg_POInStockBackBill>();
             Ctl<TextBox>(f, "txtHBillNo").Text = "IBT-SRC";
             Assert.Equal("收料通知单", Ctl<ComboBox>(f, "cmbSourceBillType").Text);
-            POInStockTests.PickRows("IST-IB-SRC");
+            PickRows("IST-IB-SRC");
             TestUtil.Click(f, "cmdSourceBillNo");
-            DataGridView g = POInStockTests.Grid(f);
+            DataGridView g = Grid(f);
             Assert.Equal(lIn + "/1103/IST-IB-SRC/" + lOrder + "/12.00/原料仓", g.Rows[0].Cells[SourceID].Value + "/" + g.Rows[0].Cells[SourceType].Value + "/"
                 + g.Rows[0].Cells[SourceNo].Value + "/" + g.Rows[0].Cells[OrderID].Value + "/" + g.Rows[0].Cells[Qty].Value + "/" + g.Rows[0].Cells[WHName].Value);
             Assert.False(Ctl<ComboBox>(f, "cmbSourceBillType").Enabled);
@@ -255,7 +241,7 @@ namespace DravaVel.Tests
             TestUtil.Click(f, "xz");
             Ctl<TextBox>(f, "txtHBillNo").Text = "IBT-SRC2";
             Ctl<ComboBox>(f, "cmbSourceBillType").Text = "采购订单";
-            POInStockTests.PickRows("POT-IB-SRC");
+            PickRows("POT-IB-SRC");
             TestUtil.Click(f, "cmdSourceBillNo");
             Assert.Equal(lOrder + "/1102/POT-IB-SRC/" + lOrder + "/12.00/12.00", g.Rows[0].Cells[SourceID].Value + "/" + g.Rows[0].Cells[SourceType].Value + "/"
                 + g.Rows[0].Cells[SourceNo].Value + "/" + g.Rows[0].Cells[OrderID].Value + "/" + g.Rows[0].Cells[Qty].Value + "/" + g.Rows[0].Cells[QtyMust].Value);
@@ -272,15 +258,15 @@ namespace DravaVel.Tests
         public void FKeys_OpenHistoryAndStockQueries_ClickShowsStockQty()
         {
             long lIn = POInStockTests.NewInStock("IST-IB-FKEY", 0, 3, true);
-            Cg_POInStockBackBill f = OpenBill(NewBack("IBT-FKEY", lIn, 1));
-            DataGridView g = POInStockTests.Grid(f);
+            Cg_POInStockBackBill f = OpenBill<Cg_POInStockBackBill>(NewBack("IBT-FKEY", lIn, 1));
+            DataGridView g = Grid(f);
             g.CurrentCell = g.Rows[0].Cells[MatNo];
             List<string> oSeen = new List<string>();
             foreach (Keys k in new[] { Keys.F1, Keys.F2, Keys.F3, Keys.F12 })
             {
                 TestUtil.OnDialog<BLL.Gy_ReportQuery>(q =>
                 {
-                    oSeen.Add(q.ModCaption + ":" + Ctl<DataGridView>(q, "grdMain").Rows.Count);
+                    oSeen.Add(q.ModCaption + ":" + Grid(q).Rows.Count);
                     q.Close();
                 });
                 TestUtil.Invoke(f, "grdMain_KeyDown", g, new KeyEventArgs(k));

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using Pub_Class;
 using Xunit;
+using static DravaVel.Tests.TestUtil;
 
 namespace DravaVel.Tests
 {
@@ -32,41 +33,13 @@ namespace DravaVel.Tests
             return oStates;
         }
 
-        internal static T Ctl<T>(object o, string sName)
-        {
-            return TestUtil.Get<T>(o, sName);
-        }
-
-        internal static DataGridView Grid(Form f)
-        {
-            return Ctl<DataGridView>(f, "grdMain");
-        }
-
         //表头：供应商 1、部门 1、币别 1，汇率 1
         internal static void FillHeader(Form f, string sBillNo)
         {
             Ctl<TextBox>(f, "txtHBillNo").Text = sBillNo;
             foreach (string[] a in new[] { new[] { "txtHSupID", "华东五金" }, new[] { "txtHDeptID", "采购部" }, new[] { "txtHCurID", "人民币" } })
-            {
-                Ctl<TextBox>(f, a[0]).Text = a[1];
-                Ctl<TextBox>(f, a[0]).Tag = "1";
-            }
+                SetPick(f, a[0], a[1], 1);
             Ctl<TextBox>(f, "txtHExRate").Text = "1";
-        }
-
-        //选择列表里选中含有任一给定值的行，按确定
-        internal static void PickRows(params string[] aValues)
-        {
-            TestUtil.OnDialog<BLL.Gy_SelectList>(d =>
-            {
-                DataGridView g = Ctl<DataGridView>(d, "grdMain");
-                g.ClearSelection();
-                foreach (DataGridViewRow r in g.Rows)
-                    foreach (DataGridViewCell c in r.Cells)
-                        if (Array.IndexOf(aValues, Convert.ToString(c.Value)) >= 0)
-                            r.Selected = true;
-                Ctl<Button>(d, "btnOK").PerformClick();
-            });
         }
 
         //下一个选择列表：记下某列的全部值后取消
@@ -75,30 +48,12 @@ namespace DravaVel.Tests
             List<string> oValues = new List<string>();
             TestUtil.OnDialog<BLL.Gy_SelectList>(d =>
             {
-                foreach (DataGridViewRow r in Ctl<DataGridView>(d, "grdMain").Rows)
+                foreach (DataGridViewRow r in Grid(d).Rows)
                     oValues.Add(Convert.ToString(r.Cells[sColumn].Value) + "/" + Convert.ToString(r.Cells["hsubid"].Value));
                 Ctl<Button>(d, "btnCancel").PerformClick();
             });
             oOpen();
             return oValues;
-        }
-
-        internal static void ChooseTemplate()
-        {
-            TestUtil.OnDialog<BLL.Gy_OpenTmp>(d => Ctl<Button>(d, "btnOK").PerformClick());
-        }
-
-        internal static string Preview(Form f)
-        {
-            string sPreview = null;
-            ChooseTemplate();
-            TestUtil.OnDialog<Form>(p =>
-            {
-                sPreview = p.Text + p.Controls["txtReport"].Text;
-                p.Close();
-            });
-            TestUtil.Click(f, "yl");
-            return sPreview;
         }
 
         //已审核的采购订单，一行物料 M001
@@ -148,17 +103,6 @@ namespace DravaVel.Tests
             return ClsPub.isDoule(TestUtil.Sql("select " + sColumn + " from " + sView + " where hmainid=" + lID + " and hsubid=1").Rows[0][0]);
         }
 
-        //如列表打开单据：浏览状态 + 已读出的单据
-        private static Cg_POInStockBill OpenBill(long lID)
-        {
-            Cg_POInStockBill f = new Cg_POInStockBill();
-            f.BillStatus = ClsPub.Enum_BillStatus.bsview;
-            string s = "";
-            Assert.True(f.BillOld.ShowBill(lID, ref s), s);
-            f.Show();
-            TestUtil.Pump();
-            return f;
-        }
         #endregion
 
         #region 收料通知单
@@ -199,7 +143,7 @@ namespace DravaVel.Tests
         {
             NewInStock("IST-NAV1", 0, 3, false);
             long lID = NewInStock("IST-NAV2", 0, 4, false);
-            Cg_POInStockBill f = OpenBill(lID);
+            Cg_POInStockBill f = OpenBill<Cg_POInStockBill>(lID);
             TextBox tNo = Ctl<TextBox>(f, "txtHBillNo");
             Assert.Equal("IST-NAV2", tNo.Text);
             Assert.Equal("M001", Grid(f).Rows[0].Cells[MatNo].Value);
@@ -224,7 +168,7 @@ namespace DravaVel.Tests
         [Fact]
         public void PrintPreviewTemplate_HideColumns_Widths_Exit()
         {
-            Cg_POInStockBill f = OpenBill(NewInStock("IST-PRN", 0, 6, false));
+            Cg_POInStockBill f = OpenBill<Cg_POInStockBill>(NewInStock("IST-PRN", 0, 6, false));
             string sOut = ClsPub.AppPath + "/Template/1103收料通知单.grf.txt";
             File.Delete(sOut);
             ChooseTemplate();
@@ -372,7 +316,7 @@ namespace DravaVel.Tests
         [Fact]
         public void FKeys_OpenHistoryAndStockQueries_ClickShowsStockQty()
         {
-            Cg_POInStockBill f = OpenBill(NewInStock("IST-FKEY", 0, 1, false));
+            Cg_POInStockBill f = OpenBill<Cg_POInStockBill>(NewInStock("IST-FKEY", 0, 1, false));
             DataGridView g = Grid(f);
             g.CurrentCell = g.Rows[0].Cells[MatNo];
             List<string> oSeen = new List<string>();
@@ -380,7 +324,7 @@ namespace DravaVel.Tests
             {
                 TestUtil.OnDialog<BLL.Gy_ReportQuery>(q =>
                 {
-                    oSeen.Add(q.ModCaption + ":" + Ctl<DataGridView>(q, "grdMain").Rows.Count);
+                    oSeen.Add(q.ModCaption + ":" + Grid(q).Rows.Count);
                     q.Close();
                 });
                 TestUtil.Invoke(f, "grdMain_KeyDown", g, new KeyEventArgs(k));
@@ -395,50 +339,32 @@ namespace DravaVel.Tests
         #endregion
 
         #region 收料通知单列表
-        private static Cg_POInStockBillList OpenList(string sBillNo)
-        {
-            TestUtil.OnDialog<DBUtility.frmBillQueryCondition_New>(q =>
-            {
-                Ctl<TextBox>(q, "txtHBillNo").Text = sBillNo;
-                Ctl<Button>(q, "btnOK").PerformClick();
-            });
-            Cg_POInStockBillList l = TestUtil.Open<Cg_POInStockBillList>();
-            TestUtil.Pump(500);
-            return l;
-        }
-
-        private static string ListBillNos(Form l)
-        {
-            List<string> oNos = new List<string>();
-            foreach (DataGridViewRow r in Grid(l).Rows)
-                oNos.Add(ClsPub.isStrNull(r.Cells["单据号"].Value));
-            return string.Join(",", oNos.ToArray());
-        }
-
         [Fact]
         public void List_QueryOnOpenAndQuery_Refresh_QuickFilter()
         {
             NewInStock("ISL-QRY", 0, 2, false);
-            Cg_POInStockBillList l = OpenList("ISL-QRY");
-            Assert.Equal("ISL-QRY", ListBillNos(l));
+            Cg_POInStockBillList l = OpenList<Cg_POInStockBillList>("ISL-QRY");
+            Assert.Equal(new[] { "ISL-QRY" }, ListBillNos(l));
             Assert.Equal("查询出 1 张单据", Ctl<Label>(l, "lbldj").Text);
-            TestUtil.Exec("update Cg_POInStockBillSub set HQty=7 where HInterID=" + BillID("Cg_POInStockBillMain", "ISL-QRY"));
+            long lID = BillID("Cg_POInStockBillMain", "ISL-QRY");
+            TestUtil.Exec("update Cg_POInStockBillSub set HQty=7 where HInterID=" + lID);
+            TestUtil.Exec("update Cg_POInStockBillMain set HCloseMan='管理员' where HInterID=" + lID);
             TestUtil.Click(l, "sx");
             TestUtil.Pump(300);
-            Assert.Equal(7.0, ClsPub.isDoule(Grid(l).Rows[0].Cells["数量"].Value));
+            Assert.Equal(7.0, ClsPub.isDoule(Grid(l).Rows[ListBillNos(l).IndexOf("ISL-QRY")].Cells["数量"].Value));
 
             TestUtil.OnDialog<DBUtility.frmBillQueryCondition_New>(q =>
             {
-                Ctl<TextBox>(q, "txtHBillNo").Text = "IS000001";
+                Ctl<ComboBox>(q, "cmbHComplete").Text = "是";   // closed bills only
                 Ctl<Button>(q, "btnOK").PerformClick();
             });
             TestUtil.Click(l, "cx");
-            Assert.Equal("IS000001,IS000001", ListBillNos(l));
+            Assert.Contains("ISL-QRY", ListBillNos(l));
+            Assert.DoesNotContain("", ListBillNos(l, "关闭人"));
 
-            Ctl<TextBox>(l, "txtHBillNo").Text = "ISL-QRY";
             Ctl<ComboBox>(l, "cmbHStatus").Text = "未审核";
             TestUtil.Click(l, "btnOK");
-            Assert.Equal("ISL-QRY", ListBillNos(l));
+            Assert.Equal(new[] { "ISL-QRY" }, ListBillNos(l));
             Ctl<TextBox>(l, "txtHBillNo").Text = "";
             Ctl<ComboBox>(l, "cmbHStatus").Text = "全部";
             TestUtil.Seen.Clear();
@@ -451,7 +377,7 @@ namespace DravaVel.Tests
         public void List_OpenBill_ShowsTheChosenBill()
         {
             NewInStock("ISL-OPEN", 0, 4, false);
-            Cg_POInStockBillList l = OpenList("ISL-OPEN");
+            Cg_POInStockBillList l = OpenList<Cg_POInStockBillList>("ISL-OPEN");
             string sShown = null;
             TestUtil.OnDialog<Cg_POInStockBill>(b =>
             {
@@ -468,7 +394,7 @@ namespace DravaVel.Tests
         public void List_NewBill_PrintPreview_Template_Export_Widths_Exit()
         {
             NewInStock("ISL-PRN", 0, 2, false);
-            Cg_POInStockBillList l = OpenList("ISL-PRN");
+            Cg_POInStockBillList l = OpenList<Cg_POInStockBillList>("ISL-PRN");
             ClsPub.Enum_BillStatus oStatus = ClsPub.Enum_BillStatus.Browse;
             TestUtil.OnDialog<Cg_POInStockBill>(b =>
             {
@@ -515,13 +441,12 @@ namespace DravaVel.Tests
         [Fact]
         public void List_Resync_BringsTheSourceErpReceiptIntoTheList()
         {
-            Cg_POInStockBillList l = OpenList("ERPIS0002");
+            Cg_POInStockBillList l = OpenList<Cg_POInStockBillList>();
             Ctl<TextBox>(l, "txtHBillNo2").Text = "ERPIS0002";
             TestUtil.Seen.Clear();
             TestUtil.Click(l, "btnTB");
             Assert.Contains("同步单据成功！", TestUtil.Seen);
-            Assert.Equal("ERPIS0002", ListBillNos(l));
-            Assert.Equal("M003", Grid(l).Rows[0].Cells["物料代码"].Value);
+            Assert.Contains("ERPIS0002/M003", ListBillNos(l, "单据号", "物料代码"));
             Ctl<TextBox>(l, "txtHBillNo2").Text = "ERPIS-NONE";
             TestUtil.Seen.Clear();
             TestUtil.Click(l, "btnTB");

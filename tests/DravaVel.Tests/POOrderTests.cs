@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using Pub_Class;
 using Xunit;
+using static DravaVel.Tests.TestUtil;
 
 namespace DravaVel.Tests
 {
@@ -14,18 +15,6 @@ namespace DravaVel.Tests
             HSourceInterIDCol = 23, HSourceEntryIDCol = 24, HSourceQtyCol = 36, HUnitIDCol = 37, HMaterIDCol = 38;
 
         #region 辅助
-        private static T Ctl<T>(object o, string sName)
-        {
-            return TestUtil.Get<T>(o, sName);
-        }
-
-        private static void SetPick(Form f, string sBox, string sName, long lID)
-        {
-            TextBox t = Ctl<TextBox>(f, sBox);
-            t.Text = sName;
-            t.Tag = lID.ToString();
-        }
-
         //新单据：表头已填，第一行物料 M001 数量 dQty 单价 2
         private static Cg_POOrderBill NewBill(string sBillNo, double dQty)
         {
@@ -44,22 +33,6 @@ namespace DravaVel.Tests
             return f;
         }
 
-        //如列表打开单据：浏览状态，由 timer1 显示
-        private static Cg_POOrderBill OpenBill(long lInterID)
-        {
-            Cg_POOrderBill f = new Cg_POOrderBill();
-            f.BillStatus = ClsPub.Enum_BillStatus.bsBrowse;
-            f.BillOld.omodel.HInterID = lInterID;
-            f.Show();
-            TestUtil.Pump();
-            return f;
-        }
-
-        private static DataGridView Grid(Form f)
-        {
-            return Ctl<DataGridView>(f, "grdMain");
-        }
-
         private static long SaveNew(string sBillNo, double dQty)
         {
             Cg_POOrderBill f = NewBill(sBillNo, dQty);
@@ -72,21 +45,6 @@ namespace DravaVel.Tests
         {
             DataTable dt = TestUtil.Sql("select HInterID from Cg_POOrderBillMain where HBillNo='" + sBillNo + "'");
             return dt.Rows.Count == 0 ? 0 : ClsPub.isLong(dt.Rows[0][0]);
-        }
-
-        //选择列表里选中含有任一给定值的行，按确定
-        private static void PickRows(params string[] aValues)
-        {
-            TestUtil.OnDialog<BLL.Gy_SelectList>(f =>
-            {
-                DataGridView g = Ctl<DataGridView>(f, "grdMain");
-                g.ClearSelection();
-                foreach (DataGridViewRow r in g.Rows)
-                    foreach (DataGridViewCell c in r.Cells)
-                        if (Array.IndexOf(aValues, Convert.ToString(c.Value)) >= 0)
-                            r.Selected = true;
-                Ctl<Button>(f, "btnOK").PerformClick();
-            });
         }
 
         //已审核的采购申请单，每个数量一行，物料相同
@@ -128,22 +86,6 @@ namespace DravaVel.Tests
             return o;
         }
 
-        //收料通知单一行引用订单第一行
-        private static void NewReceipt(string sBillNo, long lOrderID, double dQty)
-        {
-            DAL.ClsCg_POInStockBill o = new DAL.ClsCg_POInStockBill();
-            o.omodel.HBillNo = sBillNo;
-            o.omodel.HSupID = 1;
-            o.DetailColl.Add(new Model.ClsCg_POInStockBillSub { HEntryID = 1, HMaterID = 1, HUnitID = 1, HQty = dQty, HPOOrderInterID = lOrderID, HPOOrderEntryID = 1 });
-            string s = "";
-            Assert.True(o.AddBill(ref s), s);
-        }
-
-        //模板选择框：选单据的模板确定
-        private static void ChooseTemplate()
-        {
-            TestUtil.OnDialog<BLL.Gy_OpenTmp>(f => Ctl<Button>(f, "btnOK").PerformClick());
-        }
         #endregion
 
         #region 采购订单
@@ -169,7 +111,7 @@ namespace DravaVel.Tests
         public void EditBill_SavesTheChangedQuantity()
         {
             SaveNew("POT-EDIT", 5);
-            Cg_POOrderBill f = OpenBill(OrderID("POT-EDIT"));
+            Cg_POOrderBill f = OpenBill<Cg_POOrderBill>(OrderID("POT-EDIT"));
             TestUtil.Click(f, "xg");
             Grid(f).Rows[0].Cells[HQtyCol].Value = "7";
             TestUtil.Click(f, "bc");
@@ -182,7 +124,7 @@ namespace DravaVel.Tests
         public void DeleteBill_AfterConfirmRemovesItAndShowsANeighbour()
         {
             SaveNew("POT-DEL", 5);
-            Cg_POOrderBill f = OpenBill(OrderID("POT-DEL"));
+            Cg_POOrderBill f = OpenBill<Cg_POOrderBill>(OrderID("POT-DEL"));
             TestUtil.Answer("确定要删除当前单据？", DialogResult.OK);
             TestUtil.Click(f, "sc");
             Assert.Equal(0, OrderID("POT-DEL"));
@@ -197,7 +139,7 @@ namespace DravaVel.Tests
             SaveNew("POT-NAV1", 1);
             SaveNew("POT-NAV2", 2);
             DataTable dt = TestUtil.Sql("select HBillNo from Cg_POOrderBillMain order by HBillNo");
-            Cg_POOrderBill f = OpenBill(OrderID("POT-NAV1"));
+            Cg_POOrderBill f = OpenBill<Cg_POOrderBill>(OrderID("POT-NAV1"));
             TestUtil.Click(f, "xyz");
             Assert.Equal("POT-NAV2", Ctl<TextBox>(f, "txtHBillNo").Text);
             TestUtil.Click(f, "syz");
@@ -213,7 +155,7 @@ namespace DravaVel.Tests
         public void CheckUncheckCloseReopenVoidUnvoid_ThroughTheMenu()
         {
             long lID = SaveNew("POT-STATE", 5);
-            Cg_POOrderBill f = OpenBill(lID);
+            Cg_POOrderBill f = OpenBill<Cg_POOrderBill>(lID);
             Func<string, string> Col = c => ClsPub.isStrNull(TestUtil.Sql("select " + c + " from Cg_POOrderBillMain where HInterID=" + lID).Rows[0][0]);
 
             TestUtil.Invoke(f, "审核ToolStripMenuItem_Click", null, EventArgs.Empty);
@@ -244,7 +186,7 @@ namespace DravaVel.Tests
         public void PrintAndPreview_ReportGetsHeaderAndLines()
         {
             long lID = SaveNew("POT-PRINT", 5);
-            Cg_POOrderBill f = OpenBill(lID);
+            Cg_POOrderBill f = OpenBill<Cg_POOrderBill>(lID);
             string sOut = ClsPub.AppPath + "/Template/1102采购订单.grf.txt";
             File.Delete(sOut);
             ChooseTemplate();
@@ -254,14 +196,7 @@ namespace DravaVel.Tests
             Assert.Contains("供应商: 华东五金", sText);
             Assert.Contains("M001", sText);
 
-            string sPreview = null;
-            ChooseTemplate();
-            TestUtil.OnDialog<Form>(p =>
-            {
-                sPreview = p.Text + p.Controls["txtReport"].Text;
-                p.Close();
-            });
-            TestUtil.Click(f, "yl");
+            string sPreview = Preview(f);
             Assert.StartsWith("预览", sPreview);
             Assert.Contains("POT-PRINT", sPreview);
             f.Close();
@@ -368,7 +303,7 @@ namespace DravaVel.Tests
             DataGridView g = Grid(f);
             Assert.Equal(new object[] { "M001", "M002", "M003" }, new[] { g.Rows[0].Cells[HMaterNumberCol].Value, g.Rows[1].Cells[HMaterNumberCol].Value, g.Rows[2].Cells[HMaterNumberCol].Value });
             Assert.Equal(12.0, ClsPub.isDoule(g.Rows[2].Cells[HPriceCol].Value));
-            Assert.Equal(3.0, ClsPub.isDoule(Ctl<DataGridView>(f, "grdSum").Rows[0].Cells[HQtyCol].Value));
+            Assert.Equal(3.0, ClsPub.isDoule(Grid(f, "grdSum").Rows[0].Cells[HQtyCol].Value));
             f.Close();
         }
 
@@ -383,7 +318,7 @@ namespace DravaVel.Tests
             {
                 TestUtil.OnDialog<BLL.Gy_ReportQuery>(q =>
                 {
-                    oSeen.Add(q.ModCaption + ":" + Ctl<DataGridView>(q, "grdMain").Rows.Count);
+                    oSeen.Add(q.ModCaption + ":" + Grid(q).Rows.Count);
                     q.Close();
                 });
                 TestUtil.Invoke(f, "grdMain_KeyDown", g, new KeyEventArgs(k));
@@ -400,7 +335,7 @@ namespace DravaVel.Tests
         public void CopyBill_SavesANewBillWithTheCopiedLines()
         {
             long lID = SaveNew("POT-COPY", 6);
-            Cg_POOrderBill f = OpenBill(lID);
+            Cg_POOrderBill f = OpenBill<Cg_POOrderBill>(lID);
             TestUtil.Invoke(f, "复制单据ToolStripMenuItem_Click", null, EventArgs.Empty);
             string sNo = Ctl<TextBox>(f, "txtHBillNo").Text;
             Assert.NotEqual("POT-COPY", sNo);
@@ -413,51 +348,40 @@ namespace DravaVel.Tests
         }
 
         [Fact]
-        public void Delete_RefusedWhileAReceiptNoticeUsesTheOrder()
+        public void Delete_RefusedWhileAReceiptOrReturnNoticeUsesTheOrder()
         {
-            long lID = SaveNew("POT-USED", 5);
-            NewReceipt("IST-PO-USED", lID, 2);
-            Cg_POOrderBill f = OpenBill(lID);
+            long lID = SaveNew("POT-USED", 5), lBack = SaveNew("POT-USED2", 5);
+            POInStockTests.NewInStock("IST-PO-USED", lID, 2, false);
+            DAL.ClsCg_POInStockBackBill oBack = new DAL.ClsCg_POInStockBackBill();
+            oBack.omodel.HBillNo = "IBT-PO-USED";
+            oBack.DetailColl.Add(new Model.ClsCg_POInStockBackBillSub { HEntryID = 1, HMaterID = 1, HUnitID = 1, HQty = 1, HPOOrderInterID = lBack, HPOOrderEntryID = 1 });
+            string s = "";
+            Assert.True(oBack.AddBill(ref s), s);
             TestUtil.Seen.Clear();
-            TestUtil.Click(f, "sc");
-            Assert.Contains("此单据已被收料通知单引用，不允许删除", TestUtil.Seen);
+            foreach (long l in new[] { lID, lBack })
+            {
+                Cg_POOrderBill f = OpenBill<Cg_POOrderBill>(l);
+                TestUtil.Click(f, "sc");
+                f.Close();
+            }
+            Assert.Equal(new[] { "此单据已被收料通知单引用，不允许删除", "此单据已被退料通知单引用，不允许删除" }, TestUtil.Seen);
             Assert.Equal(lID, OrderID("POT-USED"));
-            f.Close();
+            Assert.Equal(lBack, OrderID("POT-USED2"));
         }
         #endregion
 
         #region 采购订单列表
-        private static Cg_POOrderBillList OpenList(string sBillNo)
-        {
-            TestUtil.OnDialog<DBUtility.frmBillQueryCondition_New>(q =>
-            {
-                Ctl<TextBox>(q, "txtHBillNo").Text = sBillNo;
-                Ctl<Button>(q, "btnOK").PerformClick();
-            });
-            Cg_POOrderBillList l = TestUtil.Open<Cg_POOrderBillList>();
-            TestUtil.Pump(500);
-            return l;
-        }
-
-        private static List<string> ListBillNos(Cg_POOrderBillList l)
-        {
-            List<string> oNos = new List<string>();
-            foreach (DataGridViewRow r in Grid(l).Rows)
-                oNos.Add(ClsPub.isStrNull(r.Cells["单据号"].Value));
-            return oNos;
-        }
-
         [Fact]
         public void List_QueryDialogOnOpenFillsTheGrid_RefreshSeesNewLines()
         {
             SaveNew("POT-LIST", 3);
-            Cg_POOrderBillList l = OpenList("POT-LIST");
-            Assert.Equal(new List<string> { "POT-LIST" }, ListBillNos(l));
+            Cg_POOrderBillList l = OpenList<Cg_POOrderBillList>("POT-LIST");
+            Assert.Equal(new[] { "POT-LIST" }, ListBillNos(l));
             Assert.Equal("查询出 1 张单据", Ctl<Label>(l, "lbldj").Text);
             TestUtil.Exec("update Cg_POOrderBillMain set HBillNo='POT-LIST-X' where HBillNo='POT-LIST'");
             TestUtil.Click(l, "sx");
             TestUtil.Pump(300);
-            Assert.Equal(new List<string> { "POT-LIST-X" }, ListBillNos(l));
+            Assert.Contains("POT-LIST-X", ListBillNos(l));   // the refresh runs the dialog's query again
             l.Close();
         }
 
@@ -465,11 +389,11 @@ namespace DravaVel.Tests
         public void List_QuickFilter_FindsTheBill_AndAsksForACondition()
         {
             SaveNew("POT-FAST", 3);
-            Cg_POOrderBillList l = OpenList("NOTHING-MATCHES");
+            Cg_POOrderBillList l = OpenList<Cg_POOrderBillList>();
             Ctl<TextBox>(l, "txtHBillNo").Text = "POT-FAST";
             Ctl<ComboBox>(l, "cmbHStatus").Text = "未审核";
             TestUtil.Click(l, "btnOK");
-            Assert.Equal(new List<string> { "POT-FAST" }, ListBillNos(l));
+            Assert.Equal(new[] { "POT-FAST" }, ListBillNos(l));
             Ctl<TextBox>(l, "txtHBillNo").Text = "";
             Ctl<ComboBox>(l, "cmbHStatus").Text = "全部";
             TestUtil.Seen.Clear();
@@ -482,7 +406,7 @@ namespace DravaVel.Tests
         public void List_OpenBill_ShowsTheChosenBill_AndReloadsAfterACheck()
         {
             SaveNew("POT-OPEN", 4);
-            Cg_POOrderBillList l = OpenList("POT-OPEN");
+            Cg_POOrderBillList l = OpenList<Cg_POOrderBillList>("POT-OPEN");
             string sShown = null;
             TestUtil.OnDialog<Cg_POOrderBill>(b =>
             {
@@ -494,7 +418,7 @@ namespace DravaVel.Tests
             TestUtil.Click(l, "dj");
             TestUtil.Pump(300);
             Assert.Equal("POT-OPEN/4", sShown);
-            Assert.Equal("管理员", Grid(l).Rows[0].Cells["审核人"].Value);
+            Assert.Contains("POT-OPEN/管理员", ListBillNos(l, "单据号", "审核人"));
             l.Close();
         }
 
@@ -502,7 +426,7 @@ namespace DravaVel.Tests
         public void List_NewBillOpensBlank_PrintAndPreviewTheTickedRow()
         {
             SaveNew("POT-LPRN", 2);
-            Cg_POOrderBillList l = OpenList("POT-LPRN");
+            Cg_POOrderBillList l = OpenList<Cg_POOrderBillList>("POT-LPRN");
             ClsPub.Enum_BillStatus oStatus = ClsPub.Enum_BillStatus.Browse;
             TestUtil.OnDialog<Cg_POOrderBill>(b =>
             {
@@ -522,15 +446,7 @@ namespace DravaVel.Tests
             Assert.Contains("单据号: POT-LPRN", sText);
             Assert.Contains("M001", sText);
             Assert.DoesNotContain("00:00:00", sText);   // a date cell prints as the grid shows it
-            string sPreview = null;
-            ChooseTemplate();
-            TestUtil.OnDialog<Form>(p =>
-            {
-                sPreview = p.Controls["txtReport"].Text;
-                p.Close();
-            });
-            TestUtil.Click(l, "yl");
-            Assert.Contains("POT-LPRN", sPreview);
+            Assert.Contains("POT-LPRN", Preview(l));
             l.Close();
         }
 
@@ -539,7 +455,7 @@ namespace DravaVel.Tests
         {
             SaveNew("POT-LPTA", 2);
             SaveNew("POT-LPTB", 7);
-            Cg_POOrderBillList l = OpenList("POT-LPT");
+            Cg_POOrderBillList l = OpenList<Cg_POOrderBillList>("POT-LPT");
             Assert.Equal("POT-LPTB", Grid(l).CurrentRow.Cells["单据号"].Value);
             Grid(l).ClearSelection();
             Grid(l).Rows[1].Selected = true;
@@ -555,13 +471,12 @@ namespace DravaVel.Tests
         [Fact]
         public void List_Resync_BringsTheSourceErpOrderIntoTheList()
         {
-            Cg_POOrderBillList l = OpenList("ERP-PO-0003");
+            Cg_POOrderBillList l = OpenList<Cg_POOrderBillList>();
             Ctl<TextBox>(l, "txtHBillNo2").Text = "ERP-PO-0003";
             TestUtil.Seen.Clear();
             TestUtil.Click(l, "btnTB");
             Assert.Contains("同步单据成功！", TestUtil.Seen);
-            Assert.Equal(new List<string> { "ERP-PO-0003" }, ListBillNos(l));
-            Assert.Equal("M004", Grid(l).Rows[0].Cells["物料代码"].Value);
+            Assert.Contains("ERP-PO-0003/M004", ListBillNos(l, "单据号", "物料代码"));
             l.Close();
         }
         #endregion
@@ -593,28 +508,6 @@ namespace DravaVel.Tests
         }
 
         [Fact]
-        public void Dal_DeleteRefusedWhileAReceiptOrReturnNoticeUsesTheOrder()
-        {
-            DAL.ClsCg_POOrderBill o = NewOrderDal("POT-DAL-USED", 5, "0", "0", "0");
-            long lID = o.omodel.HInterID;
-            string s = "";
-            Assert.True(o.Fun_AllowDeleteBill(lID, ref s), s);
-            NewReceipt("IST-PO-DAL", lID, 5);
-            Assert.False(o.Fun_AllowDeleteBill(lID, ref s));
-            Assert.Equal("此单据已被收料通知单引用", s);
-            Assert.False(o.DeleteBill(lID, ref s));
-            Assert.Equal("此单据已被收料通知单引用", s);
-
-            DAL.ClsCg_POOrderBill o2 = NewOrderDal("POT-DAL-BACK", 5, "0", "0", "0");
-            DAL.ClsCg_POInStockBackBill oBack = new DAL.ClsCg_POInStockBackBill();
-            oBack.omodel.HBillNo = "IBT-PO-DAL";
-            oBack.DetailColl.Add(new Model.ClsCg_POInStockBackBillSub { HEntryID = 1, HMaterID = 1, HUnitID = 1, HQty = 1, HPOOrderInterID = o2.omodel.HInterID, HPOOrderEntryID = 1 });
-            Assert.True(oBack.AddBill(ref s), s);
-            Assert.False(o2.Fun_AllowDeleteBill(o2.omodel.HInterID, ref s));
-            Assert.Equal("此单据已被退料通知单引用", s);
-        }
-
-        [Fact]
         public void Dal_OrderSelection_OffersOpenLinesForReceiptAndReceivedLinesForReturn()
         {
             DAL.ClsCg_POOrderBill o = NewOrderDal("POT-DAL-SEL", 5, "0", "0", "0");
@@ -624,13 +517,13 @@ namespace DravaVel.Tests
             TestUtil.OnDialog<BLL.Gy_SelectList>(f =>
             {
                 oOffered = new List<string>();
-                foreach (DataGridViewRow r in Ctl<DataGridView>(f, "grdMain").Rows)
+                foreach (DataGridViewRow r in Grid(f).Rows)
                     oOffered.Add(ClsPub.isStrNull(r.Cells["单据号"].Value) + "/" + ClsPub.isDoule(r.Cells["未关联数量"].Value));
                 f.Close();
             });
             new DAL.Cls_S_IF_POOrderBill().Refresh2("");
             Assert.DoesNotContain("POT-DAL-SEL/5", oOffered);
-            NewReceipt("IST-PO-SEL", o.omodel.HInterID, 2);
+            POInStockTests.NewInStock("IST-PO-SEL", o.omodel.HInterID, 2, false);
             PickRows("POT-DAL-SEL");
             DAL.Cls_S_IF_POOrderBill oSel = new DAL.Cls_S_IF_POOrderBill();
             Assert.True(oSel.Refresh(""));

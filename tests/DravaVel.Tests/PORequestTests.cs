@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using Pub_Class;
 using Xunit;
+using static DravaVel.Tests.TestUtil;
 
 namespace DravaVel.Tests
 {
@@ -14,23 +15,6 @@ namespace DravaVel.Tests
             HDateCol = 13, HUnitIDCol = 28, HMaterIDCol = 29;
 
         #region 辅助
-        private static T Ctl<T>(object o, string sName)
-        {
-            return TestUtil.Get<T>(o, sName);
-        }
-
-        private static DataGridView Grid(Form f)
-        {
-            return Ctl<DataGridView>(f, "grdMain");
-        }
-
-        private static void SetPick(Form f, string sBox, string sName, long lID)
-        {
-            TextBox t = Ctl<TextBox>(f, sBox);
-            t.Text = sName;
-            t.Tag = lID.ToString();
-        }
-
         private static void SetLine(Form f, int iRow, long lMater, string sQty, string sPrice)
         {
             DataGridView g = Grid(f);
@@ -82,26 +66,6 @@ namespace DravaVel.Tests
             return o;
         }
 
-        //选择列表里选中含有任一给定值的行，按确定
-        private static void PickRows(params string[] aValues)
-        {
-            TestUtil.OnDialog<BLL.Gy_SelectList>(f =>
-            {
-                DataGridView g = Ctl<DataGridView>(f, "grdMain");
-                g.ClearSelection();
-                foreach (DataGridViewRow r in g.Rows)
-                    foreach (DataGridViewCell c in r.Cells)
-                        if (Array.IndexOf(aValues, Convert.ToString(c.Value)) >= 0)
-                            r.Selected = true;
-                Ctl<Button>(f, "btnOK").PerformClick();
-            });
-        }
-
-        private static void ChooseTemplate()
-        {
-            TestUtil.OnDialog<BLL.Gy_OpenTmp>(f => TestUtil.Invoke(f, "btnOK_Click", null, EventArgs.Empty));
-        }
-
         private static string Text(Form f, string sBox)
         {
             return Ctl<Control>(f, sBox).Text;
@@ -130,7 +94,7 @@ namespace DravaVel.Tests
             Assert.Equal(30, g.ColumnCount);
             Assert.Equal("申请数量", g.Columns[HQtyCol].HeaderText);
             Assert.True(g.RowCount > 10);
-            Assert.Equal(30, Ctl<DataGridView>(f, "grdSum").ColumnCount);
+            Assert.Equal(30, Grid(f, "grdSum").ColumnCount);
             Assert.True(Enabled(f, "bc"));
             Assert.False(Enabled(f, "sh"));
             f.Close();
@@ -188,7 +152,7 @@ namespace DravaVel.Tests
             TestUtil.Invoke(f, "grdMain_CellEndEdit", g, new DataGridViewCellEventArgs(HPriceCol, 0));
             Assert.Equal(5, ClsPub.isDoule(g.Rows[0].Cells[HMoneyCol].Value));
             TestUtil.Invoke(f, "grdMain_CellEndEdit", g, new DataGridViewCellEventArgs(HPriceCol, 0));
-            Assert.Equal(12, ClsPub.isDoule(Ctl<DataGridView>(f, "grdSum").Rows[0].Cells[HQtyCol].Value));
+            Assert.Equal(12, ClsPub.isDoule(Grid(f, "grdSum").Rows[0].Cells[HQtyCol].Value));
             f.Close();
         }
 
@@ -269,16 +233,14 @@ namespace DravaVel.Tests
         [Fact]
         public void Delete_AfterConfirmMovesToNeighbour()
         {
-            NewDal("PRT-DEM", 1);
-            Cg_PORequestBill f = SavedBill("PRT-DEL");
-            string sNext = Scalar("select HBillNo from Cg_PORequestBillMain where HBillNo>'PRT-DEL' order by HBillNo")
-                ?? Scalar("select HBillNo from Cg_PORequestBillMain where HBillNo<'PRT-DEL' order by HBillNo desc");
+            Cg_PORequestBill f = SavedBill("PRT-ZDEL");   // the last number: no next bill, so the previous one shows
+            string sPrev = Scalar("select max(HBillNo) from Cg_PORequestBillMain where HBillNo<'PRT-ZDEL'");
             TestUtil.Seen.Clear();
             TestUtil.Answer("确定要删除当前单据", DialogResult.OK);
             TestUtil.Click(f, "sc");
             Assert.Contains("删除成功", TestUtil.Seen);
-            Assert.Equal(0, BillID("PRT-DEL"));
-            Assert.Equal(sNext, Text(f, "txtHBillNo"));
+            Assert.Equal(0, BillID("PRT-ZDEL"));
+            Assert.Equal(sPrev, Text(f, "txtHBillNo"));
             f.Close();
         }
 
@@ -287,8 +249,9 @@ namespace DravaVel.Tests
         {
             Cg_PORequestBill f = SavedBill("PRT-STATE");
             TestUtil.Seen.Clear();
-            TestUtil.Click(f, "关闭ToolStripMenuItem");
-            Assert.Contains("单据未审核，不允许关闭", TestUtil.Seen);
+            foreach (string s in new[] { "关闭", "反审核", "反关闭", "撤销作废" })
+                TestUtil.Click(f, s + "ToolStripMenuItem");
+            Assert.Equal(new[] { "单据未审核，不允许关闭", "单据未审核，不允许反审核", "单据未关闭，不允许恢复", "单据未作废，不允许恢复正常" }, TestUtil.Seen);
 
             TestUtil.Click(f, "审核ToolStripMenuItem");
             Assert.Equal("管理员", Text(f, "txtHChecker"));
@@ -297,9 +260,13 @@ namespace DravaVel.Tests
             Assert.False(Enabled(f, "xg"));
             Assert.True(Enabled(f, "qsh"));
 
+            TestUtil.Seen.Clear();
+            TestUtil.Click(f, "作废ToolStripMenuItem");
             TestUtil.Click(f, "关闭ToolStripMenuItem");
             Assert.Equal("管理员", Text(f, "txtHCloseMan"));
             Assert.False(Enabled(f, "qsh"));
+            TestUtil.Click(f, "反审核ToolStripMenuItem");
+            Assert.Equal(new[] { "单据已审核，不允许作废", "单据已关闭，不允许反审核" }, TestUtil.Seen);
             TestUtil.Click(f, "反关闭ToolStripMenuItem");
             Assert.Equal("", Text(f, "txtHCloseMan"));
 
@@ -312,6 +279,9 @@ namespace DravaVel.Tests
             Assert.Equal("管理员", Text(f, "txtHDeleteMan"));
             Assert.False(Enabled(f, "xg"));
             Assert.False(Enabled(f, "sh"));
+            TestUtil.Seen.Clear();
+            TestUtil.Click(f, "审核ToolStripMenuItem");
+            Assert.Equal(new[] { "单据已作废，不允许审核" }, TestUtil.Seen);
             TestUtil.Click(f, "撤销作废ToolStripMenuItem");
             Assert.Equal("", Scalar("select HDeleteMan from Cg_PORequestBillMain where HBillNo='PRT-STATE'"));
             Assert.True(Enabled(f, "sh"));
@@ -362,14 +332,7 @@ namespace DravaVel.Tests
             Assert.Contains("螺钉", sText);
             Assert.Contains("电路板", sText);
 
-            string sPreview = "";
-            ChooseTemplate();
-            TestUtil.OnDialog<Form>(d =>
-            {
-                sPreview = d.Text + d.Controls["txtReport"].Text;
-                d.Close();
-            });
-            TestUtil.Click(f, "yl");
+            string sPreview = Preview(f);
             Assert.StartsWith("预览", sPreview);
             Assert.Contains("申请: 张三", sPreview);
             Assert.Contains("电路板", sPreview);
@@ -414,7 +377,7 @@ namespace DravaVel.Tests
                 g.CurrentCell = g.Rows[k == Keys.F2 ? 1 : 0].Cells[HMaterNumberCol];
                 TestUtil.OnDialog<BLL.Gy_ReportQuery>(d =>
                 {
-                    oRows[k] = Ctl<DataGridView>(d, "grdMain").RowCount;
+                    oRows[k] = Grid(d).RowCount;
                     d.Close();
                 });
                 TestUtil.Invoke(f, "grdMain_KeyDown", g, new KeyEventArgs(k));
@@ -474,50 +437,6 @@ namespace DravaVel.Tests
         }
 
         [Fact]
-        public void CloseVoidUncheckRules_AndTheirMessages()
-        {
-            DAL.ClsCg_PORequestBill o = NewDal("PRT-RULE", 1);
-            long id = o.omodel.HInterID;
-            string s = "";
-            Assert.False(o.CloseBill(id, ref s)); Assert.Equal("单据未审核", s);
-            Assert.False(o.AbandonCheck(id, ref s)); Assert.Equal("单据未审核", s);
-            Assert.False(o.CancelClose(id, ref s)); Assert.Equal("单据未关闭", s);
-            Assert.False(o.AbandonCancelltion(id, ref s)); Assert.Equal("单据未作废", s);
-            Assert.True(o.CheckBill(id, ref s), s);
-            Assert.False(o.Cancelltion(id, ref s)); Assert.Equal("单据已审核", s);
-            Assert.True(o.CloseBill(id, ref s), s);
-            Assert.False(o.AbandonCheck(id, ref s)); Assert.Equal("单据已关闭", s);
-            Assert.True(o.CancelClose(id, ref s), s);
-            Assert.True(o.AbandonCheck(id, ref s), s);
-            Assert.True(o.Cancelltion(id, ref s), s);
-            Assert.False(o.CheckBill(id, ref s)); Assert.Equal("单据已作废", s);
-            Assert.True(o.AbandonCancelltion(id, ref s), s);
-            Assert.True(o.ShowBill(id, ref s), s);
-            Assert.Equal("", o.omodel.HDeleteMan);
-            Assert.Equal(1, o.omodel.HBillStatus);
-        }
-
-        [Fact]
-        public void NextPrev_OnFreshObjectAfterDelete()
-        {
-            NewDal("PRT-NP1", 1);
-            DAL.ClsCg_PORequestBill o2 = NewDal("PRT-NP2", 1);
-            NewDal("PRT-NP3", 1);
-            string s = "";
-            Assert.True(o2.DeleteBill(o2.omodel.HInterID, ref s), s);
-            DAL.ClsCg_PORequestBill oNext = new DAL.ClsCg_PORequestBill();
-            Assert.True(oNext.GetNextBill(ref s, "PRT-NP2"), s);
-            Assert.Equal("PRT-NP3", oNext.omodel.HBillNo);
-            Assert.Single(oNext.DetailColl);
-            DAL.ClsCg_PORequestBill oPrev = new DAL.ClsCg_PORequestBill();
-            Assert.True(oPrev.GetPrevousBill(ref s, "PRT-NP2"), s);
-            Assert.Equal("PRT-NP1", oPrev.omodel.HBillNo);
-            DAL.ClsCg_PORequestBill oNone = new DAL.ClsCg_PORequestBill();
-            Assert.False(oNone.GetNextBill(ref s, Scalar("select max(HBillNo) from Cg_PORequestBillMain")));
-            Assert.Equal(0, oNone.omodel.HInterID);
-        }
-
-        [Fact]
         public void ClosedPeriod_Refused()
         {
             Cg_PORequestBill f = NewBill("PRT-2024");
@@ -557,7 +476,7 @@ namespace DravaVel.Tests
             List<string> oOffered = new List<string>();
             TestUtil.OnDialog<BLL.Gy_SelectList>(d =>
             {
-                DataGridView g = Ctl<DataGridView>(d, "grdMain");
+                DataGridView g = Grid(d);
                 foreach (DataGridViewRow r in g.Rows)
                 {
                     DataRow oRow = ((DataRowView)r.DataBoundItem).Row;

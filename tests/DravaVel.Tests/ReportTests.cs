@@ -9,6 +9,7 @@ using NPOI.SS.UserModel;
 using Pub_Class;
 using SQLHelper;
 using Xunit;
+using static DravaVel.Tests.TestUtil;
 
 namespace DravaVel.Tests
 {
@@ -27,8 +28,8 @@ namespace DravaVel.Tests
         private static Form OpenReport(Type t)
         {
             Form f = Show(t);
-            TestUtil.Get<DateTimePicker>(f, "dtpHBDate").Value = new DateTime(2026, 11, 1);
-            TestUtil.Get<DateTimePicker>(f, "dtpHEDate").Value = new DateTime(2026, 12, 31);
+            Ctl<DateTimePicker>(f, "dtpHBDate").Value = new DateTime(2026, 11, 1);
+            Ctl<DateTimePicker>(f, "dtpHEDate").Value = new DateTime(2026, 12, 31);
             return f;
         }
 
@@ -38,11 +39,6 @@ namespace DravaVel.Tests
             TestUtil.Click(f, "cx");
             TestUtil.Pump(500);
             return f;
-        }
-
-        private static DataGridView Grid(Form f, string sName = "grdMain")
-        {
-            return TestUtil.Get<DataGridView>(f, sName);
         }
 
         private static object Sum(Form f, string sCol)
@@ -63,9 +59,9 @@ namespace DravaVel.Tests
         {
             using (Form f = Show(t))
             {
-                Assert.Equal(DateTime.Today.AddDays(-30), TestUtil.Get<DateTimePicker>(f, "dtpHBDate").Value.Date);
-                TestUtil.Get<DateTimePicker>(f, "dtpHBDate").Value = new DateTime(2026, 11, 1);
-                TestUtil.Get<DateTimePicker>(f, "dtpHEDate").Value = new DateTime(2026, 12, 31);
+                Assert.Equal(DateTime.Today.AddDays(-30), Ctl<DateTimePicker>(f, "dtpHBDate").Value.Date);
+                Ctl<DateTimePicker>(f, "dtpHBDate").Value = new DateTime(2026, 11, 1);
+                Ctl<DateTimePicker>(f, "dtpHEDate").Value = new DateTime(2026, 12, 31);
                 TestUtil.Click(f, "cx");
                 TestUtil.Pump(500);
                 Assert.Equal(iRows, Grid(f).Rows.Count);
@@ -73,16 +69,23 @@ namespace DravaVel.Tests
                 Assert.Equal("1725", Sum(f, "金额"));
                 Assert.Null(Sum(f, "物料代码"));
 
-                TestUtil.Get<TextBox>(f, "txtHBSupID").Text = "S001";
-                TestUtil.Get<TextBox>(f, "txtHESupID").Text = "S001";
-                Key(f, sKeyUp, Keys.Enter);
-                Assert.Equal(iRowsS001, Grid(f).Rows.Count);
+                // supplier from/to, material from/to; an empty code sets no limit
+                string[] aBoxes = { "txtHBSupID", "txtHESupID", "txtHBMaterID", "txtHEMaterID" };
+                Func<string, int> Rows = s =>
+                {
+                    for (int i = 0; i < 4; i++) Ctl<TextBox>(f, aBoxes[i]).Text = s.Split(',')[i];
+                    Key(f, sKeyUp, Keys.Enter);
+                    return Grid(f).Rows.Count;
+                };
+                Assert.Equal(iRowsS001, Rows(",S001,,"));
                 Assert.Equal("850", Sum(f, "金额"));
-
-                TestUtil.Get<TextBox>(f, "txtHBSupID").Text = "S999";   // empty result: no totals left over
-                Key(f, sKeyUp, Keys.Enter);
-                Assert.Empty(Grid(f).Rows);
-                Assert.Empty(Grid(f, "grdSum").Rows);
+                Assert.Equal(2, Rows("S002,,,"));                // S002 and up: RK000002's two lines
+                Assert.Equal(1, Rows("S001,S001,M002,M003"));    // RK000001's M002 line
+                Assert.Equal(0, Rows("S999,,,"));
+                Assert.Empty(Grid(f, "grdSum").Rows);            // empty result: no totals left over
+                Ctl<DateTimePicker>(f, "dtpHBDate").Value = new DateTime(2026, 12, 1);
+                Ctl<DateTimePicker>(f, "dtpHEDate").Value = new DateTime(2026, 12, 5);
+                Assert.Equal(3, Rows(",,,"));                    // both end dates count: RK000002 and RK000003
             }
         }
 
@@ -177,7 +180,7 @@ namespace DravaVel.Tests
         {
             using (Form f = OpenReport(t))
             {
-                TextBox txtB = TestUtil.Get<TextBox>(f, "txtHBSupID"), txtE = TestUtil.Get<TextBox>(f, "txtHESupID");
+                TextBox txtB = Ctl<TextBox>(f, "txtHBSupID"), txtE = Ctl<TextBox>(f, "txtHESupID");
                 txtB.Text = "南方";   // one match: the drop-down fills directly
                 Key(f, "txtHBSupID_KeyDown", Keys.Return);
                 Assert.Equal("S002", txtB.Text);
@@ -186,15 +189,15 @@ namespace DravaVel.Tests
 
                 TestUtil.OnDialog<BLL.Gy_SelectList>(d =>
                 {
-                    DataGridView grd = TestUtil.Get<DataGridView>(d, "grdMain");
+                    DataGridView grd = Grid(d);
                     foreach (DataGridViewRow r in grd.Rows)
                         if (Convert.ToString(r.Cells["代码"].Value) == "M004") grd.CurrentCell = r.Cells["代码"];
                     d.GetType().GetMethod("Sub_OK", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(d, null);
                 });
                 TestUtil.Click(f, "cmdHBMaterID");
                 TestUtil.Pump(300);
-                Assert.Equal("M004", TestUtil.Get<TextBox>(f, "txtHBMaterID").Text);
-                Assert.Equal("M004", TestUtil.Get<TextBox>(f, "txtHEMaterID").Text);
+                Assert.Equal("M004", Ctl<TextBox>(f, "txtHBMaterID").Text);
+                Assert.Equal("M004", Ctl<TextBox>(f, "txtHEMaterID").Text);
             }
         }
 
@@ -206,20 +209,6 @@ namespace DravaVel.Tests
             Form f = OpenReport(t);
             TestUtil.Click(f, "tc");
             Assert.True(f.IsDisposed);
-        }
-
-        [Fact]
-        public void DetailProc_EmptyCodeNoLimit_CodesNarrow()
-        {
-            Func<string, DataTable> Run = s => TestUtil.Sql("select * from h_p_Cg_CgDetailReport('2026-11-01','2026-12-31'," + s + ")");
-            Assert.Equal(5, Run("'','','',''").Rows.Count);
-            Assert.Equal(2, Run("'S002','','',''").Rows.Count);                 // from S002 up
-            Assert.Equal(3, Run("'','S001','',''").Rows.Count);                 // up to S001
-            DataTable dt = Run("'S001','S001','M002','M003'");
-            Assert.Single(dt.Rows);
-            Assert.Equal("RK000001", dt.Rows[0]["单据号"]);
-            // both end dates count: RK000002 (12-01, 2 lines) and RK000003 (12-05)
-            Assert.Equal(3, TestUtil.Sql("select * from h_p_Cg_CgDetailReport('2026-12-01','2026-12-05','','','','')").Rows.Count);
         }
 
         [Fact]

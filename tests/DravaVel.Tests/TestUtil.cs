@@ -98,9 +98,92 @@ namespace DravaVel.Tests
             return r;
         }
 
-        public static T Get<T>(object o, string sField)
+        public static T Ctl<T>(object o, string sField)
         {
             return (T)o.GetType().GetField(sField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        public static DataGridView Grid(Form f, string sName = "grdMain")
+        {
+            return Ctl<DataGridView>(f, sName);
+        }
+
+        /// <summary>A bill form as its list opens it: browse status and the bill's id set before Show.</summary>
+        public static T OpenBill<T>(long lInterID) where T : Form, new()
+        {
+            T f = new T();
+            typeof(T).GetField("BillStatus").SetValue(f, ClsPub.Enum_BillStatus.Browse);
+            ((Model.ClsBillMainModel)Ctl<object>(Ctl<object>(f, "BillOld"), "omodel")).HInterID = lInterID;
+            f.Show();
+            Pump();
+            return f;
+        }
+
+        /// <summary>A list as the menu opens it, its query dialog answered with OK; a bill number then narrows it through the quick filter.</summary>
+        public static T OpenList<T>(string sBillNo = "") where T : Form, new()
+        {
+            OnDialog<DBUtility.frmBillQueryCondition_New>(d => Ctl<Button>(d, "btnOK").PerformClick());
+            T l = Open<T>();
+            Pump(500);
+            if (sBillNo != "")
+            {
+                Ctl<TextBox>(l, "txtHBillNo").Text = sBillNo;
+                Click(l, "btnOK");
+            }
+            return l;
+        }
+
+        /// <summary>Each row of the form's grid: its 单据号, or the given columns' values joined by "/".</summary>
+        public static List<string> ListBillNos(Form l, params string[] aCols)
+        {
+            if (aCols.Length == 0) aCols = new[] { "单据号" };
+            List<string> oRows = new List<string>();
+            foreach (DataGridViewRow r in Grid(l).Rows)
+                oRows.Add(string.Join("/", Array.ConvertAll(aCols, c => ClsPub.isStrNull(r.Cells[c].Value))));
+            return oRows;
+        }
+
+        /// <summary>A picker box as a pick fills it: the name shown, the id in Tag.</summary>
+        public static void SetPick(Form f, string sBox, string sName, long lID)
+        {
+            TextBox t = Ctl<TextBox>(f, sBox);
+            t.Text = sName;
+            t.Tag = lID.ToString();
+        }
+
+        /// <summary>The next pick list: the rows holding any of the values are chosen, then OK (no value: the current row).</summary>
+        public static void PickRows(params string[] aValues)
+        {
+            OnDialog<BLL.Gy_SelectList>(d =>
+            {
+                DataGridView g = Grid(d);
+                g.ClearSelection();
+                foreach (DataGridViewRow r in g.Rows)
+                    foreach (DataGridViewCell c in r.Cells)
+                        if (Array.IndexOf(aValues, Convert.ToString(c.Value)) >= 0)
+                            r.Selected = true;
+                Ctl<Button>(d, "btnOK").PerformClick();
+            });
+        }
+
+        /// <summary>The next template dialog: the bill's template, OK.</summary>
+        public static void ChooseTemplate()
+        {
+            OnDialog<BLL.Gy_OpenTmp>(d => Ctl<Button>(d, "btnOK").PerformClick());
+        }
+
+        /// <summary>Preview through the template: the preview window's caption and text.</summary>
+        public static string Preview(Form f)
+        {
+            string sPreview = null;
+            ChooseTemplate();
+            OnDialog<Form>(p =>
+            {
+                sPreview = p.Text + p.Controls["txtReport"].Text;
+                p.Close();
+            });
+            Click(f, "yl");
+            return sPreview;
         }
 
         public static DataTable Sql(string sSQL)
