@@ -18,7 +18,7 @@ namespace DravaVel.Tests
             MatID = Cg_POInStockBill.HMaterIDCol;
 
         #region 辅助（退料通知单的测试也用）
-        //审核、关闭、反关闭、反审核、作废、撤销作废: after each step the stored and shown checker/closer/voider and the stamp
+        //审核、关闭、反关闭、反审核、作废、撤销作废：每步之后库中与界面上的审核人/关闭人/作废人及印章
         internal static List<string> StateSteps(Form f, string sMainTable, long lID)
         {
             string[] aSteps = { "sh", "关闭ToolStripMenuItem", "反关闭ToolStripMenuItem", "qsh", "作废ToolStripMenuItem", "撤销作废ToolStripMenuItem" };
