@@ -112,34 +112,7 @@ namespace DravaVel.Tests
             Assert.StartsWith("预览", sPreview);
             Assert.Contains("单据号: IBT-PRN", sPreview);
 
-            List<string> oTemplates = new List<string>();
-            TestUtil.OnDialog<BLL.Gy_OpenTmp>(d =>
-            {
-                foreach (object o in Ctl<ListBox>(d, "lstTmp").Items) oTemplates.Add(o.ToString());
-                Ctl<Button>(d, "btnCancel").PerformClick();
-            });
-            TestUtil.Click(f, "set");
-            Assert.Equal(new List<string> { "1105退料通知单.grf" }, oTemplates);
-
-            TestUtil.OnDialog<BLL.Gy_GridView_Hide>(d =>
-            {
-                CheckedListBox c = Ctl<CheckedListBox>(d, "clbCol");
-                c.SetItemChecked(c.Items.IndexOf("备注"), false);
-                Ctl<Button>(d, "btnOK").PerformClick();
-            });
-            TestUtil.Click(f, "隐藏列设置ToolStripMenuItem");
-            Assert.False(Grid(f).Columns[Cg_POInStockBackBill.HRemarkCol].Visible);
-            File.Delete(ClsPub.AppPath + "/GridLayout/Cg_POInStockBackBill.hide");
-
-            string sWidth = ClsPub.AppPath + "/GridLayout/Cg_POInStockBackBill.width";
-            Grid(f).Columns[MatName].Width = 244;
-            TestUtil.Click(f, "bclk");
-            Assert.Contains(MatName + "=244", File.ReadAllText(sWidth));
-            TestUtil.Click(f, "mrlk");
-            Assert.NotEqual(244, Grid(f).Columns[MatName].Width);
-            TestUtil.Click(f, "tc");
-            Assert.True(f.IsDisposed);
-            File.Delete(sWidth);
+            POInStockTests.TemplateHideWidthsExit(f, "1105退料通知单.grf", Cg_POInStockBackBill.HRemarkCol, MatName);
         }
 
         [Fact]

@@ -18,6 +18,39 @@ namespace DravaVel.Tests
             MatID = Cg_POInStockBill.HMaterIDCol;
 
         #region 辅助（退料通知单的测试也用）
+        //设置列出的模板、隐藏列设置、保存/默认列宽、退出（退料通知单的测试也用）
+        internal static void TemplateHideWidthsExit(Form f, string sTemplate, int iRemarkCol, int iWidthCol)
+        {
+            List<string> oTemplates = new List<string>();
+            TestUtil.OnDialog<BLL.Gy_OpenTmp>(d =>
+            {
+                foreach (object o in Ctl<ListBox>(d, "lstTmp").Items) oTemplates.Add(o.ToString());
+                Ctl<Button>(d, "btnCancel").PerformClick();
+            });
+            TestUtil.Click(f, "set");
+            Assert.Equal(new List<string> { sTemplate }, oTemplates);
+
+            TestUtil.OnDialog<BLL.Gy_GridView_Hide>(d =>
+            {
+                CheckedListBox c = Ctl<CheckedListBox>(d, "clbCol");
+                c.SetItemChecked(c.Items.IndexOf("备注"), false);
+                Ctl<Button>(d, "btnOK").PerformClick();
+            });
+            TestUtil.Click(f, "隐藏列设置ToolStripMenuItem");
+            Assert.False(Grid(f).Columns[iRemarkCol].Visible);
+            File.Delete(ClsPub.AppPath + "/GridLayout/" + f.Name + ".hide");
+
+            string sWidth = ClsPub.AppPath + "/GridLayout/" + f.Name + ".width";
+            Grid(f).Columns[iWidthCol].Width = 233;
+            TestUtil.Click(f, "bclk");
+            Assert.Contains(iWidthCol + "=233", File.ReadAllText(sWidth));
+            TestUtil.Click(f, "mrlk");
+            Assert.NotEqual(233, Grid(f).Columns[iWidthCol].Width);
+            TestUtil.Click(f, "tc");
+            Assert.True(f.IsDisposed);
+            File.Delete(sWidth);
+        }
+
         //审核、关闭、反关闭、反审核、作废、撤销作废：每步之后库中与界面上的审核人/关闭人/作废人及印章
         internal static List<string> StateSteps(Form f, string sMainTable, long lID)
         {
@@ -181,34 +214,7 @@ namespace DravaVel.Tests
             Assert.StartsWith("预览", sPreview);
             Assert.Contains("单据号: IST-PRN", sPreview);
 
-            List<string> oTemplates = new List<string>();
-            TestUtil.OnDialog<BLL.Gy_OpenTmp>(d =>
-            {
-                foreach (object o in Ctl<ListBox>(d, "lstTmp").Items) oTemplates.Add(o.ToString());
-                Ctl<Button>(d, "btnCancel").PerformClick();
-            });
-            TestUtil.Click(f, "set");
-            Assert.Equal(new List<string> { "1103收料通知单.grf" }, oTemplates);
-
-            TestUtil.OnDialog<BLL.Gy_GridView_Hide>(d =>
-            {
-                CheckedListBox c = Ctl<CheckedListBox>(d, "clbCol");
-                c.SetItemChecked(c.Items.IndexOf("备注"), false);
-                Ctl<Button>(d, "btnOK").PerformClick();
-            });
-            TestUtil.Click(f, "隐藏列设置ToolStripMenuItem");
-            Assert.False(Grid(f).Columns[Cg_POInStockBill.HRemarkCol].Visible);
-            File.Delete(ClsPub.AppPath + "/GridLayout/Cg_POInStockBill.hide");
-
-            string sWidth = ClsPub.AppPath + "/GridLayout/Cg_POInStockBill.width";
-            Grid(f).Columns[MatName].Width = 233;
-            TestUtil.Click(f, "bclk");
-            Assert.Contains(MatName + "=233", File.ReadAllText(sWidth));
-            TestUtil.Click(f, "mrlk");
-            Assert.NotEqual(233, Grid(f).Columns[MatName].Width);
-            TestUtil.Click(f, "tc");
-            Assert.True(f.IsDisposed);
-            File.Delete(sWidth);
+            TemplateHideWidthsExit(f, "1103收料通知单.grf", Cg_POInStockBill.HRemarkCol, MatName);
         }
 
         [Fact]
