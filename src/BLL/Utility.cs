@@ -21,15 +21,11 @@ namespace BLL
             FillRecordToReport(oReport, grd, (DataTable)null, iKeyCol);
         }
 
-        //列表打印：与第 iRow 行同一单据(iMainCol 相同)的各行
+        //列表打印：只第 iRow 行一条记录（表头由 BeforePostRecord 取同一行）
         public static void FillRecordToReport_FstRow(gregn6Lib.GridppReport oReport, DataGridView grd, DataTable dt, int iMainCol, int iRow)
         {
-            if (iRow < 0 || iRow >= grd.Rows.Count)
-                return;
-            string sMainID = ClsPub.isStrNull(grd.Rows[iRow].Cells[iMainCol].Value);
-            foreach (DataGridViewRow oRow in grd.Rows)
-                if (!oRow.IsNewRow && ClsPub.isStrNull(oRow.Cells[iMainCol].Value) == sMainID)
-                    Sub_AddRecord(oReport, grd, oRow);
+            if (iRow >= 0 && iRow < grd.Rows.Count)
+                Sub_AddRecord(oReport, grd, grd.Rows[iRow]);
         }
 
         private static bool Fun_IsKey(object oValue)

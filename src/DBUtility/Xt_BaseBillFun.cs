@@ -200,7 +200,7 @@ namespace DBUtility
         }
 
         /// <summary>
-        /// 绑定后: 隐藏内码列(英文列名), 应用保存的列宽和隐藏列, 冻结前iFrozenCol列
+        /// 绑定后: 隐藏内码列(英文列名), 应用保存的列宽和隐藏列, 冻结前iFrozenCol个可见列
         /// </summary>
         public static void DisplayGrid(DataGridView grd, string sKey, string sComplete, int iFrozenCol)
         {
@@ -208,8 +208,12 @@ namespace DBUtility
                 if (oCol.Name.Length > 0 && oCol.Name[0] < 128) oCol.Visible = false;
             GetGrid(grd, sKey);
             ClsPub.HideGridView(grd, sKey, ClsPub.AppPath);
-            int iFrozen = Math.Min(iFrozenCol, grd.ColumnCount);
-            if (iFrozen > 0) grd.Columns[iFrozen - 1].Frozen = true;   //冻结该列及其左边各列
+            List<DataGridViewColumn> oCols = new List<DataGridViewColumn>();   //可见列，按显示顺序
+            foreach (DataGridViewColumn oCol in grd.Columns)
+                if (oCol.Visible) oCols.Add(oCol);
+            oCols.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+            int iFrozen = Math.Min(iFrozenCol, oCols.Count);
+            if (iFrozen > 0) oCols[iFrozen - 1].Frozen = true;   //冻结该列及其左边各列
         }
 
         /// <summary>

@@ -362,11 +362,19 @@ namespace DravaVel.Tests
             TestUtil.OnDialog<DBUtility.frmBillQueryCondition_New>(q =>
             {
                 Ctl<ComboBox>(q, "cmbHComplete").Text = "是";   // closed bills only
+                Ctl<TextBox>(q, "txtFrozenCol").Text = "2";
                 Ctl<Button>(q, "btnOK").PerformClick();
             });
             TestUtil.Click(l, "cx");
             Assert.Contains("ISL-QRY", ListBillNos(l));
             Assert.DoesNotContain("", ListBillNos(l, "关闭人"));
+            // 冻结列数 counts the visible columns in display order
+            List<DataGridViewColumn> oShown = new List<DataGridViewColumn>();
+            foreach (DataGridViewColumn c in Grid(l).Columns)
+                if (c.Visible) oShown.Add(c);
+            oShown.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+            Assert.True(oShown[1].Frozen);
+            Assert.False(oShown[2].Frozen);
 
             Ctl<ComboBox>(l, "cmbHStatus").Text = "未审核";
             TestUtil.Click(l, "btnOK");

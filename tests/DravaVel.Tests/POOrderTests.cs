@@ -453,18 +453,32 @@ namespace DravaVel.Tests
         [Fact]
         public void List_PrintTheTickedRow_LinesComeFromThatBillNotTheCurrentRow()
         {
-            SaveNew("POT-LPTA", 2);
+            Cg_POOrderBill f = NewBill("POT-LPTA", 2);
+            Grid(f).Rows[1].Cells[HMaterIDCol].Value = "2";   //第二行 M002 数量 3
+            Grid(f).Rows[1].Cells[HUnitIDCol].Value = "1";
+            Grid(f).Rows[1].Cells[HQtyCol].Value = "3";
+            Grid(f).Rows[1].Cells[HPriceCol].Value = "2";
+            TestUtil.Invoke(f, "Sub_RowCount", 1, (int)HQtyCol);
+            TestUtil.Click(f, "bc");
+            f.Close();
             SaveNew("POT-LPTB", 7);
             Cg_POOrderBillList l = OpenList<Cg_POOrderBillList>("POT-LPT");
             Assert.Equal("POT-LPTB", Grid(l).CurrentRow.Cells["单据号"].Value);
             Grid(l).ClearSelection();
-            Grid(l).Rows[1].Selected = true;
+            Grid(l).Rows[ListBillNos(l, "单据号", "物料代码").IndexOf("POT-LPTA/M002")].Selected = true;
             string sOut = ClsPub.AppPath + "/Template/1102采购订单.grf.txt";
             ChooseTemplate();
             TestUtil.Click(l, "dy");
             string sText = File.ReadAllText(sOut);
             Assert.Contains("单据号: POT-LPTA", sText);
             Assert.DoesNotContain("POT-LPTB", sText);
+            //字段名一行，其后只一条记录：勾选行自己的物料与数量
+            string[] aLines = sText.Replace("\r", "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            int iNames = Array.FindIndex(aLines, r => r.Contains("\t"));
+            Assert.Equal(iNames + 2, aLines.Length);
+            List<string> oNames = new List<string>(aLines[iNames].Split('\t'));
+            string[] aRecord = aLines[iNames + 1].Split('\t');
+            Assert.Equal("M002/3", aRecord[oNames.IndexOf("物料代码")] + "/" + ClsPub.isDoule(aRecord[oNames.IndexOf("数量")]));
             l.Close();
         }
 
