@@ -261,6 +261,8 @@ namespace DravaVel
 
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, 1, true, ClsPub.CurUserName))
+                return;
             string sReturnInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturnInfo))
             {
@@ -290,6 +292,7 @@ namespace DravaVel
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a delete the form moves to the next bill, then to the previous one,
                     // then clears if neither exists. BillOld is reset first, and HInterID 0 means
