@@ -678,7 +678,7 @@ namespace DravaVel
             txtHCurID.Tag = oMain.HCurID.ToString();
             txtHExRate.Text = oMain.HExRate.ToString();
             txtHExRate.ReadOnly = txtHCurID.Text.Trim() == "人民币";
-            txtHSumMoney.Text = oMain.HSumMoney.ToString();
+            txtHSumMoney.Text = (oMain.HRedBlueFlag ? -oMain.HSumMoney : oMain.HSumMoney).ToString();
             //审核信息
             txtHMaker.Text = oMain.HMaker;
             txtHMakeDate.Text = oMain.HMakeDate;
@@ -1015,7 +1015,7 @@ namespace DravaVel
             BillNew.omodel.HInnerBillNo = Pub_Class.ClsPub.isStrNull(txtHInnerBillNo.Text);
             // The header total is the rounded value Sub_RowCount last wrote, not a fresh sum of
             // the lines saved below.
-            BillNew.omodel.HSumMoney = Pub_Class.ClsPub.isSingle(this.txtHSumMoney.Text);
+            BillNew.omodel.HSumMoney = redblue.Checked ? -Pub_Class.ClsPub.isSingle(this.txtHSumMoney.Text) : Pub_Class.ClsPub.isSingle(this.txtHSumMoney.Text);
             BillNew.omodel.HRedBlueFlag = redblue.Checked;
             //表体
             BillNew.DetailColl = new System.Collections.Generic.List<Model.ClsCg_InvoiceSpecBillSub>();
