@@ -783,7 +783,7 @@ namespace DravaVel
             txtHCurID.Tag = oMain.HCurID.ToString();
             txtHExRate.Text = oMain.HExRate.ToString();
             txtHExRate.ReadOnly = txtHCurID.Text.Trim() == "人民币";
-            txtHSumMoney.Text = oMain.HSumMoney.ToString();
+            txtHSumMoney.Text = (oMain.HRedBlueFlag ? -oMain.HSumMoney : oMain.HSumMoney).ToString();
             //审核信息
             txtHMaker.Text = oMain.HMaker;
             txtHMakeDate.Text = oMain.HMakeDate;
@@ -1127,7 +1127,7 @@ namespace DravaVel
             BillNew.omodel.HExplanation = ClsPub.isStrNull(this.txtHExplanation.Text);
             BillNew.omodel.HInnerBillNo = ClsPub.isStrNull(this.txtHInnerBillNo.Text);
 
-            BillNew.omodel.HSumMoney = ClsPub.isSingle(this.txtHSumMoney.Text);
+            BillNew.omodel.HSumMoney = redblue.Checked ? -ClsPub.isSingle(this.txtHSumMoney.Text) : ClsPub.isSingle(this.txtHSumMoney.Text);
 
             BillNew.omodel.HRedBlueFlag = redblue.Checked;
 
