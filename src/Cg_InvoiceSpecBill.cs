@@ -139,6 +139,8 @@ namespace DravaVel
 
         private void Sub_DeleteBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(Cg_InvoiceSpecBill.ModRightNameDelete, 1, true, Pub_Class.ClsPub.CurUserName))
+            { return; }
             string sMess = "";
             // Same reload-then-check order as editing, so a bill approved elsewhere since it was
             // shown cannot be deleted.
@@ -174,6 +176,7 @@ namespace DravaVel
                 }
                 else
                 {
+                    this.BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // A fresh object has HInterID 0, which the steps below use as "nothing
                     // loaded".

@@ -208,6 +208,7 @@ namespace DravaVel
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a successful delete, BillOld starts empty with HInterID 0. Sub_Next
                     // then searches from the bill number still shown in txtHBillNo. If no next

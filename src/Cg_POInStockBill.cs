@@ -169,6 +169,7 @@ namespace DravaVel
                 MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                 return;
             }
+            BillChange = true;
             MessageBox.Show("删除成功", "提示");
             // After a delete, the next bill is shown, based on the deleted bill number still in
             // txtHBillNo. If there is none, the previous one is shown; if there is none either,

@@ -321,6 +321,8 @@ namespace DravaVel
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameDelete, ClsPub.SecurityLevel.最低级, true, ClsPub.CurUserName))
+                return;
             string sErr = "";
             if (!this.BillOld.ShowBill(this.BillOld.omodel.HInterID, ref sErr))
             {
@@ -347,6 +349,7 @@ namespace DravaVel
                 }
                 else
                 {
+                    this.BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // BillOld is replaced before navigating, so an HInterID still at 0 afterwards
                     // shows that no neighbouring bill was found.

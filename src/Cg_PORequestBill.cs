@@ -188,6 +188,7 @@ namespace DravaVel
                 return;
             }         
             
+            BillChange = true;
             MessageBox.Show("删除成功", "提示");
 
             // A fresh BillOld has HInterID 0. Next, and then Prev, navigate from the current bill

@@ -332,6 +332,8 @@ namespace DravaVel
  
         private void Sub_DeleteBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameDelete, 1, true, Pub_Class.ClsPub.CurUserName))
+                return;
 
             string sInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sInfo))
@@ -365,6 +367,7 @@ namespace DravaVel
                 }
                 else
                 {
+                    BillChange = true;
                     System.Windows.Forms.MessageBox.Show("删除成功", "提示");
                     // After a delete the form moves to the next bill by the number still shown,
                     // then to the previous one, and clears the form only when neither exists.
