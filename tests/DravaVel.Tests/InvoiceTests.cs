@@ -139,6 +139,7 @@ namespace DravaVel.Tests
             Assert.Equal(-20, Num(oRow["HMoney"]));
             Assert.Equal(-20, Num(oRow["HlineTotal"]));
             Assert.Equal(-20, Num(oRow["HMoneyBB"]));
+            Assert.Equal(-20, Num(oRow["HSumMoney"]));
             Assert.Equal(0, Uninvoiced(lStockIn));
             f.Close();
 
@@ -148,6 +149,9 @@ namespace DravaVel.Tests
             Assert.Equal(20, Num(Cell(f, 0, "HMoneyCol")));
             Assert.Equal(20, Num(Cell(f, 0, "HlineTotalCol")));
             Assert.Equal(20, Num(Cell(f, 0, "HMoneyBBCol")));
+            TestUtil.Click(f, "xg");
+            TestUtil.Click(f, "bc");
+            Assert.Equal(-20, Num(Stored(bSpec, sBillNo)["HSumMoney"]));
             f.Close();
         }
 
@@ -256,6 +260,14 @@ namespace DravaVel.Tests
             Assert.True(Ctl<PictureBox>(f, "pic1").Visible);
             TestUtil.Click(f, "撤销作废ToolStripMenuItem");
             Assert.Equal("", Stored(bSpec, sNo)["HDeleteMan"]);
+
+            string sUser = ClsPub.CurUserName;
+            ClsPub.CurUserName = "无权限";
+            TestUtil.Seen.Clear();
+            TestUtil.Click(f, "sc");
+            ClsPub.CurUserName = sUser;
+            Assert.Contains(TestUtil.Seen, s => s.Contains("没有权限"));
+            Assert.Equal(1, TestUtil.Sql("select * from " + Main(bSpec) + " where HInterID=" + lID).Rows.Count);
 
             TestUtil.Answer("确定要删除当前单据", DialogResult.OK);
             TestUtil.Click(f, "sc");

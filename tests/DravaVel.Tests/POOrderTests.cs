@@ -130,6 +130,7 @@ namespace DravaVel.Tests
             Assert.Equal(0, OrderID("POT-DEL"));
             Assert.NotEqual("POT-DEL", Ctl<TextBox>(f, "txtHBillNo").Text);
             Assert.NotEqual(0, f.BillOld.omodel.HInterID);
+            Assert.True(f.BillChange);
             f.Close();
         }
 
