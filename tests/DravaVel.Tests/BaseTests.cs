@@ -34,9 +34,9 @@ namespace DravaVel.Tests
         }
 
         [Fact]
-        public void Security_Log_GrantsTheFullOperatorAndRefusesTheOtherWithMessage()
+        public void Security_Log_GrantsTheFullOperatorAndRefusesAndLogsTheOther()
         {
-            Assert.True(ClsPub.Security_Log("Cg_POOrderBill_Check", 1, true, "管理员"));
+            Assert.True(ClsPub.Security_Log("Cg_POOrderBill_Check", ClsPub.SecurityLevel.最低级, true, "管理员"));
             TestUtil.Seen.Clear();
             Assert.False(ClsPub.Security_Log("Cg_POOrderBill_Check", ClsPub.SecurityLevel.最低级, false, "无权限"));
             Assert.Empty(TestUtil.Seen);

@@ -345,7 +345,7 @@ namespace DravaVel.Tests
             DataGridView g = Grid(f);
             DataGridViewTextBoxEditingControl oEdit = new DataGridViewTextBoxEditingControl();
             PickRows("M002");
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 0, (int)WW_EntrustOrderBill.HMaterNumberCol, oEdit);
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 0, (int)WW_EntrustOrderBill.HMaterNumberCol, oEdit);
             Assert.Equal("2", g.Rows[0].Cells[WW_EntrustOrderBill.HMaterIDCol].Value.ToString());
             Assert.Equal("个", g.Rows[0].Cells[WW_EntrustOrderBill.HUnitNameCol].Value);
             Assert.Equal(0.2, ClsPub.isDoule(g.Rows[0].Cells[WW_EntrustOrderBill.HPriceCol].Value));
@@ -353,16 +353,16 @@ namespace DravaVel.Tests
             Assert.Equal("M002", oEdit.Text);
 
             PickRows("U02");
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 0, (int)WW_EntrustOrderBill.HUnitNumberCol, oEdit);
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 0, (int)WW_EntrustOrderBill.HUnitNumberCol, oEdit);
             Assert.Equal("2", g.Rows[0].Cells[WW_EntrustOrderBill.HUnitIDCol].Value.ToString());
 
             g.Rows[0].Cells[WW_EntrustOrderBill.HDateCol].Value = "";
             TestUtil.OnDialog<Form>(d => d.DialogResult = DialogResult.OK);
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 0, (int)WW_EntrustOrderBill.HDateCol, oEdit);
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 0, (int)WW_EntrustOrderBill.HDateCol, oEdit);
             Assert.Equal(DateTime.Today, ClsPub.isDate(g.Rows[0].Cells[WW_EntrustOrderBill.HDateCol].Value));
 
             PickRows("BOM000002");
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 0, (int)WW_EntrustOrderBill.HBomCol, oEdit);
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 0, (int)WW_EntrustOrderBill.HBomCol, oEdit);
             Assert.Equal(2L, ClsPub.isLong(g.Rows[0].Cells[WW_EntrustOrderBill.HBomIDCol].Value));
             Assert.Equal("BOM000002", g.Rows[0].Cells[WW_EntrustOrderBill.HBomCol].Value);
             Assert.Equal("BOM000002", oEdit.Text);
@@ -372,8 +372,7 @@ namespace DravaVel.Tests
             g.BeginEdit(true);
             TestUtil.Pump(100);
             g.EditingControl.Text = "M001";
-            Message m = new Message();
-            TestUtil.Invoke(f, "ProcessCmdKey", m, Keys.Return);
+            TestUtil.Invoke(f, "ProcessCmdKey", new Message(), Keys.Return);
             Assert.Equal("1", g.Rows[1].Cells[WW_EntrustOrderBill.HMaterIDCol].Value.ToString());
             Assert.Equal("螺钉", g.Rows[1].Cells[WW_EntrustOrderBill.HMaterNameCol].Value);
             Assert.Equal(0.5, ClsPub.isDoule(g.Rows[1].Cells[WW_EntrustOrderBill.HPriceCol].Value));

@@ -172,11 +172,11 @@ namespace DravaVel.Tests
                 Assert.NotEqual(0, ClsPub.isLong(Ctl<TextBox>(f, sTxt).Tag));
 
             PickRows("M001", "M002");
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 0, Col(f, "HMaterNumberCol"), new DataGridViewTextBoxEditingControl());
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 0, Col(f, "HMaterNumberCol"), new DataGridViewTextBoxEditingControl());
             Assert.Equal("M001", Cell(f, 0, "HMaterNumberCol"));
             Assert.Equal("M002", Cell(f, 1, "HMaterNumberCol"));
             PickRows("U02");
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 1, Col(f, "HUnitNumberCol"), new DataGridViewTextBoxEditingControl());
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 1, Col(f, "HUnitNumberCol"), new DataGridViewTextBoxEditingControl());
             Assert.Equal("2", Convert.ToString(Cell(f, 1, "HUnitIDCol")));
             EndEdit(f, 0, "HPriceCol", "10");
             EndEdit(f, 0, "HTaxRateCol", "13");

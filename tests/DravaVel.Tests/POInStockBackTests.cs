@@ -161,14 +161,14 @@ namespace DravaVel.Tests
             DataGridViewTextBoxEditingControl oEdit = new DataGridViewTextBoxEditingControl();
             oEdit.Text = "M00";
             PickRows("M002", "M003");
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 0, MatNo, oEdit);
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 0, MatNo, oEdit);
             Assert.Equal("M002/个/1|M003/千克/1", g.Rows[0].Cells[MatNo].Value + "/" + g.Rows[0].Cells[UnitName].Value + "/" + g.Rows[0].Cells[Qty].Value + "|"
                 + g.Rows[1].Cells[MatNo].Value + "/" + g.Rows[1].Cells[UnitName].Value + "/" + g.Rows[1].Cells[Qty].Value);
             PickRows("U01");
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 1, UnitNo, oEdit);
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 1, UnitNo, oEdit);
             Assert.Equal("1/个", g.Rows[1].Cells[UnitID].Value + "/" + g.Rows[1].Cells[UnitName].Value);
             PickRows("W02");
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 1, WHNo, oEdit);
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 1, WHNo, oEdit);
             Assert.Equal("2/成品仓", g.Rows[1].Cells[WHID].Value + "/" + g.Rows[1].Cells[WHName].Value);
 
             g.Focus();
@@ -176,8 +176,7 @@ namespace DravaVel.Tests
             g.BeginEdit(true);
             TestUtil.Pump(100);
             Ctl<DataGridViewTextBoxEditingControl>(f, "EditingControl").Text = "M004";
-            Message m = new Message();
-            Assert.True((bool)TestUtil.Invoke(f, "ProcessCmdKey", m, Keys.Return));
+            Assert.True((bool)TestUtil.Invoke(f, "ProcessCmdKey", new Message(), Keys.Return));
             Assert.Equal("M004/电路板/个", g.Rows[2].Cells[MatNo].Value + "/" + g.Rows[2].Cells[MatName].Value + "/" + g.Rows[2].Cells[UnitName].Value);
             g.EndEdit();
 

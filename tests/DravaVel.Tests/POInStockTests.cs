@@ -265,15 +265,15 @@ namespace DravaVel.Tests
             DataGridView g = Grid(f);
             DataGridViewTextBoxEditingControl oEdit = new DataGridViewTextBoxEditingControl();
             PickRows("M003");
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 0, MatNo, oEdit);
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 0, MatNo, oEdit);
             Assert.Equal("M003/塑料粒/2/U02/1", g.Rows[0].Cells[MatNo].Value + "/" + g.Rows[0].Cells[MatName].Value + "/" + g.Rows[0].Cells[UnitID].Value + "/"
                 + g.Rows[0].Cells[UnitNo].Value + "/" + g.Rows[0].Cells[Qty].Value);
             Assert.Equal("M003", oEdit.Text);
             PickRows("U01");
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 0, UnitNo, oEdit);
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 0, UnitNo, oEdit);
             Assert.Equal("1/个", g.Rows[0].Cells[UnitID].Value + "/" + g.Rows[0].Cells[Cg_POInStockBill.HUnitNameCol].Value);
             PickRows("W02");
-            TestUtil.Invoke(f, "Sub_GridKey", 118, 0, WHNo, oEdit);
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 0, WHNo, oEdit);
             Assert.Equal("2/成品仓", g.Rows[0].Cells[WHID].Value + "/" + g.Rows[0].Cells[WHName].Value);
 
             g.Focus();
@@ -281,8 +281,7 @@ namespace DravaVel.Tests
             g.BeginEdit(true);
             TestUtil.Pump(100);
             Ctl<DataGridViewTextBoxEditingControl>(f, "EditingControl").Text = "M005";
-            Message m = new Message();
-            Assert.True((bool)TestUtil.Invoke(f, "ProcessCmdKey", m, Keys.Return));
+            Assert.True((bool)TestUtil.Invoke(f, "ProcessCmdKey", new Message(), Keys.Return));
             Assert.Equal("M005/外壳/个", g.Rows[1].Cells[MatNo].Value + "/" + g.Rows[1].Cells[MatName].Value + "/" + g.Rows[1].Cells[Cg_POInStockBill.HUnitNameCol].Value);
             g.EndEdit();
 

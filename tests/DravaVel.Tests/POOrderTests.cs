@@ -29,7 +29,7 @@ namespace DravaVel.Tests
             g.Rows[0].Cells[HUnitIDCol].Value = "1";
             g.Rows[0].Cells[HQtyCol].Value = dQty.ToString();
             g.Rows[0].Cells[HPriceCol].Value = "2";
-            TestUtil.Invoke(f, "Sub_RowCount", 0, (int)HQtyCol);
+            TestUtil.Invoke(f, "Sub_RowCount", 0, HQtyCol);
             return f;
         }
 
@@ -211,7 +211,7 @@ namespace DravaVel.Tests
             Grid(f).Columns[HMaterNumberCol].Width = 123;
             TestUtil.Click(f, "tc");
             Assert.True(f.IsDisposed || !f.Visible);
-            Assert.Contains("2=123", File.ReadAllText(sFile));
+            Assert.Contains(HMaterNumberCol + "=123", File.ReadAllText(sFile));
             f = TestUtil.Open<Cg_POOrderBill>();
             Assert.Equal(123, Grid(f).Columns[HMaterNumberCol].Width);
             TestUtil.Click(f, "mrlk");
@@ -231,8 +231,8 @@ namespace DravaVel.Tests
                 Ctl<Button>(h, "btnOK").PerformClick();
             });
             TestUtil.Invoke(f, "隐藏列设置ToolStripMenuItem_Click", null, EventArgs.Empty);
-            Assert.False(Grid(f).Columns[20].Visible);
-            Assert.Contains("20", File.ReadAllLines(sFile));
+            Assert.False(Grid(f).Columns[Cg_POOrderBill.HRemarkCol].Visible);
+            Assert.Contains(Cg_POOrderBill.HRemarkCol.ToString(), File.ReadAllLines(sFile));
             File.Delete(sFile);
             f.Close();
         }
@@ -259,7 +259,7 @@ namespace DravaVel.Tests
         {
             Cg_POOrderBill f = NewBill("POT-F7", 1);
             PickRows("M002");
-            TestUtil.Invoke(f, "Sub_GridKey", 0x76, 1, (int)HMaterNumberCol, new DataGridViewTextBoxEditingControl());
+            TestUtil.Invoke(f, "Sub_GridKey", (int)Keys.F7, 1, HMaterNumberCol, new DataGridViewTextBoxEditingControl());
             DataGridViewRow r = Grid(f).Rows[1];
             Assert.Equal("M002", r.Cells[HMaterNumberCol].Value);
             Assert.Equal(1, ClsPub.isLong(r.Cells[HUnitIDCol].Value));
@@ -351,15 +351,15 @@ namespace DravaVel.Tests
         [Fact]
         public void Delete_RefusedWhileAReceiptOrReturnNoticeUsesTheOrder()
         {
-            long lID = SaveNew("POT-USED", 5), lBack = SaveNew("POT-USED2", 5);
+            long lID = SaveNew("POT-USED", 5), lOrder2 = SaveNew("POT-USED2", 5);
             POInStockTests.NewInStock("IST-PO-USED", lID, 2, false);
             DAL.ClsCg_POInStockBackBill oBack = new DAL.ClsCg_POInStockBackBill();
             oBack.omodel.HBillNo = "IBT-PO-USED";
-            oBack.DetailColl.Add(new Model.ClsCg_POInStockBackBillSub { HEntryID = 1, HMaterID = 1, HUnitID = 1, HQty = 1, HPOOrderInterID = lBack, HPOOrderEntryID = 1 });
+            oBack.DetailColl.Add(new Model.ClsCg_POInStockBackBillSub { HEntryID = 1, HMaterID = 1, HUnitID = 1, HQty = 1, HPOOrderInterID = lOrder2, HPOOrderEntryID = 1 });
             string s = "";
             Assert.True(oBack.AddBill(ref s), s);
             TestUtil.Seen.Clear();
-            foreach (long l in new[] { lID, lBack })
+            foreach (long l in new[] { lID, lOrder2 })
             {
                 Cg_POOrderBill f = OpenBill<Cg_POOrderBill>(l);
                 TestUtil.Click(f, "sc");
@@ -367,7 +367,7 @@ namespace DravaVel.Tests
             }
             Assert.Equal(new[] { "此单据已被收料通知单引用，不允许删除", "此单据已被退料通知单引用，不允许删除" }, TestUtil.Seen);
             Assert.Equal(lID, OrderID("POT-USED"));
-            Assert.Equal(lBack, OrderID("POT-USED2"));
+            Assert.Equal(lOrder2, OrderID("POT-USED2"));
         }
         #endregion
 
@@ -459,7 +459,7 @@ namespace DravaVel.Tests
             Grid(f).Rows[1].Cells[HUnitIDCol].Value = "1";
             Grid(f).Rows[1].Cells[HQtyCol].Value = "3";
             Grid(f).Rows[1].Cells[HPriceCol].Value = "2";
-            TestUtil.Invoke(f, "Sub_RowCount", 1, (int)HQtyCol);
+            TestUtil.Invoke(f, "Sub_RowCount", 1, HQtyCol);
             TestUtil.Click(f, "bc");
             f.Close();
             SaveNew("POT-LPTB", 7);
