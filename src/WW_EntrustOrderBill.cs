@@ -318,7 +318,7 @@ namespace DravaVel
                 return;
             }
 
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowEditBill(  (object)BillOld, ref sInfo))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowEditBill(BillOld, ref sInfo))
             {
                 System.Windows.Forms.MessageBox.Show(sInfo + "，不允许修改", "提示");
                 return;
@@ -352,7 +352,7 @@ namespace DravaVel
                 return;
             }
 
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowDeleteBill( (object)BillOld, ref sInfo))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowDeleteBill(BillOld, ref sInfo))
             {
                 System.Windows.Forms.MessageBox.Show(sInfo + "，不允许删除", "提示");
                 return;
@@ -482,7 +482,7 @@ namespace DravaVel
         private void WW_EntrustOrderBill_Load(object sender, System.EventArgs e)
 		{
 
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
            
@@ -550,7 +550,7 @@ namespace DravaVel
             if (!Pub_Class.ClsPub.Security_Log(ModRightNameCheck, 1, true, Pub_Class.ClsPub.CurUserName))
                 return;
             string sInfo = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCheckBill(  (object)BillOld, ref sInfo))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCheckBill(BillOld, ref sInfo))
             {
                 System.Windows.Forms.MessageBox.Show(sInfo + "，不允许审核", "提示");
                 return;
@@ -587,7 +587,7 @@ namespace DravaVel
                 return;
 
             string sInfo = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCheckBill(  (object)BillOld, ref sInfo))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld, ref sInfo))
             {
                 System.Windows.Forms.MessageBox.Show(sInfo + "，不允许反审核", "提示");
                 return;
@@ -610,7 +610,7 @@ namespace DravaVel
                 return;
 
             string sInfo = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCloseBill(  (object)BillOld, ref sInfo))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCloseBill(BillOld, ref sInfo))
             {
                 System.Windows.Forms.MessageBox.Show(sInfo + "，不允许关闭", "提示");
                 return;
@@ -631,7 +631,7 @@ namespace DravaVel
             if (!Pub_Class.ClsPub.Security_Log(ModRightNameClose, 1, true, Pub_Class.ClsPub.CurUserName))
                 return;
             string sInfo = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelBill(  (object)BillOld, ref sInfo))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelBill(BillOld, ref sInfo))
             {
                 System.Windows.Forms.MessageBox.Show(sInfo + "，不允许恢复", "提示");
                 return;
@@ -653,7 +653,7 @@ namespace DravaVel
                 return;
 
             string sInfo = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelltionBill( (object)BillOld, ref sInfo))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelltionBill(BillOld, ref sInfo))
             {
                 System.Windows.Forms.MessageBox.Show(sInfo + "，不允许作废", "提示");
                 return;
@@ -676,7 +676,7 @@ namespace DravaVel
                 return;
 
             string sInfo = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(  (object)BillOld, ref sInfo))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(BillOld, ref sInfo))
             {
                 System.Windows.Forms.MessageBox.Show(sInfo + "，不允许恢复正常", "提示");
                 return;
@@ -818,7 +818,7 @@ namespace DravaVel
 
 
             //---单据体数据复制
-            DBUtility.Xt_BaseBillFun.SetDataGrid(grdMain, 0, 23, grdMain.Rows.Count - 1, 36, "");
+            DBUtility.Xt_BaseBillFun.SetDataGrid(grdMain, 0, HInStockQtyCol, grdMain.Rows.Count - 1, HCloseTypeCol, "");
 
 
 
@@ -1479,18 +1479,19 @@ namespace DravaVel
             grdMain.Columns[HCloseManCol].Visible = false;
             grdMain.Columns[HCloseTypeCol].Visible = false;
             #endregion 根据注册表设定栏位是否显示
-            string TheNullCol;
-            string TheNullCol1;
+            string sEditCols;
+            string sSumCols;
             // The first list names the columns the grid setup helper receives as entry columns.
             // The second names the columns totalled in the sum row: quantity, amount, tax, line
             // total and original-currency total.
-            TheNullCol = HQtyCol + "," + HMaterNumberCol + "," + HUnitNumberCol + "," + HBomCol + "," + HMoneyCol + "," + HTaxRateCol + "," + HDiscountRateCol + "," + HTaxPriceCol 
+            sEditCols = HQtyCol + "," + HMaterNumberCol + "," + HUnitNumberCol + "," + HBomCol + "," + HMoneyCol + "," + HTaxRateCol + "," + HDiscountRateCol + "," + HTaxPriceCol 
                 + "," + HlineTotalCol + "," + HDateCol + "," + HRemarkCol;
-            TheNullCol1 = HQtyCol + "," + HMoneyCol + "," + HTaxMoneyCol + "," + HlineTotalCol + "," + HlineTotalBBCol;
-            DBUtility.Xt_BaseBillFun.initGridLast(TheNullCol, TheNullCol1, oSumGrid);
+            sSumCols = HQtyCol + "," + HMoneyCol + "," + HTaxMoneyCol + "," + HlineTotalCol + "," + HlineTotalBBCol;
+            DBUtility.Xt_BaseBillFun.initGridLast(sEditCols, sSumCols, oSumGrid);
             #region 获取其他源单
             BLL.ClsPub_BLL.GetBillSource(ModName, false, cmbSourceBillType);
-            // Index 0 requires at least one item. The designer adds "手工录入" as the first entry.
+            // Index 0 requires at least one item. GetBillSource refills the list with "采购申请单" (for 1601),
+            // then "手工录入", so index 0 is "采购申请单".
             cmbSourceBillType.SelectedIndex = 0;
             #endregion
 
@@ -1691,12 +1692,12 @@ namespace DravaVel
 
             BLL.ClsBaseSelect_InterFace.SetTextBySupplier(txtHSupID);
 
-            DAL.ClsIF_Currency_View oSup = new DAL.ClsIF_Currency_View();
-            if (oSup.GetInfoBySupplier(Pub_Class.ClsPub.isLong(txtHSupID.Tag)))
+            DAL.ClsIF_Currency_View oCur = new DAL.ClsIF_Currency_View();
+            if (oCur.GetInfoBySupplier(Pub_Class.ClsPub.isLong(txtHSupID.Tag)))
             {
-                txtHCurID.Tag = oSup.omodel.HItemID.ToString();
-                txtHCurID.Text = oSup.omodel.HName;
-                txtHExRate.Text = oSup.omodel.HExchangeRate.ToString();
+                txtHCurID.Tag = oCur.omodel.HItemID.ToString();
+                txtHCurID.Text = oCur.omodel.HName;
+                txtHExRate.Text = oCur.omodel.HExchangeRate.ToString();
 
                 // For this currency the rate is made read-only. Any other currency allows manual
                 // entry.

@@ -226,14 +226,14 @@ namespace DravaVel
             // Opens the selected order for browsing in a modal dialog. The id comes from the
             // hmainid column, and a missing row or an id of 0 does nothing. The list reloads only
             // when the edit form reports a change.
-            long lSubId;
+            long lHMainID;
             DAL.ClsWW_EntrustOrderBill oBill;
 
             if (grdMain.CurrentRow == null) return;
-            lSubId = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
-            if (lSubId == 0) return;
+            lHMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (lHMainID == 0) return;
             oBill = new DAL.ClsWW_EntrustOrderBill();
-            if (oBill.ShowBill(lSubId, ref ClsPub.sExeReturnInfo))
+            if (oBill.ShowBill(lHMainID, ref ClsPub.sExeReturnInfo))
             {
                 oFrm = new WW_EntrustOrderBill();
                 oFrm.BillStatus = ClsPub.Enum_BillStatus.FBrowse;
@@ -357,11 +357,11 @@ namespace DravaVel
         {
             // hmainid and hsubid mark the header rows and the detail rows. lCount is the number of
             // distinct orders, while RowCount counts the detail lines.
-            int iWhiteId = Fun_GetCol("hmainid");
-            int iOrangeId = Fun_GetCol("hsubid");
+            int iHMainCol = Fun_GetCol("hmainid");
+            int iHSubCol = Fun_GetCol("hsubid");
             string sCheckYes = frmCondition.cmbHComplete.Text;
             long lCount = 0;
-            DBUtility.Xt_BaseBillFun.GraphLine(grdMain, iWhiteId, iOrangeId, sCheckYes, ref lCount);
+            DBUtility.Xt_BaseBillFun.GraphLine(grdMain, iHMainCol, iHSubCol, sCheckYes, ref lCount);
 
             lbldj.Text = "查询出 " + lCount.ToString() + " 张单据";
             lbljl.Text = "共有 " + grdMain.RowCount.ToString() + " 条记录";
@@ -384,13 +384,13 @@ namespace DravaVel
             // its state is current, not what the grid shows. It is refused if it already has an
             // approver, closer or voider.
             if (ClsPub.Security_Log(WW_EntrustOrderBillList.ModRightNameCheck, 1, true, ClsPub.CurUserName) == false) return;
-            long lSubId;
+            long lHMainID;
             DAL.ClsWW_EntrustOrderBill Bill;
             if (grdMain.CurrentRow == null) return;
-            lSubId = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
-            if (lSubId == 0) return;
+            lHMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (lHMainID == 0) return;
             Bill = new DAL.ClsWW_EntrustOrderBill();
-            if (Bill.ShowBill(lSubId, ref ClsPub.sExeReturnInfo))
+            if (Bill.ShowBill(lHMainID, ref ClsPub.sExeReturnInfo))
             {
                 //先判断是否已审核,已关闭,已作废
                 if (Bill.omodel.HChecker.Trim() != "")
@@ -409,7 +409,7 @@ namespace DravaVel
                     return;
                 }
                 //审核
-                if (Bill.CheckBill(lSubId, ref ClsPub.sExeReturnInfo))
+                if (Bill.CheckBill(lHMainID, ref ClsPub.sExeReturnInfo))
                 {
                     MessageBox.Show("审核成功!", "提示");
                 }
@@ -428,13 +428,13 @@ namespace DravaVel
             // Withdraw approval. It uses the same Check right as approving. It needs an existing
             // approver and no closer or voider.
             if (ClsPub.Security_Log(WW_EntrustOrderBillList.ModRightNameCheck, 1, true, ClsPub.CurUserName) == false) return;
-            long lSubId;
+            long lHMainID;
             DAL.ClsWW_EntrustOrderBill Bill;
             if (grdMain.CurrentRow == null) return;
-            lSubId = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
-            if (lSubId == 0) return;
+            lHMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            if (lHMainID == 0) return;
             Bill = new DAL.ClsWW_EntrustOrderBill();
-            if (Bill.ShowBill(lSubId, ref ClsPub.sExeReturnInfo))
+            if (Bill.ShowBill(lHMainID, ref ClsPub.sExeReturnInfo))
             {
                 //先判断是否已审核,已关闭,已作废
                 if (Bill.omodel.HChecker.Trim() == "")
@@ -453,7 +453,7 @@ namespace DravaVel
                     return;
                 }
                 //反审核
-                if (Bill.AbandonCheck(lSubId, ref ClsPub.sExeReturnInfo))
+                if (Bill.AbandonCheck(lHMainID, ref ClsPub.sExeReturnInfo))
                 {
                     MessageBox.Show("反审核成功!", "提示");
                 }
@@ -533,7 +533,7 @@ namespace DravaVel
             try
             {
                 System.Data.DataTable DataTable = new DataTable();
-                // Detail rows are filled from the grid, grouped by the hmainid column.
+                // Only the grid row at CurRows becomes the (single) detail record.
                 Utility.FillRecordToReport_FstRow(Report, grdMain, DataTable, Fun_GetCol("hmainid"), CurRows);
             }
             catch (Exception exc)
