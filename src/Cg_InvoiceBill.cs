@@ -376,8 +376,7 @@ namespace DravaVel
 
         private void Cg_InvoiceBill_Load(object sender, EventArgs e)
         {
-            // Column 1 is the sequence number column used by the summary grid helper.
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
 
@@ -1317,15 +1316,15 @@ namespace DravaVel
             grdMain.Columns[HEntryCloseDateCol].Visible = false;
             grdMain.Columns[HCloseTypeCol].Visible = false;
             //求和的栏位 
-            string AccSumCol,UnAccSumCol;
-            // AccSumCol and UnAccSumCol are comma-separated column indexes passed to the shared
-            // grid setup. HMoneyCol and HlineTotalCol appear in both lists.
-            AccSumCol = HPriceCol.ToString() + "," + HMaterNumberCol.ToString() + "," + HUnitNumberCol.ToString() + "," + HMoneyCol.ToString() + ",";
-            AccSumCol = AccSumCol + HTaxRateCol.ToString() + "," + HlineTotalCol.ToString() + "," + HTaxPriceCol.ToString() + ",";
-            AccSumCol = AccSumCol + HDiscountRateCol.ToString() + "," + HRelTaxPriceCol.ToString() + "," + HRemarkCol.ToString();
-            UnAccSumCol = HQtyCol.ToString() + "," + HMoneyCol.ToString() + "," + HMoneyBBCol.ToString() + "," + HlineTotalBBCol.ToString() + ",";
-            UnAccSumCol = UnAccSumCol + HTaxMoneyCol.ToString() + "," + HlineTotalCol.ToString();
-            Xt_BaseBillFun.initGridLast(AccSumCol, UnAccSumCol ,oSumGrid);
+            string sEditCols,sSumCols;
+            // sEditCols (editable columns) and sSumCols (summed columns) are comma-separated column
+            // indexes passed to the shared grid setup. HMoneyCol and HlineTotalCol appear in both lists.
+            sEditCols = HPriceCol.ToString() + "," + HMaterNumberCol.ToString() + "," + HUnitNumberCol.ToString() + "," + HMoneyCol.ToString() + ",";
+            sEditCols = sEditCols + HTaxRateCol.ToString() + "," + HlineTotalCol.ToString() + "," + HTaxPriceCol.ToString() + ",";
+            sEditCols = sEditCols + HDiscountRateCol.ToString() + "," + HRelTaxPriceCol.ToString() + "," + HRemarkCol.ToString();
+            sSumCols = HQtyCol.ToString() + "," + HMoneyCol.ToString() + "," + HMoneyBBCol.ToString() + "," + HlineTotalBBCol.ToString() + ",";
+            sSumCols = sSumCols + HTaxMoneyCol.ToString() + "," + HlineTotalCol.ToString();
+            Xt_BaseBillFun.initGridLast(sEditCols, sSumCols ,oSumGrid);
             // The grid is styled red or normal from the flag's current value, so the flag must be
             // set before initGrid runs.
             if (redblue.Checked == true)
@@ -1724,7 +1723,7 @@ namespace DravaVel
             grdMain.Rows[i].Cells[HPriceCol].Value = ClsPub.isDoule(oTable.Rows[0]["单价"],4);
 
             // For a receipt with negative quantity, the uninvoiced quantity is negated before it
-            // is shown, so the grid keeps the sign of the source quantity; red entries are then
+            // is shown, so the grid holds a positive value; red entries are then
             // flipped again when saved.
             if (ClsPub.isDoule(oTable.Rows[0]["数量"]) < 0)
             {

@@ -272,8 +272,7 @@ namespace DravaVel
         /// </summary>
         private void Cg_InvoiceSpecBill_Load(object sender, System.EventArgs e)
         {
-            // Column 1 is the sequence column the sum grid numbers rows in.
-            this.oSumGrid.NoCol = 1;
+            this.oSumGrid.NoCol = HSnoCol;
             this.oSumGrid.ogrdMain = this.grdMain;
             this.oSumGrid.oGridsum = this.grdSum;
             this.Text = ModCaption;
@@ -579,10 +578,10 @@ namespace DravaVel
             this.txtHDeleteDate.Text = "";
             this.txtHUpDater.Text = "";
             this.txtHUpDateDate.Text = "";
-            // Clears grid columns 21 to 36 on every row: the purchase and sales order links,
+            // Clears columns HPOOrderEntryIDCol to HCloseTypeCol on every row: the purchase and sales order links,
             // source bill links, linked quantity and money, and row close data, so the copy is not
             // tied to the original's sources.
-            DBUtility.Xt_BaseBillFun.SetDataGrid(this.grdMain, 0, 21, grdMain.Rows.Count - 1, 36, "");
+            DBUtility.Xt_BaseBillFun.SetDataGrid(this.grdMain, 0, HPOOrderEntryIDCol, grdMain.Rows.Count - 1, HCloseTypeCol, "");
         }
         private void fz_Click(object sender, System.EventArgs e)
         {
@@ -1075,7 +1074,6 @@ namespace DravaVel
                     }
                     else
                     {
-                        BillSubNew.HQty = BillSubNew.HQty;
                         BillSubNew.HMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
                         BillSubNew.HTaxMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[HTaxMoneyCol].Value);
                         BillSubNew.HlineTotal = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[HlineTotalCol].Value);
@@ -1223,13 +1221,13 @@ namespace DravaVel
             this.grdMain.Columns[HCloseTypeCol].Visible = false;
 
 
-            // Comma lists of column indices handed to the shared grid setup: isObj lists the
-            // editable columns and isSum the totalled ones, for example "9,13,14,19,17,18".
-            string isObj = HPriceCol + "," + HMaterNumberCol + "," + HUnitNumberCol + "," + HMoneyCol + "," + HTaxRateCol + "," + HlineTotalCol + "," + HTaxPriceCol + "," + HDiscountRateCol + "," + HRelTaxPriceCol + "," + HRemarkCol;
-            string isSum = HQtyCol + "," + HMoneyCol + "," + HMoneyBBCol + "," + HlineTotalBBCol + "," + HTaxMoneyCol + "," + HlineTotalCol;
+            // Comma lists of column indices handed to the shared grid setup: sEditCols lists the
+            // editable columns and sSumCols the totalled ones, for example "9,13,14,19,17,18".
+            string sEditCols = HPriceCol + "," + HMaterNumberCol + "," + HUnitNumberCol + "," + HMoneyCol + "," + HTaxRateCol + "," + HlineTotalCol + "," + HTaxPriceCol + "," + HDiscountRateCol + "," + HRelTaxPriceCol + "," + HRemarkCol;
+            string sSumCols = HQtyCol + "," + HMoneyCol + "," + HMoneyBBCol + "," + HlineTotalBBCol + "," + HTaxMoneyCol + "," + HlineTotalCol;
 
 
-            DBUtility.Xt_BaseBillFun.initGridLast(isObj, isSum, this.oSumGrid);
+            DBUtility.Xt_BaseBillFun.initGridLast(sEditCols, sSumCols, this.oSumGrid);
 
 
             if (redblue.Checked)//注意此处一定要放到列宽设置的后面。
@@ -1284,7 +1282,6 @@ namespace DravaVel
 
         public bool CheckGridCell(Pub_Class.Cell oCell)
         {
-            int iRow = oCell.Row;
             int iCol = oCell.Col;
             if (iCol == HMaterNumberCol)
             {
@@ -1487,8 +1484,8 @@ namespace DravaVel
         }
         private void ReportFetchRecordByDataTable()
         {
-            // Grid rows are copied into the report through the hidden grdPrint grid.
-            BLL.Utility.FillRecordToReport(this.Report, this.grdMain, grdPrint, 2);
+            // Rows of grdMain with a material id become report detail records; grdPrint is not used.
+            BLL.Utility.FillRecordToReport(this.Report, this.grdMain, grdPrint, HMaterIDCol);
         }
         private void Sub_SetReport(string sPath)
         {
