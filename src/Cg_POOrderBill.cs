@@ -427,9 +427,9 @@ namespace DravaVel
 
         private void Cg_POOrderBill_Load(object sender, EventArgs e)
         {
-            // NoCol 1 points the sum grid at the row number column. The grid and sum grid must be
+            // NoCol points the sum grid at the row number column. The grid and sum grid must be
             // linked here, before timer1 first builds the grid.
-            this.oSumGrid.NoCol = 1;
+            this.oSumGrid.NoCol = HSnoCol;
             this.oSumGrid.ogrdMain = this.grdMain;
             this.oSumGrid.oGridsum = this.grdSum;
             this.Text = "采购订单";
@@ -715,7 +715,7 @@ namespace DravaVel
 
         /// <summary>
         /// Copying keeps the header and lines on screen but switches to add mode with a new bill
-        /// number and a fresh audit trail. Columns 21 to 34 are cleared in every row (stock-in,
+        /// number and a fresh audit trail. Columns HInStockQtyCol to HCloseTypeCol are cleared in every row (stock-in,
         /// invoiced, source, sales order, relation and line-close fields), so the copy carries no
         /// follow-up quantities or links.
         /// </summary>
@@ -736,7 +736,7 @@ namespace DravaVel
             this.txtHDeleteDate.Text = "";
             this.txtHChecker.Text = "";
             this.txtHCheckDate.Text = "";
-            Xt_BaseBillFun.SetDataGrid(this.grdMain, 0, 21, this.grdMain.Rows.Count - 1, 34, "");
+            Xt_BaseBillFun.SetDataGrid(this.grdMain, 0, HInStockQtyCol, this.grdMain.Rows.Count - 1, HCloseTypeCol, "");
         }
 
         private void fz_Click(object sender, EventArgs e)
@@ -1064,16 +1064,16 @@ namespace DravaVel
                 this.txtHBillNo.Focus();
                 return false;
             }
-            bool flag = false;
+            bool bExistRow = false;
             for (int index = 0; index < this.grdMain.RowCount; index++)
             {
                 if (!this.IsNullRow(index))
                 {
-                    flag = true;
+                    bExistRow = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!bExistRow)
             {
                 MessageBox.Show("表体明细行不存在！请录入！", "提示");
                 return false;
@@ -1204,25 +1204,25 @@ namespace DravaVel
                     // value of an empty string.
                     for (int i = 0; i <= (interIDs.Length - 1); i++)
                     {
-                        Model.ClsCg_POOrderBillSub sub2 = new Model.ClsCg_POOrderBillSub();
-                        sub2.HEntryID = model.HEntryID;
-                        sub2.HSourceInterID = ClsPub.isLong(interIDs[i]).ToString();
-                        sub2.HSourceEntryID = ClsPub.isLong(entryIDs[i]).ToString();
-                        sub2.HSourceQty = ClsPub.isDoule(sourceQtys[i]).ToString();
-                        this.BillNew.DetailColl_Source.Add(sub2);
+                        Model.ClsCg_POOrderBillSub oSourceSub = new Model.ClsCg_POOrderBillSub();
+                        oSourceSub.HEntryID = model.HEntryID;
+                        oSourceSub.HSourceInterID = ClsPub.isLong(interIDs[i]).ToString();
+                        oSourceSub.HSourceEntryID = ClsPub.isLong(entryIDs[i]).ToString();
+                        oSourceSub.HSourceQty = ClsPub.isDoule(sourceQtys[i]).ToString();
+                        this.BillNew.DetailColl_Source.Add(oSourceSub);
                     }
                 }
             }
-            bool flag4 = false;
+            bool bFlag = false;
             if (this.BillStatus == ClsPub.Enum_BillStatus.bsAdd)
             {
-                flag4 = this.BillNew.AddBill(ref ClsPub.sExeReturnInfo);
+                bFlag = this.BillNew.AddBill(ref ClsPub.sExeReturnInfo);
             }
             else
             {
-                flag4 = this.BillNew.ModifyBill(this.BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
+                bFlag = this.BillNew.ModifyBill(this.BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
             }
-            if (flag4)
+            if (bFlag)
             {
                 this.BillChange = true;
                 MessageBox.Show("单据存盘完毕!单据号:" + this.txtHBillNo.Text.Trim(), "提示");
@@ -1253,110 +1253,104 @@ namespace DravaVel
         {
             this.grdMain.ColumnCount = 39;
             Xt_BaseBillFun.initGridFst(this.grdMain, this.Name);
-            this.grdMain.Columns[2].HeaderText = "物料代码";
-            this.grdMain.Columns[3].HeaderText = "物料名称";
-            this.grdMain.Columns[4].HeaderText = "规格型号";
-            this.grdMain.Columns[5].HeaderText = "附加属性";
-            this.grdMain.Columns[6].HeaderText = "颜色";
-            this.grdMain.Columns[7].HeaderText = "单位代码";
-            this.grdMain.Columns[8].HeaderText = "单位名称";
-            this.grdMain.Columns[9].HeaderText = "数量";
-            this.grdMain.Columns[10].HeaderText = "原币单价";
-            this.grdMain.Columns[11].HeaderText = "原币金额";
-            this.grdMain.Columns[12].HeaderText = "税率";
-            this.grdMain.Columns[16].HeaderText = "税额";
-            this.grdMain.Columns[17].HeaderText = "价税合计";
-            this.grdMain.Columns[14].HeaderText = "折扣率";
-            this.grdMain.Columns[15].HeaderText = "实际含税单价";
-            this.grdMain.Columns[13].HeaderText = "含税单价";
-            this.grdMain.Columns[18].HeaderText = "";
-            this.grdMain.Columns[19].HeaderText = "交货日期";
-            this.grdMain.Columns[21].HeaderText = "入库数量";
-            this.grdMain.Columns[22].HeaderText = "开票数量";
-            this.grdMain.Columns[1].HeaderText = "序号";
-            this.grdMain.Columns[20].HeaderText = "备注";
-            this.grdMain.Columns[23].HeaderText = "";
-            this.grdMain.Columns[25].HeaderText = "源单单号";
-            this.grdMain.Columns[24].HeaderText = "";
-            this.grdMain.Columns[26].HeaderText = "源单类型";
-            this.grdMain.Columns[29].HeaderText = "销售订单号";
-            this.grdMain.Columns[27].HeaderText = "";
-            this.grdMain.Columns[28].HeaderText = "";
-            this.grdMain.Columns[36].HeaderText = "源单数量";
-            this.grdMain.Columns[30].HeaderText = "关联数量";
-            this.grdMain.Columns[31].HeaderText = "关联金额";
-            this.grdMain.Columns[32].HeaderText = "行关闭人";
-            this.grdMain.Columns[33].HeaderText = "关闭时间";
-            this.grdMain.Columns[34].HeaderText = "手工关闭";
+            this.grdMain.Columns[HMaterNumberCol].HeaderText = "物料代码";
+            this.grdMain.Columns[HMaterNameCol].HeaderText = "物料名称";
+            this.grdMain.Columns[HMaterModelCol].HeaderText = "规格型号";
+            this.grdMain.Columns[HSubjoinCol].HeaderText = "附加属性";
+            this.grdMain.Columns[HColorCol].HeaderText = "颜色";
+            this.grdMain.Columns[HUnitNumberCol].HeaderText = "单位代码";
+            this.grdMain.Columns[HUnitNameCol].HeaderText = "单位名称";
+            this.grdMain.Columns[HQtyCol].HeaderText = "数量";
+            this.grdMain.Columns[HPriceCol].HeaderText = "原币单价";
+            this.grdMain.Columns[HMoneyCol].HeaderText = "原币金额";
+            this.grdMain.Columns[HTaxRateCol].HeaderText = "税率";
+            this.grdMain.Columns[HTaxMoneyCol].HeaderText = "税额";
+            this.grdMain.Columns[HlineTotalCol].HeaderText = "价税合计";
+            this.grdMain.Columns[HDiscountRateCol].HeaderText = "折扣率";
+            this.grdMain.Columns[HRelTaxPriceCol].HeaderText = "实际含税单价";
+            this.grdMain.Columns[HTaxPriceCol].HeaderText = "含税单价";
+            this.grdMain.Columns[HlineTotalBBCol].HeaderText = "";
+            this.grdMain.Columns[HDateCol].HeaderText = "交货日期";
+            this.grdMain.Columns[HInStockQtyCol].HeaderText = "入库数量";
+            this.grdMain.Columns[HInvoiceQtyCol].HeaderText = "开票数量";
+            this.grdMain.Columns[HSnoCol].HeaderText = "序号";
+            this.grdMain.Columns[HRemarkCol].HeaderText = "备注";
+            this.grdMain.Columns[HSourceInterIDCol].HeaderText = "";
+            this.grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            this.grdMain.Columns[HSourceEntryIDCol].HeaderText = "";
+            this.grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
+            this.grdMain.Columns[HSeOrderBillNoCol].HeaderText = "销售订单号";
+            this.grdMain.Columns[HSeOrderInterIDCol].HeaderText = "";
+            this.grdMain.Columns[HSeOrderEntryIDCol].HeaderText = "";
+            this.grdMain.Columns[HSourceQtyCol].HeaderText = "源单数量";
+            this.grdMain.Columns[HRelationQtyCol].HeaderText = "关联数量";
+            this.grdMain.Columns[HRelationMoneyCol].HeaderText = "关联金额";
+            this.grdMain.Columns[HCloseManCol].HeaderText = "行关闭人";
+            this.grdMain.Columns[HEntryCloseDateCol].HeaderText = "关闭时间";
+            this.grdMain.Columns[HCloseTypeCol].HeaderText = "手工关闭";
             ClsPub.HideGridView(this.grdMain, this.Name, ClsPub.AppPath);
-            this.grdMain.Columns[0].Visible = false;
-            this.grdMain.Columns[35].Visible = false;
-            this.grdMain.Columns[38].Visible = false;
-            this.grdMain.Columns[37].Visible = false;
-            this.grdMain.Columns[14].Visible = false;
-            this.grdMain.Columns[15].Visible = false;
-            this.grdMain.Columns[18].Visible = false;
-            this.grdMain.Columns[27].Visible = false;
-            this.grdMain.Columns[28].Visible = false;
-            this.grdMain.Columns[23].Visible = false;
-            this.grdMain.Columns[24].Visible = false;
-            this.grdMain.Columns[5].Visible = false;
-            this.grdMain.Columns[6].Visible = false;
-            this.grdMain.Columns[21].Visible = false;
-            this.grdMain.Columns[22].Visible = false;
-            this.grdMain.Columns[25].Visible = false;
-            this.grdMain.Columns[26].Visible = false;
-            this.grdMain.Columns[29].Visible = false;
-            this.grdMain.Columns[36].Visible = false;
-            this.grdMain.Columns[31].Visible = false;
-            this.grdMain.Columns[30].Visible = false;
-            this.grdMain.Columns[33].Visible = false;
-            this.grdMain.Columns[32].Visible = false;
-            this.grdMain.Columns[34].Visible = false;
+            this.grdMain.Columns[HTagCol].Visible = false;
+            this.grdMain.Columns[HEntryIDCol].Visible = false;
+            this.grdMain.Columns[HMaterIDCol].Visible = false;
+            this.grdMain.Columns[HUnitIDCol].Visible = false;
+            this.grdMain.Columns[HDiscountRateCol].Visible = false;
+            this.grdMain.Columns[HRelTaxPriceCol].Visible = false;
+            this.grdMain.Columns[HlineTotalBBCol].Visible = false;
+            this.grdMain.Columns[HSeOrderInterIDCol].Visible = false;
+            this.grdMain.Columns[HSeOrderEntryIDCol].Visible = false;
+            this.grdMain.Columns[HSourceInterIDCol].Visible = false;
+            this.grdMain.Columns[HSourceEntryIDCol].Visible = false;
+            this.grdMain.Columns[HSubjoinCol].Visible = false;
+            this.grdMain.Columns[HColorCol].Visible = false;
+            this.grdMain.Columns[HInStockQtyCol].Visible = false;
+            this.grdMain.Columns[HInvoiceQtyCol].Visible = false;
+            this.grdMain.Columns[HSourceBillNoCol].Visible = false;
+            this.grdMain.Columns[HSourceBillTypeCol].Visible = false;
+            this.grdMain.Columns[HSeOrderBillNoCol].Visible = false;
+            this.grdMain.Columns[HSourceQtyCol].Visible = false;
+            this.grdMain.Columns[HRelationMoneyCol].Visible = false;
+            this.grdMain.Columns[HRelationQtyCol].Visible = false;
+            this.grdMain.Columns[HEntryCloseDateCol].Visible = false;
+            this.grdMain.Columns[HCloseManCol].Visible = false;
+            this.grdMain.Columns[HCloseTypeCol].Visible = false;
             // Without the quantity right, the quantity column is hidden. Without the money right,
             // all price, amount, tax and discount columns are hidden, including 14 and 15, which
             // were hidden just above.
             if (ClsPub.Security_Log(ModRightNameQty, ClsPub.SecurityLevel.最低级, false, ClsPub.CurUserName))
             {
-                this.grdMain.Columns[9].Visible = true;
+                this.grdMain.Columns[HQtyCol].Visible = true;
             }
             else
             {
-                this.grdMain.Columns[9].Visible = false;
+                this.grdMain.Columns[HQtyCol].Visible = false;
             }
             if (ClsPub.Security_Log(ModRightNameMoney, ClsPub.SecurityLevel.最低级, false, ClsPub.CurUserName))
             {
-                this.grdMain.Columns[11].Visible = true;
-                this.grdMain.Columns[10].Visible = true;
-                this.grdMain.Columns[16].Visible = true;
-                this.grdMain.Columns[13].Visible = true;
-                this.grdMain.Columns[12].Visible = true;
-                this.grdMain.Columns[17].Visible = true;
-                this.grdMain.Columns[14].Visible = true;
-                this.grdMain.Columns[15].Visible = true;
+                this.grdMain.Columns[HMoneyCol].Visible = true;
+                this.grdMain.Columns[HPriceCol].Visible = true;
+                this.grdMain.Columns[HTaxMoneyCol].Visible = true;
+                this.grdMain.Columns[HTaxPriceCol].Visible = true;
+                this.grdMain.Columns[HTaxRateCol].Visible = true;
+                this.grdMain.Columns[HlineTotalCol].Visible = true;
+                this.grdMain.Columns[HDiscountRateCol].Visible = true;
+                this.grdMain.Columns[HRelTaxPriceCol].Visible = true;
             }
             else
             {
-                this.grdMain.Columns[11].Visible = false;
-                this.grdMain.Columns[10].Visible = false;
-                this.grdMain.Columns[16].Visible = false;
-                this.grdMain.Columns[13].Visible = false;
-                this.grdMain.Columns[12].Visible = false;
-                this.grdMain.Columns[17].Visible = false;
-                this.grdMain.Columns[14].Visible = false;
-                this.grdMain.Columns[15].Visible = false;
+                this.grdMain.Columns[HMoneyCol].Visible = false;
+                this.grdMain.Columns[HPriceCol].Visible = false;
+                this.grdMain.Columns[HTaxMoneyCol].Visible = false;
+                this.grdMain.Columns[HTaxPriceCol].Visible = false;
+                this.grdMain.Columns[HTaxRateCol].Visible = false;
+                this.grdMain.Columns[HlineTotalCol].Visible = false;
+                this.grdMain.Columns[HDiscountRateCol].Visible = false;
+                this.grdMain.Columns[HRelTaxPriceCol].Visible = false;
             }
             // sKeyGrid and sFooterGrid are comma lists of column indexes. The footer list names
             // the columns totalled in the sum grid: quantity, amount, tax, stock-in and invoiced
             // quantity, and both line totals.
-            string[] textArrays = new string[] { "9", ",", "2", ",", "7", ",", "10", ",", "11", ",",
-                "12", ",", "14", ",", "13", ",", "17", ",", "18", ",", "19", ",", "20"
-             };
-            string sKeyGrid = string.Concat(textArrays);
-            textArrays = new string[] { "9", ",", "11", ",", "16", ",", "21", ",", "22", ",",
-                "17", ",", "18"
-             };
-            string sFooterGrid = string.Concat(textArrays);
+            string sKeyGrid = Cg_POOrderBill.HQtyCol + "," + Cg_POOrderBill.HMaterNumberCol + "," + Cg_POOrderBill.HUnitNumberCol + "," + Cg_POOrderBill.HPriceCol + "," + Cg_POOrderBill.HMoneyCol + "," + Cg_POOrderBill.HTaxRateCol + "," + Cg_POOrderBill.HDiscountRateCol + "," + Cg_POOrderBill.HTaxPriceCol + "," + Cg_POOrderBill.HlineTotalCol + "," + Cg_POOrderBill.HlineTotalBBCol + "," + Cg_POOrderBill.HDateCol + "," + Cg_POOrderBill.HRemarkCol;
+            string sFooterGrid = Cg_POOrderBill.HQtyCol + "," + Cg_POOrderBill.HMoneyCol + "," + Cg_POOrderBill.HTaxMoneyCol + "," + Cg_POOrderBill.HInStockQtyCol + "," + Cg_POOrderBill.HInvoiceQtyCol + "," + Cg_POOrderBill.HlineTotalCol + "," + Cg_POOrderBill.HlineTotalBBCol;
             Xt_BaseBillFun.initGridLast(sKeyGrid, sFooterGrid, this.oSumGrid);
             // The source type list is reloaded on every grid rebuild, and the first entry is
             // selected.
@@ -1400,8 +1394,8 @@ namespace DravaVel
         {
             switch (oCell.Col)
             {
-                case 2:
-                case 8:
+                case HMaterNumberCol:
+                case HUnitNameCol:
                     return false;
             }
             this.oSumGrid.EditStatus = false;
@@ -1414,9 +1408,9 @@ namespace DravaVel
         }
 
         /// <summary>
-        /// Key handling only applies while the grid is editable. 0x76 is the F7 key: it opens a
+        /// Key handling only applies while the grid is editable. The F7 key opens a
         /// picker for the material column (2), the unit column (7) or the delivery date column
-        /// (0x13, which is 19). After picking, the editor text is reset to the chosen code, so that
+        /// (19). After picking, the editor text is reset to the chosen code, so that
         /// ending the edit does not overwrite it.
         /// </summary>
         private void Sub_GridKey(int sKeyCode, int sRow, int sCol, DataGridViewTextBoxEditingControl oEdit)
@@ -1426,27 +1420,27 @@ namespace DravaVel
                 this.oSumGrid.EditStatus = true;
                 switch (sKeyCode)
                 {
-                    case 0x76:
+                    case (int)Keys.F7:
                         switch (sCol)
                         {
-                            case 2:
+                            case HMaterNumberCol:
                                 ClsBaseSelect_InterFace.SetGridByMater(this.grdMain, sRow, HMaterIDCol, HMaterNumberCol, HMaterNameCol, HMaterModelCol, HUnitIDCol, HUnitNumberCol, HUnitNameCol);
                                 this.grdMain.Rows[sRow].Cells[HQtyCol].Value = 1;
                                 this.grdMain.Rows[sRow].Cells[HDateCol].Value = DateTime.Today.ToShortDateString();
                                 // The price lookup uses the supplier's Tag and the bill date. It
                                 // runs before Sub_RowCount, so the money and tax columns are
                                 // computed from the fetched price and tax rate.
-                                ClsPub_BLL.SetGridMaterProPrice(ClsPub.isLong(this.txtHSupID.Tag), this.dtpHDate.Value, 9, this.grdMain, sRow, HMaterIDCol, HPriceCol, HTaxRateCol);
+                                ClsPub_BLL.SetGridMaterProPrice(ClsPub.isLong(this.txtHSupID.Tag), this.dtpHDate.Value, HQtyCol, this.grdMain, sRow, HMaterIDCol, HPriceCol, HTaxRateCol);
                                 this.Sub_RowCount(sRow, HQtyCol);
                                 oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HMaterNumberCol].Value);
                                 break;
 
-                            case 7:
+                            case HUnitNumberCol:
                                 ClsBaseSelect_InterFace.SetGridByUnit(this.grdMain, sRow, HUnitIDCol, HUnitNumberCol, HUnitNameCol);
                                 oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HUnitNumberCol].Value);
                                 break;
 
-                            case 0x13:
+                            case HDateCol:
                                 ClsPub_BLL.Sub_SelectDate(this.grdMain, sRow, HDateCol);
                                 oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HDateCol].Value);
                                 break;
@@ -1603,7 +1597,7 @@ namespace DravaVel
                         this.grdMain.Rows[i].Cells[HQtyCol].Value = "1";
                         this.grdMain.Rows[i].Cells[HPriceCol].Value = ClsPub.isDoule(oResultDS.Tables[0].Rows[i]["单价"]);
                         this.grdMain.Rows[i].Cells[HDateCol].Value = DateTime.Today.ToShortDateString();
-                        Sub_RowCount(i, 9);
+                        Sub_RowCount(i, HQtyCol);
                     }
                 }
                 else
@@ -2074,67 +2068,68 @@ namespace DravaVel
                 if (this.grdMain.IsCurrentCellInEditMode)
                 {
                     this.enterkey = true;
-                    if (this.grdMain.CurrentCell.ColumnIndex != 2)
+                    if (this.grdMain.CurrentCell.ColumnIndex != HMaterNumberCol)
                     {
                         return true;
                     }
                     // The drop-down position starts 40 pixels in, then adds the heights of the
-                    // displayed rows above and the widths of the displayed columns to the left.
+                    // displayed rows from row 1 up to and including the current row, and the widths
+                    // of the displayed columns from column 1 up to and including the current column.
                     // Row 0 and column 0 are not counted. The 0x23 (35) extra pixels on y place
                     // the list below the cell.
-                    int num = 40;
-                    int num2 = 40;
-                    int num3 = this.grdMain.CurrentCell.RowIndex;
-                    while (num3 > 0)
+                    int dheight = 40;
+                    int dwidth = 40;
+                    int iRow = this.grdMain.CurrentCell.RowIndex;
+                    while (iRow > 0)
                     {
-                        if (this.grdMain.Rows[num3].Displayed)
+                        if (this.grdMain.Rows[iRow].Displayed)
                         {
-                            num += this.grdMain.Rows[num3].Height;
+                            dheight += this.grdMain.Rows[iRow].Height;
                         }
-                        num3--;
+                        iRow--;
                     }
-                    int num4 = this.grdMain.CurrentCell.ColumnIndex;
-                    while (num4 > 0)
+                    int iCol = this.grdMain.CurrentCell.ColumnIndex;
+                    while (iCol > 0)
                     {
-                        if (this.grdMain.Columns[num4].Displayed)
+                        if (this.grdMain.Columns[iCol].Displayed)
                         {
-                            num2 += this.grdMain.Columns[num4].Width;
+                            dwidth += this.grdMain.Columns[iCol].Width;
                         }
-                        num4--;
+                        iCol--;
                     }
-                    int x = (base.Location.X + this.grdMain.Location.X) + num2;
-                    int y = ((base.Location.Y + this.grdMain.Location.Y) + num) + 0x23;
+                    int x = (base.Location.X + this.grdMain.Location.X) + dwidth;
+                    int y = ((base.Location.Y + this.grdMain.Location.Y) + dheight) + 0x23;
                     // The editor text is copied into the cell before the lookup, because the cell
                     // value is not committed while the cell is still in edit mode.
                     this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value = this.EditingControl.Text;
-                    string n1ame = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value);
-                    ClsBaseDownSelect_InterFace.SetGridByMater(this.grdMain, n1ame, this.grdMain.CurrentRow.Index, HMaterIDCol, x, y);
+                    string sText = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value);
+                    ClsBaseDownSelect_InterFace.SetGridByMater(this.grdMain, sText, this.grdMain.CurrentRow.Index, HMaterIDCol, x, y);
                     int row = this.grdMain.CurrentRow.Index;
                     if (ClsPub.isLong(this.grdMain.Rows[row].Cells[HMaterIDCol].Value) != 0L)
                     {
-                        DAL.ClsIF_Material_View view = new DAL.ClsIF_Material_View();
-                        DAL.ClsIF_Unit_View view2 = new DAL.ClsIF_Unit_View();
-                        if (view.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[row].Cells[HMaterIDCol].Value)))
+                        DAL.ClsIF_Material_View oMaterial = new DAL.ClsIF_Material_View();
+                        DAL.ClsIF_Unit_View oUnit = new DAL.ClsIF_Unit_View();
+                        if (oMaterial.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[row].Cells[HMaterIDCol].Value)))
                         {
-                            this.grdMain.Rows[row].Cells[HMaterNumberCol].Value = view.omodel.HNumber;
-                            this.grdMain.Rows[row].Cells[HMaterModelCol].Value = view.omodel.HModel;
-                            this.grdMain.Rows[row].Cells[HMaterNameCol].Value = view.omodel.HName;
-                            this.grdMain.Rows[row].Cells[HUnitIDCol].Value = view.omodel.HUnitID.ToString();
+                            this.grdMain.Rows[row].Cells[HMaterNumberCol].Value = oMaterial.omodel.HNumber;
+                            this.grdMain.Rows[row].Cells[HMaterModelCol].Value = oMaterial.omodel.HModel;
+                            this.grdMain.Rows[row].Cells[HMaterNameCol].Value = oMaterial.omodel.HName;
+                            this.grdMain.Rows[row].Cells[HUnitIDCol].Value = oMaterial.omodel.HUnitID.ToString();
                             // The unit id is first taken from the material and then replaced by
                             // the id from the unit lookup when that lookup succeeds. Unit name and
                             // code are filled only in that case.
-                            if (view2.GetInfoByID(view.omodel.HUnitID))
+                            if (oUnit.GetInfoByID(oMaterial.omodel.HUnitID))
                             {
-                                this.grdMain.Rows[row].Cells[HUnitIDCol].Value = view2.omodel.HItemID;
-                                this.grdMain.Rows[row].Cells[HUnitNameCol].Value = view2.omodel.HName;
-                                this.grdMain.Rows[row].Cells[HUnitNumberCol].Value = view2.omodel.HNumber;
+                                this.grdMain.Rows[row].Cells[HUnitIDCol].Value = oUnit.omodel.HItemID;
+                                this.grdMain.Rows[row].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
+                                this.grdMain.Rows[row].Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
                             }
                             // A newly chosen material starts with quantity 1, today's delivery
                             // date and the supplier price in effect on the bill date. The row is
                             // then recalculated so that the amounts match.
                             this.grdMain.Rows[row].Cells[HQtyCol].Value = 1;
                             this.grdMain.Rows[row].Cells[HDateCol].Value = DateTime.Today.ToShortDateString();
-                            ClsPub_BLL.SetGridMaterProPrice(ClsPub.isLong(this.txtHSupID.Tag), this.dtpHDate.Value, 9, this.grdMain, row, HMaterIDCol, HPriceCol, HTaxRateCol);
+                            ClsPub_BLL.SetGridMaterProPrice(ClsPub.isLong(this.txtHSupID.Tag), this.dtpHDate.Value, HQtyCol, this.grdMain, row, HMaterIDCol, HPriceCol, HTaxRateCol);
                             this.Sub_RowCount(row, HQtyCol);
                             this.EditingControl.Text = this.grdMain.Rows[row].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                         }

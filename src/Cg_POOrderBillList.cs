@@ -126,7 +126,7 @@ namespace DravaVel
                 int iCurRow = 0;
                 if (grdMain.CurrentRow != null)
                 {
-                    iCurRow = ClsPub.isInt(grdMain.CurrentRow.Index);
+                    iCurRow = grdMain.CurrentRow.Index;
                 }
                 grdMain.DataSource = ds.Tables[0].DefaultView;
                 // The previous scroll offset is restored only when the new result still has that
