@@ -1029,7 +1029,6 @@ namespace DravaVel
         /// </summary>
         private bool Sub_SaveBill()
         {
-            ClsCg_PORequestBillSub oMod = new ClsCg_PORequestBillSub();
             if (ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName) == false) return (false);
 
             // BillNew is rebuilt on every save, so no detail lines are left over from an earlier
@@ -1079,8 +1078,7 @@ namespace DravaVel
 
             // 获取单据体数据          
             BillNew.DetailColl = new List<ClsCg_PORequestBillSub>();
-            var loopTo = Convert.ToInt32(this.grdMain.RowCount - 1);
-            for (i = 0; i <= loopTo; i++)
+            for (i = 0; i <= this.grdMain.RowCount - 1; i++)
             {
                 // Rows with no material id are skipped silently. HEntryID still uses the grid
                 // position, so a gap leaves the entry ids non-contiguous, for example 1, 3.
@@ -1262,7 +1260,6 @@ namespace DravaVel
         /// </summary>
         public bool CheckGridCell(Cell oCell)
         {
-            int sRow = oCell.Row;
             int sCol = oCell.Col;
             switch (sCol)
             {
@@ -1285,8 +1282,6 @@ namespace DravaVel
         private bool CheckGridRow(int Row)
         {
           
-            Cell oCell = new Cell();
-            int i = 0;
             return true;
         }
         #endregion
@@ -1372,9 +1367,6 @@ namespace DravaVel
                         break;
 
                     case (int)System.Windows.Forms.Keys.F6:
-                        int z;
-                        int x = sCol;
-                        z = x;
                         break;
                 }
 
@@ -1695,15 +1687,13 @@ namespace DravaVel
             string sDlgWhere = "";
             if (grdMain.CurrentRow != null)
             {
-                // Column index 29 is HMaterIDCol written as a literal; if the column layout
-                // changes, this and the F1/F2/F3/F12 queries and ShowStockQty must change with it.
                 // A row with no material id opens no history dialog.
-                if (ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[29].Value) == 0) return;
+                if (ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0) return;
             }
             Gy_ReportQuery frm;
             if (e.KeyCode == Keys.F1)
             {
-                sSQL = "select top 50 * from  h_v_Kf_POStockInBillList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[29].Value).ToString() + " order by hmainid desc";
+                sSQL = "select top 50 * from  h_v_Kf_POStockInBillList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
            
                  sDlgWhere = "";
                 frm = new Gy_ReportQuery();
@@ -1717,7 +1707,7 @@ namespace DravaVel
 
             if (e.KeyCode == Keys.F2)
             {
-                sSQL = "select top 50 * from  h_v_Kf_SellOutBillList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[29].Value).ToString() + " order by hmainid desc";
+                sSQL = "select top 50 * from  h_v_Kf_SellOutBillList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
                 sDlgWhere = "";
                 frm = new Gy_ReportQuery();
                 frm.sSQL = sSQL;
@@ -1730,7 +1720,7 @@ namespace DravaVel
             {
                 sSQL = "exec h_p_Kf_ICStockBillList_F3 ";
                
-                sDlgWhere = ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[29].Value).ToString();
+                sDlgWhere = ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
                 frm = new Gy_ReportQuery();
                 frm.sSQL = sSQL;
                  frm.sDlgWhere = sDlgWhere;
@@ -1740,7 +1730,7 @@ namespace DravaVel
             }
             if (e.KeyCode == Keys.F12)
             {
-                sSQL = "select * from  h_v_KF_ICInventoryList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[29].Value).ToString();
+                sSQL = "select * from  h_v_KF_ICInventoryList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
                 sDlgWhere = "";
                 frm = new Gy_ReportQuery();
                 frm.sSQL = sSQL;
@@ -1763,9 +1753,9 @@ namespace DravaVel
             DAL.ClsIF_Material_View odal = new DAL.ClsIF_Material_View();
             // The stock label is cleared when the row has no material or the lookup fails, so it
             // never shows a previous row's stock.
-            if (ClsPub.isLong(grdMain.Rows[sRow].Cells[29].Value) != 0)
+            if (ClsPub.isLong(grdMain.Rows[sRow].Cells[HMaterIDCol].Value) != 0)
             {
-                if (odal.GetStockQty(ClsPub.isLong(grdMain.Rows[sRow].Cells[29].Value), ref sStr))
+                if (odal.GetStockQty(ClsPub.isLong(grdMain.Rows[sRow].Cells[HMaterIDCol].Value), ref sStr))
                 {
 
                     lblHStockQty.Text = sStr;
@@ -1834,8 +1824,8 @@ namespace DravaVel
                      // The popup is placed from the form location plus the grid offset plus the
                      // summed visible sizes. For example, three displayed rows of 23 give dheight
                      // 40+69=109, and y adds another 35.
-                     int x = (int)(Location.X + grdMain.Location.X + dwidth);
-                     int y = (int)(Location.Y + grdMain.Location.Y + dheight + 35);
+                     int x = Location.X + grdMain.Location.X + dwidth;
+                     int y = Location.Y + grdMain.Location.Y + dheight + 35;
                      // The editor text has to be copied into the cell first, because the cell
                      // value is not committed yet while the editor is open, and the lookup reads
                      // the cell.
