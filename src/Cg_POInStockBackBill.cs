@@ -302,9 +302,7 @@ namespace DravaVel
         }
         private void Cg_POInStockBackBill_Load(object sender, EventArgs e)
         {
-            // Column 1 is HSnoCol, so the sum-grid helper writes row numbers into the sequence
-            // column.
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = this.grdMain;
             oSumGrid.oGridsum = this.grdSum;
             this.Text = ModCaption;
@@ -1019,7 +1017,6 @@ namespace DravaVel
         private bool Sub_SaveBill( )
         {
            
-            Model.ClsCg_POInStockBackBillSub omodelSub = new Model.ClsCg_POInStockBackBillSub();
             if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName)) return false;
           
 
@@ -1041,14 +1038,14 @@ namespace DravaVel
             {
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
-            string sDate = "";
+            string sErr = "";
             int iYear = 0;
             int iPeriod = 0;
-            // Fills the accounting year and period from the bill date. On failure sDate carries
+            // Fills the accounting year and period from the bill date. On failure sErr carries
             // the message to show.
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowYearPeriod(this.dtpHDate.Value, ref iYear, ref iPeriod, ref sDate))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowYearPeriod(this.dtpHDate.Value, ref iYear, ref iPeriod, ref sErr))
             {
-                MessageBox.Show(sDate, "提示");
+                MessageBox.Show(sErr, "提示");
                 return false;
             }
             //表头
@@ -1074,8 +1071,8 @@ namespace DravaVel
             BillNew.DetailColl = new List<Model.ClsCg_POInStockBackBillSub>();
             for (int i = 0; i <= grdMain.RowCount - 1; i++)
             {
-                // Column 33 is HMaterIDCol. Rows without a material id are skipped, not saved.
-                if (Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[33].Value) != 0)
+                // Rows without a material id are skipped, not saved.
+                if (Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value) != 0)
                 {
                   Model.ClsCg_POInStockBackBillSub m = new Model.ClsCg_POInStockBackBillSub();  
                     // The entry id is the grid row number plus one, not a running count of saved
@@ -1203,11 +1200,11 @@ namespace DravaVel
             {
                 grdMain.Columns[i].Visible = false;
             }
-            string WidthTag = "";
-            string WidthTagSum = "";
+            string sEditCols = "";
+            string sSumCols = "";
             // Column list passed to initGridLast. It covers material, unit and warehouse codes
             // plus quantity, price, amount and remark.
-            WidthTag =
+            sEditCols =
                      HQtyCol.ToString() + "," +
                      HMaterNumberCol.ToString() + "," +
                      HUnitNumberCol.ToString() + "," +
@@ -1218,9 +1215,9 @@ namespace DravaVel
 
 
             // The sum row totals quantity and amount only.
-            WidthTagSum = HQtyCol.ToString()  + "," + HMoneyCol.ToString() ;
+            sSumCols = HQtyCol.ToString()  + "," + HMoneyCol.ToString() ;
 
-            DBUtility.Xt_BaseBillFun.initGridLast(WidthTag, WidthTagSum, this.oSumGrid);
+            DBUtility.Xt_BaseBillFun.initGridLast(sEditCols, sSumCols, this.oSumGrid);
 
             BLL.ClsPub_BLL.GetBillSource(ModName, false, cmbSourceBillType);
             // Always resets the source type to its first entry. Any caller of initGrid therefore

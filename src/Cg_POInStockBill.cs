@@ -873,18 +873,17 @@ namespace DravaVel
                 return false;
             }
 
-            // Despite its name, NullRow becomes true once any row has a material. The save needs
-            // at least one such row.
-            bool NullRow = false;
+            // The save needs at least one row with a material.
+            bool bHasDetailRow = false;
             for (int x = 0; x < grdMain.RowCount; x++)
             {
                 if (!IsNullRow(x))
                 {
-                    NullRow=true;
+                    bHasDetailRow=true;
                     break;
                 }
             }
-            if (!NullRow)
+            if (!bHasDetailRow)
             {
                 MessageBox.Show("表体明细行不存在！请录入！","提示");
                 return false;
@@ -894,7 +893,6 @@ namespace DravaVel
         }
         private Boolean Sub_SaveBill()
         {
-            ClsCg_POInStockBillSub oMildSub = new ClsCg_POInStockBillSub();
             if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName)) return false;
             // BillNew is rebuilt on every save, so nothing from an earlier failed attempt is
             // carried into the new header or detail list.
@@ -939,12 +937,10 @@ namespace DravaVel
             BillNew.omodel.HInnerBillNo = ClsPub.isStrNull(txtHInnerBillNo.Text);
 
             BillNew.DetailColl = new List<ClsCg_POInStockBillSub>();
-            // Only rows with a non-zero material ID (cell 36, the same as HMaterIDCol) become
-            // detail lines. Blank rows are skipped. The literal cell indexes below must stay in
-            // step with the column constants.
+            // Only rows with a non-zero material ID become detail lines. Blank rows are skipped.
             for (int x = 0; x <=  grdMain.RowCount - 1; x++)
             {
-                 if (ClsPub.isLong(grdMain.Rows[x].Cells[36].Value) != 0)
+                 if (ClsPub.isLong(grdMain.Rows[x].Cells[HMaterIDCol].Value) != 0)
                 {
                     //-----单身赋值
                     ClsCg_POInStockBillSub omodSub = new ClsCg_POInStockBillSub();
@@ -952,19 +948,19 @@ namespace DravaVel
                     // rows 1 and 3 are filled and row 2 is blank, the saved entries are numbered 1
                     // and 3.
                     omodSub.HEntryID = x + 1;
-                    omodSub.HRemark = ClsPub.isStrNull(grdMain.Rows[x].Cells[19].Value);
-                    omodSub.HSourceInterID = ClsPub.isLong(grdMain.Rows[x].Cells[24].Value);
-                    omodSub.HSourceEntryID = ClsPub.isLong(grdMain.Rows[x].Cells[25].Value);
-                    omodSub.HSourceBillType  = ClsPub.isStrNull(grdMain.Rows[x].Cells[27].Value);
-                    omodSub.HSourceBillNo  = ClsPub.isStrNull(grdMain.Rows[x].Cells[26].Value);
-                    omodSub.HRelationQty = ClsPub.isDoule(grdMain.Rows[x].Cells[28].Value);
-                    omodSub.HRelationMoney = ClsPub.isDoule(grdMain.Rows[x].Cells[29].Value);
-                    omodSub.HCloseMan = ClsPub.isStrNull(grdMain.Rows[x].Cells[30].Value);
-                    omodSub.HEntryCloseDate = ClsPub.isDate(grdMain.Rows[x].Cells[31].Value);
-                    omodSub.HCloseType = ClsPub.isBool(grdMain.Rows[x].Cells[32].Value);
-                    omodSub.HMaterID = ClsPub.isLong(grdMain.Rows[x].Cells[36].Value);
-                    omodSub.HUnitID = ClsPub.isLong(grdMain.Rows[x].Cells[34].Value);
-                    omodSub.HQty = ClsPub.isDoule(grdMain.Rows[x].Cells[10].Value);
+                    omodSub.HRemark = ClsPub.isStrNull(grdMain.Rows[x].Cells[HRemarkCol].Value);
+                    omodSub.HSourceInterID = ClsPub.isLong(grdMain.Rows[x].Cells[HSourceInterIDCol].Value);
+                    omodSub.HSourceEntryID = ClsPub.isLong(grdMain.Rows[x].Cells[HSourceEntryIDCol].Value);
+                    omodSub.HSourceBillType  = ClsPub.isStrNull(grdMain.Rows[x].Cells[HSourceBillTypeCol].Value);
+                    omodSub.HSourceBillNo  = ClsPub.isStrNull(grdMain.Rows[x].Cells[HSourceBillNoCol].Value);
+                    omodSub.HRelationQty = ClsPub.isDoule(grdMain.Rows[x].Cells[HRelationQtyCol].Value);
+                    omodSub.HRelationMoney = ClsPub.isDoule(grdMain.Rows[x].Cells[HRelationMoneyCol].Value);
+                    omodSub.HCloseMan = ClsPub.isStrNull(grdMain.Rows[x].Cells[HCloseManCol].Value);
+                    omodSub.HEntryCloseDate = ClsPub.isDate(grdMain.Rows[x].Cells[HEntryCloseDateCol].Value);
+                    omodSub.HCloseType = ClsPub.isBool(grdMain.Rows[x].Cells[HCloseTypeCol].Value);
+                    omodSub.HMaterID = ClsPub.isLong(grdMain.Rows[x].Cells[HMaterIDCol].Value);
+                    omodSub.HUnitID = ClsPub.isLong(grdMain.Rows[x].Cells[HUnitIDCol].Value);
+                    omodSub.HQty = ClsPub.isDoule(grdMain.Rows[x].Cells[HQtyCol].Value);
                     // A line with a material but a quantity of zero or less stops the whole save.
                     // Lines already built are discarded, and the message gives the 1-based grid
                     // row.
@@ -973,17 +969,17 @@ namespace DravaVel
                         MessageBox.Show("第"+ClsPub.isStrNull (x+1)+"行，数量不能为0或者小于0");
                         return false;
                     }
-                    omodSub.HCheckQty = ClsPub.isDoule(grdMain.Rows[x].Cells[35].Value);
-                    omodSub.HPassQty= ClsPub.isDoule(grdMain.Rows[x].Cells[11].Value);
-                    omodSub.HBadQty = ClsPub.isDoule(grdMain.Rows[x].Cells[12].Value);
-                    omodSub.HPrice = ClsPub.isDoule(grdMain.Rows[x].Cells[13].Value);
-                    omodSub.HMoney = ClsPub.isDoule(grdMain.Rows[x].Cells[14].Value);
-                    omodSub.HTaxPrice = ClsPub.isDoule(grdMain.Rows[x].Cells[15].Value);
-                    omodSub.HTaxMoney = ClsPub.isDoule(grdMain.Rows[x].Cells[16].Value);
-                    omodSub.HWHID = ClsPub.isLong(grdMain.Rows[x].Cells[23].Value);
-                    omodSub.HPOOrderInterID = ClsPub.isLong(grdMain.Rows[x].Cells[20].Value);
-                    omodSub.HPOOrderEntryID  = ClsPub.isLong(grdMain.Rows[x].Cells[21].Value);
-                    omodSub.HPOOrderBillNo  = ClsPub.isStrNull(grdMain.Rows[x].Cells[22].Value);
+                    omodSub.HCheckQty = ClsPub.isDoule(grdMain.Rows[x].Cells[HCheckQtyCol].Value);
+                    omodSub.HPassQty= ClsPub.isDoule(grdMain.Rows[x].Cells[HPassQtyCol].Value);
+                    omodSub.HBadQty = ClsPub.isDoule(grdMain.Rows[x].Cells[HBadQtyCol].Value);
+                    omodSub.HPrice = ClsPub.isDoule(grdMain.Rows[x].Cells[HPriceCol].Value);
+                    omodSub.HMoney = ClsPub.isDoule(grdMain.Rows[x].Cells[HMoneyCol].Value);
+                    omodSub.HTaxPrice = ClsPub.isDoule(grdMain.Rows[x].Cells[HTaxPriceCol].Value);
+                    omodSub.HTaxMoney = ClsPub.isDoule(grdMain.Rows[x].Cells[HTaxMoneyCol].Value);
+                    omodSub.HWHID = ClsPub.isLong(grdMain.Rows[x].Cells[HWHIDCol].Value);
+                    omodSub.HPOOrderInterID = ClsPub.isLong(grdMain.Rows[x].Cells[HPOOrderInterIDCol].Value);
+                    omodSub.HPOOrderEntryID  = ClsPub.isLong(grdMain.Rows[x].Cells[HPOOrderEntryIDCol].Value);
+                    omodSub.HPOOrderBillNo  = ClsPub.isStrNull(grdMain.Rows[x].Cells[HPOOrderBillNoCol].Value);
                     BillNew.DetailColl.Add(omodSub);
                 }
             }
@@ -1072,16 +1068,16 @@ namespace DravaVel
  
             // Columns 20 to 36 are internal IDs, source links and close data, so they are always
             // hidden.
-            for (int i = 20; i <= 36; i++)
+            for (int i = HPOOrderInterIDCol; i <= HMaterIDCol; i++)
             {
                 grdMain.Columns[i].Visible = false;
             }
 
-            // sFormat lists the column indexes passed as the first group to initGridLast.
-            // sFormatRow lists the quantity and money columns passed as the second group.
-            string sFormat = HQtyCol + "," + HMaterNumberCol + "," + HUnitNumberCol + "," + HPriceCol + "," + HCheckQtyCol + "," + HPassQtyCol + "," + HBadQtyCol + "," + HMoneyCol + "," + HWHNumberCol + "," + HRemarkCol ;
-            string sFormatRow = HQtyCol + "," + HMoneyCol ;
-            Xt_BaseBillFun.initGridLast(sFormat, sFormatRow, oSumGrid);
+            // sEditCols lists the editable column indexes passed to initGridLast.
+            // sSumCols lists the quantity and money columns totalled in the sum row.
+            string sEditCols = HQtyCol + "," + HMaterNumberCol + "," + HUnitNumberCol + "," + HPriceCol + "," + HCheckQtyCol + "," + HPassQtyCol + "," + HBadQtyCol + "," + HMoneyCol + "," + HWHNumberCol + "," + HRemarkCol ;
+            string sSumCols = HQtyCol + "," + HMoneyCol ;
+            Xt_BaseBillFun.initGridLast(sEditCols, sSumCols, oSumGrid);
             ClsPub_BLL.GetBillSource(ModName, false, cmbSourceBillType);
             // Defaults to the first source type loaded by GetBillSource, which is bound to
             // ModName.
@@ -1147,8 +1143,7 @@ namespace DravaVel
         }
  
         /// <summary>
-        /// Nothing happens unless the grid is editable (add or edit mode). Key codes are Windows
-        /// virtual-key values: 118 is F7, 117 is F6.
+        /// Nothing happens unless the grid is editable (add or edit mode).
         /// </summary>
         private void Sub_GridKey(int sKeyCode, int sRow, int sCol, DataGridViewTextBoxEditingControl oEdit)
         {
@@ -1158,7 +1153,7 @@ namespace DravaVel
             oSumGrid.EditStatus = true;
             switch (sKeyCode)
             {
-                case 118:
+                case (int)Keys.F7:
                     switch (sCol)
                     {
                         case HMaterNumberCol :
@@ -1182,15 +1177,13 @@ namespace DravaVel
                             break;
                     }
                     break;
-                case 117:
-                    int HTT = sCol;
+                case (int)Keys.F6:
                     break;
 
             }
         }
         /// <summary>
-        /// A row counts as blank when its material ID column is empty or 0. Every save, total and
-        /// count check relies on this one test.
+        /// A row counts as blank when its material ID column is empty or 0.
         /// </summary>
         private bool IsNullRow(int Row)
         {
@@ -1305,8 +1298,7 @@ namespace DravaVel
         /// </summary>
         private void ReportFetchRecordByDataTable()
         {
-            System.Data.DataTable oldt = new System.Data.DataTable();
-            Utility.FillRecordToReport(Report, grdMain, oldt, HMaterIDCol);
+            Utility.FillRecordToReport(Report, grdMain, new System.Data.DataTable(), HMaterIDCol);
         }
 
         /// <summary>
@@ -1369,8 +1361,7 @@ namespace DravaVel
                 {
 
                     grdMain.Rows.Add();
-                    // DoEvents keeps the form responsive and lets each new row be created before
-                    // it is written to.
+                    // DoEvents lets the grid repaint between rows during a long selection.
                     System.Windows.Forms.Application.DoEvents();
                     oSet = oCN.RunProcReturn("select * from h_v_IF_POOrderBillList where hmainid=" + omod.BillMainID.ToString() + " and hsubid=" + omod.BillSubID.ToString(), "h_v_IF_POOrderBillList");
                     Sub_WriteInForm(oSet.Tables[0], i);
@@ -1429,8 +1420,7 @@ namespace DravaVel
         {
             ClsBaseSelect_InterFace.SetTextByWarehouse(txtHWHID);
             // Picking a header warehouse pushes it into the warehouse columns of the grid rows.
-            // Column 36 is passed as the material ID column.
-            ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(txtHWHID.Tag), grdMain, 36, HWHIDCol, HWHNameCol, HWHNumberCol);
+            ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(txtHWHID.Tag), grdMain, HMaterIDCol, HWHIDCol, HWHNameCol, HWHNumberCol);
         }
         private void txtHWHID_TextChanged(object sender, EventArgs e)
         {
@@ -1581,7 +1571,7 @@ namespace DravaVel
             // no current row, the checks below still run.
             if (grdMain.CurrentRow  != null)
             {
-                if (ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[36].Value) == 0) return;
+                if (ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0) return;
 
             }
             if (e.KeyCode == Keys.F1)
@@ -1589,7 +1579,7 @@ namespace DravaVel
                 // F1 shows the 50 most recent purchase receipts for this material, F2 the 50 most
                 // recent sales issues, F3 all stock movements from a stored procedure, and F12
                 // current stock.
-                strSQLSelect = "select top 50 * from  h_v_IF_POStockInBillList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[36].Value).ToString() + " order by hmainid desc";
+                strSQLSelect = "select top 50 * from  h_v_IF_POStockInBillList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
                 strWhere = "";
                 Gy_ReportQuery fQuery = new Gy_ReportQuery();
                 fQuery.sSQL = strSQLSelect;
@@ -1599,7 +1589,7 @@ namespace DravaVel
             }
             if (e.KeyCode == Keys.F2)
             {
-                strSQLSelect = "select top 50 * from  h_v_IF_SellOutBillList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[36].Value).ToString() + " order by hmainid desc";
+                strSQLSelect = "select top 50 * from  h_v_IF_SellOutBillList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
                 strWhere = "";
                 Gy_ReportQuery fQuery = new Gy_ReportQuery();
                 fQuery.sSQL = strSQLSelect;
@@ -1612,7 +1602,7 @@ namespace DravaVel
                 // For F3 the material ID is passed as sDlgWhere rather than placed in the SQL
                 // text, because the query is a procedure call.
                 strSQLSelect = "exec h_p_IF_ICStockBillList ";
-                strWhere  =ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[36].Value).ToString();
+                strWhere  =ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
                 Gy_ReportQuery fQuery = new Gy_ReportQuery();
                 fQuery.sSQL = strSQLSelect;
                 fQuery.sDlgWhere = strWhere;
@@ -1621,7 +1611,7 @@ namespace DravaVel
             }
             if (e.KeyCode == Keys.F12)
             {
-                strSQLSelect = "select * from  h_v_IF_ICInventoryList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[36].Value).ToString();
+                strSQLSelect = "select * from  h_v_IF_ICInventoryList where hmaterid=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
                 strWhere = "";
                 Gy_ReportQuery fQuery = new Gy_ReportQuery();
                 fQuery.sSQL = strSQLSelect;
@@ -1643,10 +1633,10 @@ namespace DravaVel
         private void ShowStockQty(int sRow)
         {
             ClsIF_Material_View omodel = new ClsIF_Material_View();
-            if (ClsPub.isLong(grdMain.Rows[sRow].Cells[36].Value) != 0)
+            if (ClsPub.isLong(grdMain.Rows[sRow].Cells[HMaterIDCol].Value) != 0)
             {
                 string sText = "";
-                if (omodel.GetStockQty(ClsPub.isLong(grdMain.Rows[sRow].Cells[36].Value), ref sText))
+                if (omodel.GetStockQty(ClsPub.isLong(grdMain.Rows[sRow].Cells[HMaterIDCol].Value), ref sText))
                 {
                     lblHStockQty.Text = sText;
                 }
@@ -1752,10 +1742,11 @@ namespace DravaVel
                         return true;
                     }
                     // The drop-down position starts at a 40-pixel offset and grows by the heights
-                    // of displayed rows and the widths of displayed columns before the current
-                    // cell. For example, with the current cell at row 3 and column 2, rows 20
-                    // pixels high and column 1 (visible) 100 wide: iY = 40 + 3 × 20 = 100 and iX =
-                    // 40 + 100 = 140.
+                    // of displayed rows and the widths of displayed columns from the current cell
+                    // back to row/column 1, so the current row and column are included. For
+                    // example, with the current cell at row 3 and column 2, rows 20 pixels high
+                    // and column 1 (visible) 100 wide: iY = 40 + 3 × 20 = 100 and iX = 40 +
+                    // (width of column 2) + 100.
                     int iX = 40;
                     int iY = 40;
 
@@ -1793,19 +1784,19 @@ namespace DravaVel
                         // row is left as typed.
                         if (ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value) != 0)
                         {
-                            ClsIF_Material_View ohead = new ClsIF_Material_View();
+                            ClsIF_Material_View oMat = new ClsIF_Material_View();
                             ClsIF_Unit_View oUnit = new ClsIF_Unit_View();
                             ClsGy_MatePriceSup_Ctl oPrice = new ClsGy_MatePriceSup_Ctl();
-                            if (ohead.GetInfoByID(ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value)))
+                            if (oMat.GetInfoByID(ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value)))
                             {
-                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterNumberCol].Value = ohead.omodel.HNumber;
-                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterModelCol].Value = ohead.omodel.HModel;
-                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterNameCol].Value = ohead.omodel.HName;
+                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterNumberCol].Value = oMat.omodel.HNumber;
+                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterModelCol].Value = oMat.omodel.HModel;
+                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterNameCol].Value = oMat.omodel.HName;
                                 // The unit ID is written from the material first. If the unit
                                 // lookup then succeeds, it is overwritten with the unit record's
                                 // own ID and its name and code are filled in.
-                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = ohead.omodel.HUnitID.ToString();
-                                if (oUnit.GetInfoByID(ohead.omodel.HUnitID))
+                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = oMat.omodel.HUnitID.ToString();
+                                if (oUnit.GetInfoByID(oMat.omodel.HUnitID))
                                 {
                                     grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = oUnit.omodel.HItemID;
                                     grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
