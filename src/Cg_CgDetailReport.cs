@@ -84,9 +84,9 @@ namespace DravaVel
 
         private void Cg_CgDetailReport_KeyUp(object sender, KeyEventArgs e)
         {
-            // 13 is Enter. KeyPreview is on, so Enter in any control starts a query. That includes
+            // KeyPreview is on, so Enter in any control starts a query. That includes
             // the code boxes, which also run their lookup on Enter.
-            if (e.KeyValue == 13)
+            if (e.KeyValue == (int)Keys.Return)
                 this.timer1.Enabled = true;
         }
 
@@ -123,8 +123,7 @@ namespace DravaVel
 
         private bool Fun_AllowQuery()
         {
-            bool t_bool = true;
-            return t_bool;
+            return true;
 
         }
 

@@ -114,7 +114,7 @@ namespace DravaVel
 
 		private void Cg_CgPriceAnalyseReport_KeyUp (System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (e.KeyValue == 13) timer1.Enabled = true;
+			if (e.KeyValue == (int)Keys.Return) timer1.Enabled = true;
 		}
 
 		private void mrlk_Click (System.Object sender, System.EventArgs e)
