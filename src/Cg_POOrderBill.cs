@@ -1314,8 +1314,8 @@ namespace DravaVel
             this.grdMain.Columns[HCloseManCol].Visible = false;
             this.grdMain.Columns[HCloseTypeCol].Visible = false;
             // Without the quantity right, the quantity column is hidden. Without the money right,
-            // all price, amount, tax and discount columns are hidden, including 14 and 15, which
-            // were hidden just above.
+            // all price, amount, tax and discount columns are hidden, including HDiscountRateCol and
+            // HRelTaxPriceCol, which were hidden just above.
             if (ClsPub.Security_Log(ModRightNameQty, ClsPub.SecurityLevel.最低级, false, ClsPub.CurUserName))
             {
                 this.grdMain.Columns[HQtyCol].Visible = true;
@@ -1387,7 +1387,7 @@ namespace DravaVel
         }
 
         /// <summary>
-        /// Columns 2 and 8 are reported as not editable through this check. Every other column
+        /// HMaterNumberCol and HUnitNameCol are reported as not editable through this check. Every other column
         /// marks the sum grid as not being in edit status.
         /// </summary>
         public bool CheckGridCell(Pub_Class.Cell oCell)
