@@ -1840,12 +1840,9 @@ namespace DravaVel
         {
             string strSql = "";
             string sDlgWhere = "";
-            if (this.grdMain.CurrentRow != null)
+            if (this.grdMain.CurrentRow == null || Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0)
             {
-                if (Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0)
-                {
-                    return;
-                }
+                return;
             }
             if (e.KeyCode == Keys.F1)
             {

@@ -1567,13 +1567,9 @@ namespace DravaVel
             string strSQLSelect = ""; 
             string strWhere = ""; 
 
-            // Lookups work only on rows with a material. A row without one returns at once. With
-            // no current row, the checks below still run.
-            if (grdMain.CurrentRow  != null)
-            {
-                if (ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0) return;
-
-            }
+            // Lookups work only on rows with a material. No current row, or a row without one,
+            // returns at once.
+            if (grdMain.CurrentRow == null || ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0) return;
             if (e.KeyCode == Keys.F1)
             {
                 // F1 shows the 50 most recent purchase receipts for this material, F2 the 50 most

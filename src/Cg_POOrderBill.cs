@@ -1928,7 +1928,7 @@ namespace DravaVel
         {
             string sSQL = "";
             string sDlgWhere = "";
-            if ((this.grdMain.CurrentRow != null) && (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0L))
+            if ((this.grdMain.CurrentRow == null) || (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0L))
             {
                 return;
             }

@@ -1685,11 +1685,8 @@ namespace DravaVel
         {
             string sSQL = "";
             string sDlgWhere = "";
-            if (grdMain.CurrentRow != null)
-            {
-                // A row with no material id opens no history dialog.
-                if (ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0) return;
-            }
+            // No current row, or a row with no material id, opens no history dialog.
+            if (grdMain.CurrentRow == null || ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0) return;
             Gy_ReportQuery frm;
             if (e.KeyCode == Keys.F1)
             {

@@ -2161,13 +2161,10 @@ namespace DravaVel
         {
             string sInfo = "";
             string dInfo = "";
-            if (grdMain.CurrentRow != null)
+            // F1, F2, F3 and F12 queries run only on a current row that has a material.
+            if (grdMain.CurrentRow == null || Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0)
             {
-                // F1, F2, F3 and F12 queries run only on a row that has a material.
-                if (Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0)
-                {
-                    return;
-                }
+                return;
             }
             if (e.KeyCode == Keys.F1)
             {

@@ -420,6 +420,9 @@ namespace DravaVel.Tests
                 TestUtil.Invoke(f, "grdMain_KeyDown", g, new KeyEventArgs(oKeys[i]));
             }
             Assert.Equal(new[] { "采购入库记录:", "销售出库记录:M004", "出入库记录:XS000001", "及时库存:M004" }, oSeen);
+            // every line deleted: no current line, and the keys open nothing
+            g.Rows.Clear();
+            TestUtil.Invoke(f, "grdMain_KeyDown", g, new KeyEventArgs(Keys.F1));
             f.Close();
         }
         #endregion

@@ -339,6 +339,9 @@ namespace DravaVel.Tests
             Assert.NotEqual("及时库存:0", oSeen[3]);
             TestUtil.Invoke(f, "grdMain_MouseUp", g, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             Assert.Equal("即时库存：900", Ctl<Label>(f, "lblHStockQty").Text);
+            // every line deleted: no current line, and the keys open nothing
+            g.Rows.Clear();
+            TestUtil.Invoke(f, "grdMain_KeyDown", g, new KeyEventArgs(Keys.F1));
             f.Close();
         }
         #endregion

@@ -390,6 +390,9 @@ namespace DravaVel.Tests
             g.CurrentCell = g.Rows[0].Cells[HMaterNumberCol];
             TestUtil.Invoke(f, "grdMain_MouseUp", g, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             Assert.Contains("900", Ctl<Label>(f, "lblHStockQty").Text);
+            // every line deleted: no current line, and the keys open nothing
+            g.Rows.Clear();
+            TestUtil.Invoke(f, "grdMain_KeyDown", g, new KeyEventArgs(Keys.F1));
             f.Close();
         }
 
