@@ -342,10 +342,11 @@ create table WW_EntrustOrderBillSub (
     HRemark varchar(255),
     HInStockQty numeric(18,6),
     HInvoiceQty numeric(18,6),
-    HSourceInterID bigint,
-    HSourceEntryID bigint,
+    HSourceInterID varchar(255),
+    HSourceEntryID varchar(255),
     HSourceBillNo varchar(255),
     HSourceBillType varchar(255),
+    HSourceQty varchar(255),
     HSeOrderInterID bigint,
     HSeOrderEntryID bigint,
     HSeOrderBillNo varchar(255),
@@ -356,6 +357,9 @@ create table WW_EntrustOrderBillSub (
     HCloseType boolean,
     primary key (HInterID, HEntryID)
 );
+
+-- one row per source request line of an order line, as for 采购订单; the request's 关联数量 sums HSourceQty
+create table WW_EntrustOrderBillSub_Source (like Cg_POOrderBillSub_Source including all);
 
 -- 投料单: one row per order line and BOM component, written on check by GetWWOrderList
 create table WW_EntrustOrderBillPPBom (
@@ -369,7 +373,7 @@ create table WW_EntrustOrderBillPPBom (
     primary key (HInterID, HEntryID, HBomEntryID)
 );
 
--- 采购申请单列表/选单视图：关联数量 = 采购订单源单行数量 + 委外订单引用数量
+-- 采购申请单列表/选单视图：关联数量 = 采购订单源单行数量 + 委外订单源单行数量
 create view h_v_IF_PORequestBillList as
 select m.HInterID as hmainid, s.HEntryID as hsubid, cast('1101' as varchar(10)) as HBillType,
     m.HBillNo as 单据号, cast(m.HDate as date) as 日期,
@@ -390,8 +394,8 @@ left join Gy_Unit u on u.HItemID = s.HUnitID
 left join (select HSourceInterID, HSourceEntryID, sum(HSourceQty) as HQty
         from Cg_POOrderBillSub_Source group by HSourceInterID, HSourceEntryID) po
     on po.HSourceInterID = m.HInterID and po.HSourceEntryID = s.HEntryID
-left join (select HSourceInterID, HSourceEntryID, sum(HQty) as HQty
-        from WW_EntrustOrderBillSub where HSourceBillType = '1101' group by HSourceInterID, HSourceEntryID) ww
+left join (select HSourceInterID, HSourceEntryID, sum(HSourceQty) as HQty
+        from WW_EntrustOrderBillSub_Source group by HSourceInterID, HSourceEntryID) ww
     on ww.HSourceInterID = m.HInterID and ww.HSourceEntryID = s.HEntryID;
 
 -- 采购订单列表/选单视图 (one row per line). 关联数量 = quantity received on 收料通知单 lines that name this
@@ -707,6 +711,7 @@ begin
         select coalesce(max(m.HInterID), 0) + 1 into v_ID from WW_EntrustOrderBillMain m;
     else
         delete from WW_EntrustOrderBillPPBom where HInterID = v_ID;
+        delete from WW_EntrustOrderBillSub_Source where HInterID = v_ID;
         delete from WW_EntrustOrderBillSub where HInterID = v_ID;
         delete from WW_EntrustOrderBillMain where HInterID = v_ID;
     end if;

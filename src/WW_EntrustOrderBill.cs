@@ -67,6 +67,7 @@ namespace DravaVel
         public const Int16 HEntryIDCol = 37;                       // 记录ID
         public const Int16 HUnitIDCol=38;                          // 计量单位ID
         public const Int16 HMaterIDCol = 39;                       // 物料ID
+        public const Int16 HSourceQtyCol = 40;                     // 源单数量
         #endregion
 
         public const string ModName = "1601";
@@ -990,6 +991,7 @@ namespace DravaVel
                 oRow.Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
                 oRow.Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
                 oRow.Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                oRow.Cells[HSourceQtyCol].Value = oSub.HSourceQty;
                 oRow.Cells[HSeOrderInterIDCol].Value = oSub.HSeOrderInterID;
                 oRow.Cells[HSeOrderEntryIDCol].Value = oSub.HSeOrderEntryID;
                 oRow.Cells[HSeOrderBillNoCol].Value = oSub.HSeOrderBillNo;
@@ -1303,8 +1305,9 @@ namespace DravaVel
                     oNewSub.HEntryID = i1 + 1;
 
                     oNewSub.HRemark = Pub_Class.ClsPub.isStrNull(grdMain.Rows[i1].Cells[HRemarkCol].Value);
-                    oNewSub.HSourceInterID = Pub_Class.ClsPub.isLong( grdMain.Rows[i1].Cells[HSourceInterIDCol].Value);
-                    oNewSub.HSourceEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[i1].Cells[HSourceEntryIDCol].Value);
+                    oNewSub.HSourceInterID = Pub_Class.ClsPub.isStrNull( grdMain.Rows[i1].Cells[HSourceInterIDCol].Value);
+                    oNewSub.HSourceEntryID = Pub_Class.ClsPub.isStrNull(grdMain.Rows[i1].Cells[HSourceEntryIDCol].Value);
+                    oNewSub.HSourceQty = Pub_Class.ClsPub.isStrNull(grdMain.Rows[i1].Cells[HSourceQtyCol].Value);
                     oNewSub.HSourceBillType = Pub_Class.ClsPub.isStrNull(grdMain.Rows[i1].Cells[HSourceBillTypeCol].Value);
                     oNewSub.HSourceBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[i1].Cells[HSourceBillNoCol].Value);
                     oNewSub.HRelationQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[i1].Cells[HRelationQtyCol].Value);
@@ -1402,9 +1405,9 @@ namespace DravaVel
         private void initGrid()
         {
 
-            // The column constants run from 0 to 39, so the grid needs exactly 40 columns. Adding
+            // The column constants run from 0 to 40, so the grid needs exactly 41 columns. Adding
             // a column constant means raising this count too.
-            grdMain.ColumnCount = 40;
+            grdMain.ColumnCount = 41;
             DBUtility.Xt_BaseBillFun.initGridFst(grdMain, this.Name);
             #region 设定表头标题名
             grdMain.Columns[HMaterNumberCol].HeaderText = "物料代码";
@@ -1434,6 +1437,7 @@ namespace DravaVel
             grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
             grdMain.Columns[HSourceEntryIDCol].HeaderText = "";
             grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
+            grdMain.Columns[HSourceQtyCol].HeaderText = "源单数量";
             grdMain.Columns[HSeOrderBillNoCol].HeaderText = "销售订单号";
             grdMain.Columns[HSeOrderInterIDCol].HeaderText = "";
             grdMain.Columns[HSeOrderEntryIDCol].HeaderText = "";
@@ -1462,6 +1466,7 @@ namespace DravaVel
             grdMain.Columns[HSeOrderEntryIDCol].Visible = false; 
             grdMain.Columns[HSourceInterIDCol].Visible = false;
             grdMain.Columns[HSourceEntryIDCol].Visible = false;
+            grdMain.Columns[HSourceQtyCol].Visible = false;
             grdMain.Columns[HSubjoinCol].Visible = false;
             grdMain.Columns[HColorCol].Visible = false;
            
@@ -2115,8 +2120,9 @@ namespace DravaVel
                 grdMain.Rows[i].Cells[HQtyCol].Value =Pub_Class.ClsPub.isDoule( (Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyCol].Value)
                     + d1),2);
                 
-                // On a merged row, source IDs and numbers accumulate as comma-separated lists. The
-                // source type keeps only the last value.
+                // On a merged row, source IDs, numbers and quantities accumulate as comma-separated
+                // lists. The source type keeps only the last value.
+                grdMain.Rows[i].Cells[HSourceQtyCol].Value = grdMain.Rows[i].Cells[HSourceQtyCol].Value.ToString() + "," + d1.ToString();
                 grdMain.Rows[i].Cells[HSourceInterIDCol].Value = grdMain.Rows[i].Cells[HSourceInterIDCol].Value.ToString() + "," + oTable.Rows[0]["HMainID"].ToString();
                 grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = grdMain.Rows[i].Cells[HSourceEntryIDCol].Value.ToString() + "," + oTable.Rows[0]["HSubID"].ToString();
                 grdMain.Rows[i].Cells[HSourceBillNoCol].Value = grdMain.Rows[i].Cells[HSourceBillNoCol].Value.ToString() + "," + oTable.Rows[0]["单据号"].ToString();
@@ -2136,6 +2142,7 @@ namespace DravaVel
                 grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
                 grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
                 grdMain.Rows[i].Cells[HQtyCol].Value = Pub_Class.ClsPub.isDoule((Pub_Class.ClsPub.isDoule(oTable.Rows[0]["数量"]) - Pub_Class.ClsPub.isDoule(oTable.Rows[0]["关联数量"])),2);
+                grdMain.Rows[i].Cells[HSourceQtyCol].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["数量"]) - Pub_Class.ClsPub.isDoule(oTable.Rows[0]["关联数量"]);
 
                 grdMain.Rows[i].Cells[HDateCol].Value = Pub_Class.ClsPub.isDate(oTable.Rows[0]["建议到货日期"]).ToShortDateString();
 

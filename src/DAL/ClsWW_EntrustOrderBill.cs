@@ -31,10 +31,32 @@ namespace DAL
             return true;
         }
 
-        //删除单据时一并删除投料单
+        //删除单据时一并删除投料单和源单位置
         protected override bool BeforeDelete(SQLHelper.ClsCN oCn, long lInterID, ref string sReturn)
         {
-            return oCn.RunProc("delete from WW_EntrustOrderBillPPBom where HInterID=@id", ref sReturn, oCn.Par("@id", lInterID));
+            return oCn.RunProc("delete from WW_EntrustOrderBillPPBom where HInterID=@id", ref sReturn, oCn.Par("@id", lInterID))
+                && oCn.RunProc("delete from WW_EntrustOrderBillSub_Source where HInterID=@id", ref sReturn, oCn.Par("@id", lInterID));
+        }
+
+        //源单位置逐条存入 WW_EntrustOrderBillSub_Source：合并行的逗号列表逐位拆开，内码为 0（手工录入行）的不存
+        protected override bool AfterSave(SQLHelper.ClsCN oCn, long lInterID, ref string sReturn)
+        {
+            if (!oCn.RunProc("delete from WW_EntrustOrderBillSub_Source where HInterID=@id", ref sReturn, oCn.Par("@id", lInterID)))
+                return false;
+            foreach (Model.ClsWW_EntrustOrderBillSub oSub in DetailColl)
+            {
+                string[] aIDs = oSub.HSourceInterID.Split(','), aEntryIDs = oSub.HSourceEntryID.Split(','), aQtys = oSub.HSourceQty.Split(',');
+                for (int i = 0; i < aIDs.Length; i++)
+                {
+                    if (Pub_Class.ClsPub.isLong(aIDs[i]) == 0)
+                        continue;
+                    if (!oCn.RunProc("insert into WW_EntrustOrderBillSub_Source(HInterID,HEntryID,HSourceInterID,HSourceEntryID,HSourceQty) values(@id,@entry,@sid,@sentry,@qty)", ref sReturn,
+                        oCn.Par("@id", lInterID), oCn.Par("@entry", oSub.HEntryID), oCn.Par("@sid", Pub_Class.ClsPub.isLong(aIDs[i])),
+                        oCn.Par("@sentry", Pub_Class.ClsPub.isLong(aEntryIDs[i])), oCn.Par("@qty", Pub_Class.ClsPub.isDoule(aQtys[i]))))
+                        return false;
+                }
+            }
+            return true;
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace Model
 {
-    //委外订单表体
+    //委外订单表体。HSourceInterID/HSourceEntryID/HSourceQty 可为逗号列表（合并的申请行）
     public class ClsWW_EntrustOrderBillSub
     {
         public int HEntryID;
@@ -23,10 +23,11 @@ namespace Model
         public string HRemark = "";
         public double HInStockQty;
         public double HInvoiceQty;
-        public long HSourceInterID;
-        public long HSourceEntryID;
+        public string HSourceInterID = "";
+        public string HSourceEntryID = "";
         public string HSourceBillNo = "";
         public string HSourceBillType = "";
+        public string HSourceQty = "";
         public long HSeOrderInterID;
         public long HSeOrderEntryID;
         public string HSeOrderBillNo = "";

@@ -26,7 +26,7 @@ namespace DravaVel.Tests
             oBill.DetailColl.Add(new Model.ClsWW_EntrustOrderBillSub
             {
                 HEntryID = 1, HMaterID = 4, HUnitID = 1, HBomID = lBomID, HQty = dQty, HPrice = 8, HMoney = 8 * dQty,
-                HSourceInterID = lReqID, HSourceEntryID = lReqID == 0 ? 0 : 1, HSourceBillType = lReqID == 0 ? "" : "1101"
+                HSourceInterID = lReqID.ToString(), HSourceEntryID = lReqID == 0 ? "0" : "1", HSourceQty = dQty.ToString(), HSourceBillType = lReqID == 0 ? "" : "1101"
             });
             string s = "";
             Assert.True(oBill.AddBill(ref s), s);
@@ -383,14 +383,17 @@ namespace DravaVel.Tests
         public void SourcePick_FromRequest_FillsLine_SavedLineCountsOrderedQty()
         {
             long lReq = MakeRequest("PRT-WW2", 9);
+            long lReq2 = MakeRequest("PRT-WW3", 4);
             WW_EntrustOrderBill f = TestUtil.Open<WW_EntrustOrderBill>();
             Ctl<TextBox>(f, "txtHBillNo").Text = "WWT-SRC";
             Ctl<ComboBox>(f, "cmbSourceBillType").Text = "采购申请单";
-            PickRows("PRT-WW2");
+            PickRows("PRT-WW2", "PRT-WW3");
             TestUtil.Click(f, "cmdSourceBillNo");
             DataGridView g = Grid(f);
+            // both requests are for M004: one line holds both
             Assert.Equal("M004", g.Rows[0].Cells[WW_EntrustOrderBill.HMaterNumberCol].Value);
-            Assert.Equal(9.0, ClsPub.isDoule(g.Rows[0].Cells[WW_EntrustOrderBill.HQtyCol].Value));
+            Assert.Equal(13.0, ClsPub.isDoule(g.Rows[0].Cells[WW_EntrustOrderBill.HQtyCol].Value));
+            Assert.Equal("", ClsPub.isStrNull(g.Rows[1].Cells[WW_EntrustOrderBill.HMaterNumberCol].Value));
             Assert.Equal("1101", g.Rows[0].Cells[WW_EntrustOrderBill.HSourceBillTypeCol].Value);
 
             SetPick(f, "txtHSupID", "华东五金", 1);
@@ -401,6 +404,8 @@ namespace DravaVel.Tests
             Assert.Contains("单据存盘完毕!单据号:WWT-SRC", TestUtil.Seen);
             DataTable dt = TestUtil.Sql("select 关联数量 from h_v_IF_PORequestBillList where hmainid=" + lReq);
             Assert.Equal(9.0, ClsPub.isDoule(dt.Rows[0][0]));
+            dt = TestUtil.Sql("select 关联数量 from h_v_IF_PORequestBillList where hmainid=" + lReq2);
+            Assert.Equal(4.0, ClsPub.isDoule(dt.Rows[0][0]));
             f.Close();
         }
 

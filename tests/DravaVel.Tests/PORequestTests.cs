@@ -457,14 +457,14 @@ namespace DravaVel.Tests
             DAL.ClsCg_PORequestBill o = NewDal("PRT-ORD", 5, 3);
             long id = o.omodel.HInterID;
             TestUtil.Exec("insert into Cg_POOrderBillSub_Source (HInterID, HEntryID, HSourceInterID, HSourceEntryID, HSourceQty) values (-1, 1, " + id + ", 1, 2)");
-            TestUtil.Exec("insert into WW_EntrustOrderBillSub (HInterID, HEntryID, HSourceInterID, HSourceEntryID, HSourceBillType, HQty) values (-1, 1, " + id + ", 1, '1101', 1)");
+            TestUtil.Exec("insert into WW_EntrustOrderBillSub_Source (HInterID, HEntryID, HSourceInterID, HSourceEntryID, HSourceQty) values (-1, 1, " + id + ", 1, 1)");
             Assert.Equal(3, ClsPub.isDoule(Scalar("select 关联数量 from h_v_IF_PORequestBillList where hmainid=" + id + " and hsubid=1")));
             Assert.Equal(0, ClsPub.isDoule(Scalar("select 关联数量 from h_v_IF_PORequestBillList where hmainid=" + id + " and hsubid=2")));
             string s = "";
             Assert.False(o.DeleteBill(id, ref s));
             Assert.Equal("单据已被后续单据引用", s);
             TestUtil.Exec("delete from Cg_POOrderBillSub_Source where HInterID=-1");
-            TestUtil.Exec("delete from WW_EntrustOrderBillSub where HInterID=-1");
+            TestUtil.Exec("delete from WW_EntrustOrderBillSub_Source where HInterID=-1");
             Assert.True(o.DeleteBill(id, ref s), s);
         }
 
